@@ -1,0 +1,12 @@
+using UnityEngine;
+public class GameTable : MonoBehaviour
+{
+    void Start ()
+    {
+
+    }
+    void Update ()
+    {
+
+    }
+}

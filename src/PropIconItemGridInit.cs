@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Collections.Generic;
+using ZendeLix;
+
+public class PropIconItemGridInit : MonoBehaviour
+{
+
+	public UIGrid grid;
+
+	private List<GameObject> Grid=new List<GameObject>();
+
+	void OnEnable()
+	{
+		if (grid.enabled)
+		{
+			CreateGrid();
+			grid.Reposition();
+		}
+	}
+
+	public void CreateGrid()
+	{   
+		for(int i=0;i<ServerBaseMessageExpiry.len;i++)
+		{
+			GameObject addTertiaryPrefab=null;
+			addTertiaryPrefab = NGUITools.AddChild(grid.gameObject, (GameObject)Resources.Load("Prefabs/Prize/PrizeItem"));
+		   
+			Grid.Add(addTertiaryPrefab);
+			PrizeIcoManage m=addTertiaryPrefab.GetComponent<PrizeIcoManage>();
+			m.PrizeInit(i);
+		}
+	}	
+	// Update is called once per frame
+	void Update()
+	{
+		
+	}
+	
+}
