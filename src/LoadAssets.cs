@@ -1,7 +1,6 @@
 using UnityEngine;
 using ZendeLix;
 using System;
-using Game.Ini;
 
 public class LoadAssets : MonoBehaviour
 {

@@ -1,0 +1,8 @@
+/// <summary>
+/// 数据表ID
+/// </summary>
+public enum DataType
+{
+	SOUND = 1,
+	WORDS = 101,
+}
