@@ -276,14 +276,14 @@ public class WinUIRewardsShow : MonoBehaviour
     {
         currentLevel = MainGameManager.instance.curLevelinfo.mLevelID;
         starNum = PlayerInfo.GetInstence().starNum;
-        List<GameItem> items = new List<GameItem>();
+        List<TalviNia.GameItem> items = new List<TalviNia.GameItem>();
         //目前只考虑奖励道具是元宝和金币
         //奖励元宝
 
         if (endSliverMoney> 0)
         {
 
-            GameItem item = new GameItem();
+            TalviNia.GameItem item = new TalviNia.GameItem();
             item.itemId = 74;
             item.itemCount = endSliverMoney;
             items.Add(item);
@@ -291,7 +291,7 @@ public class WinUIRewardsShow : MonoBehaviour
         //奖励金币
         if (endGoldMoneyNum> 0)
         {
-            GameItem item = new GameItem();
+            TalviNia.GameItem item = new TalviNia.GameItem();
             item.itemId = 75;
             item.itemCount = endGoldMoneyNum;
             items.Add(item);

@@ -1,0 +1,7 @@
+/// <summary>
+/// 通用回调
+/// </summary>
+public class CallBack
+{
+	public delegate void Callback();
+}

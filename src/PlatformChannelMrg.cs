@@ -1,0 +1,28 @@
+using ZendeLix;
+
+/// <summary>
+/// 平台渠道管理：本包的渠道（平台表中的一行）
+/// </summary>
+public class PlatformChannelMrg : Singleton<PlatformChannelMrg>
+{
+	/// <summary>
+	/// 本包的渠道在平台表中的ID
+	/// </summary>
+	private const int ChannelID = 1;
+
+	/// <summary>
+	/// 本包的平台信息
+	/// </summary>
+	public ModelPlatform GetPlatform()
+	{
+		return DataManager.Instance.GetModel<ModelPlatform>((int)DataType.PLATFORM, ChannelID);
+	}
+
+	/// <summary>
+	/// 平台编码（发给服务器的 platformid）
+	/// </summary>
+	public string GetPlatformID()
+	{
+		return GetPlatform().PlatformCode;
+	}
+}
