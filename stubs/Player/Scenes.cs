@@ -26,6 +26,8 @@ namespace Player
 				GameObject panel = Child(Camera(ui), "StartPanel");
 				Button(panel, "StartButton", panel.AddComponent<StartGame>(), "GameStart");
 				Button(panel, "LoginButton", panel.AddComponent<LoginControll>(), "Start_Btn_OnClick");
+				UILabel version = Child(panel, "VersionLbl").AddComponent<UILabel>();
+				new GameObject("DynamicNetManager").AddComponent<DynamicNetManager>().VersionLbl = version;
 			});
 
 			Engine.RegisterScene("LoadingAssets", () =>

@@ -70,11 +70,17 @@ namespace Game.Tests
 					for (Type b = t.BaseType; b != null; b = b.BaseType)
 						if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(ZendeLix.Singleton<>))
 							b.GetField("m_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-					if (t.TypeInitializer != null) { t.TypeInitializer.Invoke(null, null); continue; }
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+					if (t.TypeInitializer != null) RunTypeInitializer(t);
 				}
 			typeof(ZendeLix.Singleton<ZendeLix.DataManager>).GetField("m_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		}
+
+		/// <summary>Runs a type's static initializer again (ConstructorInfo.Invoke of it does not: seen on .NET 10).</summary>
+		static unsafe void RunTypeInitializer(Type t)
+		{
+			((delegate*<void>)t.TypeInitializer.MethodHandle.GetFunctionPointer())();
 		}
 	}
 }
