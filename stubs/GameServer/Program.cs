@@ -1,6 +1,6 @@
 // Stand-in for the game's server (start): dotnet run --project stubs/GameServer [-- --port N]
-// [--version A.B.C.D] [--files DIR]. The port defaults to the one in src/Resources/ServerAddress.txt,
-// the setting the game reads.
+// [--version A.B.C.D] [--files DIR]. It listens at the address of src/Resources/ServerAddress.txt,
+// the setting the game reads (127.0.0.1); --port overrides its port.
 using System;
 using System.IO;
 
@@ -11,6 +11,7 @@ namespace GameServer
 		public static int Main(string[] args)
 		{
 			string address = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ServerAddress.txt")).Trim();
+			string host = address.Substring(0, address.LastIndexOf(':'));
 			int port = int.Parse(address.Substring(address.LastIndexOf(':') + 1));
 			string version = "1.0.0.0", files = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
@@ -23,9 +24,9 @@ namespace GameServer
 					default: Console.Error.WriteLine("usage: GameServer [--port N] [--version A.B.C.D] [--files DIR]"); return 2;
 				}
 			}
-			using (Server server = new Server(port, version, files))
+			using (Server server = new Server(host, port, version, files))
 			{
-				Console.WriteLine("game server on 127.0.0.1:" + port + ", version " + version + (files != null ? ", files from " + files : ""));
+				Console.WriteLine("game server on " + host + ":" + port + ", version " + version + (files != null ? ", files from " + files : ""));
 				Console.WriteLine("press Ctrl+C to stop");
 				System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 			}

@@ -1,4 +1,4 @@
-// Stand-in for the game's server: HTTP on 127.0.0.1, a TalviNia.PlayerRequest in each POST body, a
+// Stand-in for the game's server: HTTP on the address of the game's setting (127.0.0.1), a TalviNia.PlayerRequest in each POST body, a
 // TalviNia.ServerResponse back whose cmdid is the response id of the request id (NetMsgDefine:
 // "0001" -> "1001", "1111" -> "1111"), computed from the request and the little it keeps: days
 // signed per user this cycle, exchange codes used, draws; GET /res/NAME serves the update files.
@@ -40,12 +40,12 @@ namespace GameServer
 		readonly Dictionary<string, string> m_UsedCodes = new Dictionary<string, string>();
 		readonly Random m_Random = new Random();
 
-		public Server(int port, string version, string files)
+		public Server(string host, int port, string version, string files)
 		{
 			Port = port;
 			m_Version = version;
 			m_Files = files;
-			m_Listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			m_Listener.Prefixes.Add("http://" + host + ":" + port + "/");
 			m_Listener.Start();
 			Task.Run(Listen);
 		}
@@ -63,7 +63,7 @@ namespace GameServer
 					else
 					{
 						ServerResponse res;
-						lock (m_Users) res = Answer(Serializer.Deserialize<PlayerRequest>(ctx.Request.InputStream));
+						lock (m_Users) res = Answer(Serializer.Deserialize<PlayerRequest>(ctx.Request.InputStream), "http://" + ctx.Request.Url.Authority + "/res/");
 						Serializer.Serialize(ctx.Response.OutputStream, res);
 					}
 				}
@@ -85,7 +85,8 @@ namespace GameServer
 			ctx.Response.OutputStream.Write(data, 0, data.Length);
 		}
 
-		ServerResponse Answer(PlayerRequest req)
+		/// <summary>The answer to a request; update files are listed under filesUrl (this server, as the client reached it).</summary>
+		ServerResponse Answer(PlayerRequest req, string filesUrl)
 		{
 			Console.WriteLine("request " + req.cmdid + " from " + req.userId);
 			DateTime today = DateTime.Today;
@@ -126,7 +127,7 @@ namespace GameServer
 						foreach (string f in Directory.GetFiles(m_Files))
 							res.updateCheck.downloadList.Add(new GameUpdateList
 							{
-								fileUrl = "http://127.0.0.1:" + Port + "/res/" + Path.GetFileName(f),
+								fileUrl = filesUrl + Path.GetFileName(f),
 								fileMD5 = Convert.ToHexStringLower(MD5.HashData(File.ReadAllBytes(f))),
 							});
 					break;

@@ -17,7 +17,7 @@ namespace Game.Tests
 			string files = Path.Combine(Path.GetTempPath(), "match3-files-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(files);
 			File.WriteAllText(Path.Combine(files, "level9.txt"), "new board");
-			using (Server s = new Server(FreePort(), "1.0.2.0", files))
+			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.2.0", files))
 			using (Game game = WithServer(s.Port))
 			{
 				game.Do("wait 4");
@@ -34,7 +34,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheSameVersionDownloadsNothing()
 		{
-			using (Server s = new Server(FreePort(), "1.0.0.0", Path.GetTempPath()))
+			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", Path.GetTempPath()))
 			using (Game game = WithServer(s.Port))
 			{
 				game.Do("wait 4");
@@ -61,7 +61,7 @@ namespace Game.Tests
 		[Fact]
 		public void ARequestReachesTheServerAndItsAnswerTheHandlerOfItsCmdid()
 		{
-			using (Server s = new Server(FreePort(), "1.0.0.0", null))
+			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
 			using (Game game = WithServer(s.Port))
 			{
 				NorberoHTTPMsgManager client = TcpMsgManager.Instance.gameclient;
