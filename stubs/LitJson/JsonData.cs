@@ -19,7 +19,6 @@ namespace LitJson
 	internal struct PropertyMetadata
 	{
 		public MemberInfo Info;
-		public bool IsField;
 		public Type Type;
 	}
 
@@ -39,8 +38,6 @@ namespace LitJson
 		}
 
 		public bool IsArray { get { return type == JsonType.Array; } }
-		public bool IsObject { get { return type == JsonType.Object; } }
-		public JsonType GetJsonType() { return type; }
 
 		public int Count
 		{

@@ -59,16 +59,14 @@ public class UIEventListener : MonoBehaviour
 	public delegate void VoidDelegate(GameObject go);
 	public delegate void BoolDelegate(GameObject go, bool state);
 	public delegate void VectorDelegate(GameObject go, Vector2 delta);
-	public object parameter;
 	public VoidDelegate onClick, onDoubleClick, onDragStart, onDragEnd;
-	public BoolDelegate onPress, onHover, onSelect;
+	public BoolDelegate onPress, onHover;
 	public VectorDelegate onDrag;
 
 	void OnClick() { if (onClick != null) onClick(gameObject); }
 	void OnDoubleClick() { if (onDoubleClick != null) onDoubleClick(gameObject); }
 	void OnPress(bool pressed) { if (onPress != null) onPress(gameObject, pressed); }
 	void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }
-	void OnSelect(bool selected) { if (onSelect != null) onSelect(gameObject, selected); }
 	void OnDragStart() { if (onDragStart != null) onDragStart(gameObject); }
 	void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
 	void OnDragEnd() { if (onDragEnd != null) onDragEnd(gameObject); }
@@ -93,7 +91,6 @@ public class UICamera : MonoBehaviour
 	public static UICamera current;
 	public static MouseOrTouch currentTouch;
 	public static Vector2 lastTouchPosition;
-	public static GameObject hoveredObject, selectedObject;
 	public EventType eventType = EventType.UI_3D;
 
 	void Awake() { list.Add(this); }
@@ -110,7 +107,6 @@ public class UICamera : MonoBehaviour
 	{
 		currentTouch = new MouseOrTouch { pos = at, lastPos = at, pressed = go, current = go };
 		lastTouchPosition = at;
-		hoveredObject = go;
 	}
 
 	/// <summary>The host clicks an object: OnPress(true), OnPress(false), OnClick.</summary>
@@ -159,12 +155,10 @@ public abstract class UITweener : MonoBehaviour
 	public float duration = 1;
 	public float delay;
 	public bool ignoreTimeScale = true;
-	public int tweenGroup;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	float mFactor, mAmountPerDelta = 1000, mDelayLeft;
 	bool mStarted;
 
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
 	float amountPerDelta
 	{
 		get

@@ -25,7 +25,6 @@ public class UIWidget : MonoBehaviour
 	public Color color { get { return mColor; } set { mColor = value; } }
 	public float alpha { get { return mColor.a; } set { mColor.a = value; } }
 	public virtual void MakePixelPerfect() { }
-	public void MarkAsChanged() { }
 }
 
 public class UILabel : UIWidget
@@ -39,7 +38,6 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
 	[SerializeField] string mSpriteName;
-	public float fillAmount = 1;
 	public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
 }
 
@@ -54,7 +52,6 @@ public class UIPanel : MonoBehaviour
 {
 	public float alpha = 1;
 	public int depth;
-	public Vector2 clipOffset;
 	public void Refresh() { }
 }
 
@@ -84,7 +81,6 @@ public class UIButton : MonoBehaviour
 {
 	public static UIButton current;
 	public List<EventDelegate> onClick = new List<EventDelegate>();
-	public string normalSprite;
 	[SerializeField] bool mIsEnabled = true;
 	public bool isEnabled { get { return mIsEnabled; } set { mIsEnabled = value; } }
 
@@ -174,7 +170,6 @@ public class UIGrid : MonoBehaviour
 
 public class UIScrollView : MonoBehaviour
 {
-	public void ResetPosition() { }
 }
 
 public class UIDragScrollView : MonoBehaviour

@@ -24,11 +24,6 @@ namespace UnityEngine
 			m_Pixels = new Color[width * height];
 		}
 		internal Texture2D() : this(1, 1) { }
-		public Color GetPixel(int x, int y) { return m_Pixels[y * width + x]; }
-		public void SetPixel(int x, int y, Color c) { m_Pixels[y * width + x] = c; }
-		public Color[] GetPixels() { return (Color[])m_Pixels.Clone(); }
-		public void SetPixels(Color[] colors) { m_Pixels = (Color[])colors.Clone(); }
-		public void Apply() { }
 		public void Compress(bool highQuality) { }
 		/// <summary>Nothing is rendered here: the screen reads back blank (black).</summary>
 		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps = true)
@@ -131,7 +126,6 @@ namespace UnityEngine
 
 		/// <summary>The frame loop runs faster than the wire: asking waits for the answer.</summary>
 		public bool isDone { get { m_Task.Wait(); return true; } }
-		public float progress { get { return isDone ? 1 : 0; } }
 		public string error { get { m_Task.Wait(); return m_Error; } }
 		public byte[] bytes { get { m_Task.Wait(); return m_Bytes; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }

@@ -14,7 +14,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 1;
 		public float depth;
 		/// <summary>The first active camera tagged MainCamera.</summary>
 		public static Camera main
@@ -55,9 +54,6 @@ namespace UnityEngine
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public Material material { get { return m_Material ?? (m_Material = new Material()); } set { m_Material = value; } }
 		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
-		public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
-		public int sortingOrder;
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
@@ -85,7 +81,6 @@ namespace UnityEngine
 		public float volume = 1;
 		public bool loop;
 		public bool mute;
-		public bool playOnAwake = true;
 		public bool isPlaying { get; private set; }
 		public void Play()
 		{
@@ -95,7 +90,6 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip c) { if (c != null && !mute && volume > 0) Played.Add(c.name); }
 		public void PlayOneShot(AudioClip c, float v) { if (c != null && !mute && v * volume > 0) Played.Add(c.name); }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
 	}
 
 	public class Animator : Behaviour
@@ -105,10 +99,6 @@ namespace UnityEngine
 		public float speed = 1;
 		public void Play(string state) { Requests.Add(state); }
 		public void Play(string state, int layer) { Requests.Add(state); }
-		public void SetTrigger(string name) { Requests.Add(name); }
-		public void SetBool(string name, bool value) { Requests.Add(name + "=" + value); }
-		public void SetInteger(string name, int value) { Requests.Add(name + "=" + value); }
-		public void SetFloat(string name, float value) { Requests.Add(name + "=" + value); }
 	}
 
 	public class Animation : Behaviour
@@ -118,7 +108,6 @@ namespace UnityEngine
 		public bool Play() { isPlaying = true; Requests.Add(""); return true; }
 		public bool Play(string clip) { isPlaying = true; Requests.Add(clip); return true; }
 		public void Stop() { isPlaying = false; }
-		public void CrossFade(string clip) { Play(clip); }
 	}
 
 	public class ParticleSystem : Component
@@ -156,14 +145,5 @@ namespace UnityEngine
 		public AndroidJavaClass(string className) : base(className) { }
 	}
 
-	public static class Handheld
-	{
-		public static void Vibrate() { Debug.Log("Handheld.Vibrate (no device here)"); }
-	}
 
-	public static class SystemInfo
-	{
-		public static string deviceUniqueIdentifier { get { return Environment.MachineName; } }
-		public static string deviceModel { get { return "stand-in"; } }
-	}
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
-		public static float timeSinceLevelLoad { get { return time; } }
 		public static int frameCount { get; private set; }
 		public static float timeScale { get { return s_Scale; } set { s_Scale = value; } }
 		internal static void Advance(float step)
@@ -28,7 +27,6 @@ namespace UnityEngine
 		internal static void Reset() { time = 0; deltaTime = 0; frameCount = 0; realtimeSinceStartup = 0; s_Scale = 1; }
 	}
 
-	public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxPlayer, Android, IPhonePlayer, WindowsPlayer }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 	public static class Application
@@ -36,8 +34,6 @@ namespace UnityEngine
 		static string s_DataPath;
 		public static string loadedLevelName { get; internal set; }
 		public static int loadedLevel { get; internal set; }
-		public static bool isEditor { get { return false; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
 		/// <summary>The player's data folder: set by the host (--data, GAME_DATA), else ~/.local/share/match3.</summary>
@@ -55,13 +51,9 @@ namespace UnityEngine
 		/// <summary>The game's data beside the build (src/Resources copied to the output).</summary>
 		public static string dataPath { get { return Path.Combine(AppContext.BaseDirectory, "Resources").Replace('\\', '/'); } }
 		public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
-		public static string temporaryCachePath { get { return Path.GetTempPath().TrimEnd('/'); } }
 
 		public static void LoadLevel(string name) { Engine.RequestScene(name); }
 		public static void LoadLevel(int index) { Engine.RequestScene(Engine.SceneName(index)); }
-		public static void Quit() { Debug.Log("Application.Quit"); Quitting = true; }
-		/// <summary>Set once the game asked to quit (the host ends its loop).</summary>
-		public static bool Quitting;
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url + " (no device here)"); }
 		public static void CaptureScreenshot(string file)
 		{
@@ -95,20 +87,12 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { string v; int i; return Values.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-		public static float GetFloat(string key, float defaultValue)
-		{
-			string v; float f;
-			return Values.TryGetValue(key, out v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : defaultValue;
-		}
 	}
 
 	public static class Debug
@@ -122,8 +106,6 @@ namespace UnityEngine
 		public static void LogError(object message) { Out.WriteLine("Error: " + message); }
 		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception e) { Out.WriteLine("Exception: " + e); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void Break() { }
 	}
 
 	public static class Resources
@@ -159,7 +141,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static void UnloadUnusedAssets() { }
 	}
 
 	public enum KeyCode { None, Escape, Home, Menu, Space, Return, Q, A, W, S, D }
@@ -172,15 +153,11 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key) { s_Pending.Add(key); }
 		internal static void BeginFrame() { s_Down.Clear(); s_Down.UnionWith(s_Pending); s_Pending.Clear(); }
 		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return s_Down.Contains(key); }
-		public static bool GetKey(KeyCode key) { return s_Down.Contains(key); }
-		public static Vector3 mousePosition;
 	}
 
 	public static class Screen
 	{
 		public static int width = 1280;
 		public static int height = 720;
-		public static int sleepTimeout;
 	}
 }
