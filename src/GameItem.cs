@@ -204,27 +204,25 @@ public class GameItem : MonoBehaviour
 
 public enum eItemDesKind
 {
-    kDown,
-    kRight,
-    kLeft,
-    kUp,
-    kObject,
-    kTam,
-    kReset,
-    kSpecialItemClear
+    kNone = 0,
+    Normal = kNone, //普通消除，计分时按 kNone 算
+    HorizontalClear,
+    VerticalClear,
+    TLClear,
+    ColorClear,
+    SpecialHVHV,
+    SpecialTLHV,
+    SpecialTLTL,
+    SpecialCC,
+    ClearGold
 }
 public enum eItemKind
 {
     kNone = 0 ,
-    kRed ,
-    kYellow ,
-    kBlue ,
-    kPurple ,
-    kGreeen ,
-    kOrange ,
-    kEndItemKind ,
-    kNormalCount = 4 ,
-    kWidthCount = 2 ,
-    kverticalCount = 1 ,
-    kclearCount = 0
+    kcolor1 ,
+    kcolor2 ,
+    kcolor3 ,
+    kcolor4 ,
+    kcolor5 ,
+    kcolor6
 }
