@@ -1376,7 +1376,7 @@ public class MatchGameManager : MonoBehaviour {
         }
         ife.Init(etex);
 
-        ife.MoveTo(TaskTip.Instance.GetTf((int)condition).position + Vector3.back * 10, MoveFunction.pieAndScale, 1, moveok);
+        ife.MoveTo(WinConditionShow.Instance.GetTf((int)condition).position + Vector3.back * 10, MoveFunction.pieAndScale, 1, moveok);
         GameObject.Destroy(ife.gameObject, 2.2f);
 
         GameObject gif = PlayEffectInGame(row, col, 9, 5, 40, Quaternion.identity);

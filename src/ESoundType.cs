@@ -1,0 +1,7 @@
+/// <summary>
+/// 游戏音效（声音表ID）
+/// </summary>
+public enum ESoundType
+{
+	VerticalSwipe = 40, // TODO issue 12
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using ZendeLix;
+
+/// <summary>
+/// 大厅的星星数
+/// </summary>
+public class GetStar : MonoBehaviour
+{
+	// TODO issue 7
+}

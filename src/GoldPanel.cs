@@ -1,0 +1,10 @@
+using UnityEngine;
+using ZendeLix;
+
+/// <summary>
+/// 金币面板
+/// </summary>
+public class GoldPanel : MonoBehaviour
+{
+	// TODO issue 9
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using ZendeLix;
+
+/// <summary>
+/// 界面特效管理
+/// </summary>
+public class UIEffectManger : Singleton<UIEffectManger>
+{
+	public UIEffectAnchor SetEffectAnchor(GameObject anchor, string path)
+	{
+		return null; // TODO issue 6
+	}
+
+	public void ClearEffect()
+	{
+		// TODO issue 6
+	}
+}
