@@ -5,4 +5,5 @@ public enum DataType
 {
 	SOUND = 1,
 	WORDS = 101,
+	ITEM = 165,
 }

@@ -59,5 +59,16 @@ namespace Game.Tests
 			Assert.Equal(10, model.m_int);
 			Assert.Null(model.m_object);
 		}
+
+		[Fact]
+		public void ASafeIntegerCountsComparesAndPrintsAsTheIntItHolds()
+		{
+			SafeInteger gold = 0;
+			gold += 120;
+			gold -= 200;
+			Assert.True(gold < 0);
+			Assert.Equal(-80, (int)gold);
+			Assert.Equal("cur gold : -80", "cur gold : " + gold);
+		}
 	}
 }
