@@ -6,4 +6,5 @@ public enum DataType
 	SOUND = 1,
 	WORDS = 101,
 	ITEM = 165,
+	PLATFORM = 190,
 }
