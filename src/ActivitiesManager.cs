@@ -16,7 +16,7 @@ public class ActivitiesManager : MonoBehaviour
 	/// <summary>
 	/// 找到或创建这个活动的页面
 	/// </summary>
-	public Activities CreateActivity(int cmdid)
+	public Activities CreateActivity(string cmdid)
 	{
 		return null; // TODO issue 11
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ZendeLix;
-using MiniJSON;
 using System;
 /// <summary>
 /// 体力恢复

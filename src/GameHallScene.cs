@@ -6,6 +6,23 @@ using ZendeLix;
 /// </summary>
 public class GameHallScene : BaseScreen
 {
+	public static GameHallScene Instance;
+
+	/// <summary>
+	/// 大厅公告的类型（公告表ID）
+	/// </summary>
+	public static int Type = 1;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+
+	public void SetPlayerPrefs()
+	{
+		// TODO issue 6
+	}
+
 	public override void ScreenStart()
 	{
 		Debug.Log("game hall screen start");

@@ -6,5 +6,8 @@ using ZendeLix;
 /// </summary>
 public class GetStar : MonoBehaviour
 {
-	// TODO issue 7
+	public void UpdatePlayerStarValue()
+	{
+		// TODO issue 7
+	}
 }

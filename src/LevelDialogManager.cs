@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Ini;
 using ZendeLix;
 
 public class LevelDialogManager : MonoBehaviour 

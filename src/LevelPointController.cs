@@ -23,6 +23,11 @@ public class LevelPointController : MonoBehaviour
 		// TODO issue 6
 	}
 
+	public void ShowLevelDetialPanel(float delay)
+	{
+		// TODO issue 6
+	}
+
 	public void ClickBtn()
 	{
 		// TODO issue 6

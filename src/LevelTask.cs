@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ZendeLix;
-using Game.Ini;
 public class LevelTask : MonoBehaviour
 {
     public UISprite Level_TargetIcon;

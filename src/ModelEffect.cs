@@ -4,6 +4,8 @@ using ZendeLix;
 public class ModelEffect : DataModelBase
 {
 
+	private string m_sPath = null;
+
 	private int m_iSoundIndex = 0;
 
 	/// <summary>
@@ -25,6 +27,21 @@ public class ModelEffect : DataModelBase
 		set
 		{
 			m_iSoundIndex = value;
+		}
+	}
+
+	/// <summary>
+	/// 特效预设路径
+	/// </summary>
+	public string Path
+	{
+		get
+		{
+			return m_sPath;
+		}
+		set
+		{
+			m_sPath = value;
 		}
 	}
 

@@ -16,6 +16,14 @@ public class OperationClient : Singleton<OperationClient>
 	}
 
 	/// <summary>
+	/// 签到得到的奖励
+	/// </summary>
+	public void SigninProduce(ModelSignRewards model)
+	{
+		// TODO issue 11
+	}
+
+	/// <summary>
 	/// 获得一件物品（如购买）
 	/// </summary>
 	public void UpdatePlayerItemInfo(string reason, int itemId, int itemCount)

@@ -25,4 +25,27 @@ public class PlatformChannelMrg : Singleton<PlatformChannelMrg>
 	{
 		return GetPlatform().PlatformCode;
 	}
+
+	public void init(string sdk, string appId, string appKey)
+	{
+		// TODO issue 9
+	}
+
+	/// <summary>
+	/// 运营商（CM 移动, CU 联通, CT 电信）
+	/// </summary>
+	public string GetIMSI()
+	{
+		return ""; // TODO issue 9
+	}
+
+	public void Pay(string codeIds, string name, string summary, string userData, string goName, string method)
+	{
+		// TODO issue 9
+	}
+
+	public void Exit()
+	{
+		// TODO issue 9
+	}
 }

@@ -13,7 +13,7 @@ public class PowerManager : MonoBehaviour
 		instance = this;
 	}
 
-	public void OnSuccess(string serverTime)
+	public void OnSuccess(long serverTime)
 	{
 		// TODO issue 8
 	}

@@ -1,5 +1,3 @@
-using MCPlatform;
-using MCPlatformTestOne;
 using ZendeLix;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using TalviNia;
-using MCPlatformTestOne;
 using UnityEngine;
 /// <summary>
 ///   Class Name : SendSignEffect

@@ -1,6 +1,5 @@
 using System;
 using TalviNia;
-using MCPlatform;
 using UnityEngine;
 
 public class ShopListManager : MonoBehaviour

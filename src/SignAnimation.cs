@@ -1,6 +1,5 @@
 using ZendeLix;
 using TalviNia;
-using MCPlatformTestOne;
 using UnityEngine;
 
 public class SignAnimation : MonoBehaviour

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CustomizationTool;
 using ZendeLix;
 public class Tip : MonoBehaviour {
   int index = 0;

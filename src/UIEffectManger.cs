@@ -11,6 +11,11 @@ public class UIEffectManger : Singleton<UIEffectManger>
 		return null; // TODO issue 6
 	}
 
+	public UIEffectAnchor SetEffectAnchor(Vector3 pos, string path)
+	{
+		return null; // TODO issue 6
+	}
+
 	public void ClearEffect()
 	{
 		// TODO issue 6

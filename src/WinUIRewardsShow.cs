@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using TalviNia;
 using ZendeLix;
-using MCompressTesture;
 
 public class WinUIRewardsShow : MonoBehaviour
 {

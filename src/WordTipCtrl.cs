@@ -1,5 +1,4 @@
 using UnityEngine;
-using CustomizationTool;
 using ZendeLix;
 public class WordTipCtrl : MonoBehaviour {
   public UILabel TipLbl;

@@ -214,6 +214,7 @@ public abstract class UITweener : MonoBehaviour
 		val -= 0.9545454f; return 7.5625f * val * val + 0.984375f;
 	}
 
+	public void Play() { Play(true); }
 	public void PlayForward() { Play(true); }
 	public void PlayReverse() { Play(false); }
 	public void Play(bool forward)

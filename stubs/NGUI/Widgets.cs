@@ -24,6 +24,7 @@ public class UIWidget : MonoBehaviour
 	public int height = 100;
 	public Color color { get { return mColor; } set { mColor = value; } }
 	public float alpha { get { return mColor.a; } set { mColor.a = value; } }
+	public Vector2 localSize { get { return new Vector2(width, height); } }
 	public virtual void MakePixelPerfect() { }
 }
 

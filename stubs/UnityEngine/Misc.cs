@@ -45,6 +45,12 @@ namespace UnityEngine
 		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; renderQueue = source.renderQueue; }
 		internal Material() { }
+		readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
+		public void SetFloat(string name, float value) { m_Values[name] = value; }
+		public void SetVector(string name, Vector4 value) { m_Values[name] = value; }
+		public void SetMatrix(string name, Matrix4x4 value) { m_Values[name] = value; }
+		public void SetTexture(string name, Texture value) { m_Values[name] = value; }
+		public void SetTextureOffset(string name, Vector2 value) { m_Values[name + "_ST"] = value; }
 	}
 
 	public abstract class Renderer : Component
@@ -101,8 +107,11 @@ namespace UnityEngine
 		public void Play(string state, int layer) { Requests.Add(state); }
 	}
 
+	public class AnimationClip : Object { }
+
 	public class Animation : Behaviour
 	{
+		public AnimationClip clip;
 		public readonly List<string> Requests = new List<string>();
 		public bool isPlaying { get; private set; }
 		public bool Play() { isPlaying = true; Requests.Add(""); return true; }
