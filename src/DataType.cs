@@ -5,5 +5,6 @@ public enum DataType
 {
 	SOUND = 1,
 	WORDS = 101,
+	ITEM = 165,
 	PLATFORM = 190,
 }

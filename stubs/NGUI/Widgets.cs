@@ -24,8 +24,8 @@ public class UIWidget : MonoBehaviour
 	public int height = 100;
 	public Color color { get { return mColor; } set { mColor = value; } }
 	public float alpha { get { return mColor.a; } set { mColor.a = value; } }
+	public Vector2 localSize { get { return new Vector2(width, height); } }
 	public virtual void MakePixelPerfect() { }
-	public void MarkAsChanged() { }
 }
 
 public class UILabel : UIWidget
@@ -39,7 +39,6 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
 	[SerializeField] string mSpriteName;
-	public float fillAmount = 1;
 	public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
 }
 
@@ -54,7 +53,6 @@ public class UIPanel : MonoBehaviour
 {
 	public float alpha = 1;
 	public int depth;
-	public Vector2 clipOffset;
 	public void Refresh() { }
 }
 
@@ -84,7 +82,6 @@ public class UIButton : MonoBehaviour
 {
 	public static UIButton current;
 	public List<EventDelegate> onClick = new List<EventDelegate>();
-	public string normalSprite;
 	[SerializeField] bool mIsEnabled = true;
 	public bool isEnabled { get { return mIsEnabled; } set { mIsEnabled = value; } }
 
@@ -174,7 +171,6 @@ public class UIGrid : MonoBehaviour
 
 public class UIScrollView : MonoBehaviour
 {
-	public void ResetPosition() { }
 }
 
 public class UIDragScrollView : MonoBehaviour
