@@ -24,11 +24,27 @@ public class NorberoHTTPMsgManager : MonoBehaviour
 	private static readonly Dictionary<string, SuccessCallback> Handlers = new Dictionary<string, SuccessCallback>
 	{
 		{ NetMsgDefine.RESPONSE_TEST_MSG, ServerMessageTest.Response_MSG },
+		{ NetMsgDefine.RESPONSE_SIGNIN_MSG, ServerSignInMessage.Response_MSG },
+		{ NetMsgDefine.RESPONSE_REPLENISH_MSG, ServerRepleninMessage.Response_MSG },
 		{ NetMsgDefine.RESPONSE_CHECK_NET_MSG, ServerCheckNetMessage.Response_MSG },
+		{ NetMsgDefine.RESPONSE_EXCHANGE_CODE, ServerBaseMessageExpiry.Response_MSG },
 		{ NetMsgDefine.RESPONSE_EXCHANGE_CODE_CONFIRM, ServerExchangeConfirmMessage.Response_MSG },
 		{ NetMsgDefine.RESPONSE_VERSION_CHECK, ServerVersionCheckMessage.Response_MSG },
 		{ NetMsgDefine.RESPONSE_AFTER_BUY_GOLD, ServerShopMessage.Response_MSG },
 		{ NetMsgDefine.RESPONSE_AFTER_BUY_ITEM, ServerShopMessage.Response_MSG },
+		{ NetMsgDefine.RESPONSE_GAMBLING_MSG, ServerGambling.Response_MSG },
+		{ NetMsgDefine.RESPONSE_GAMBLING_OVER, ServerGamblingOver.Response_MSG },
+		{ NetMsgDefine.RESPONSE_ACTIVITIES_FIRSTRECHARGE, ServerActivities.Response_MSG },
+		{ NetMsgDefine.RESPONSE_ACTIVITIES_FIRSTRECHARGE_CONF, ServerActivitiesConf.Response_MSG },
+		{ NetMsgDefine.RESPONSE_ACTIVITIES_SEVENDAYS, ServerActivities.Response_MSG },
+		{ NetMsgDefine.RESPONSE_ACTIVITIES_SEVENDAYS_CONF, ServerActivitiesConf.Response_MSG },
+		{ NetMsgDefine.RESPONSE_ACTIVITIES_CONSUMPTIONRETURN, ServerActivities.Response_MSG },
+		{ NetMsgDefine.RESPONSE_ACTIVITIES_CONSUMPTIONRETURN_CONF, ServerActivitiesConf.Response_MSG },
+		{ NetMsgDefine.RESPONSE_ACTIVITIES_RECHARGECUMULATIVE, ServerActivities.Response_MSG },
+		{ NetMsgDefine.RESPONSE_ACTIVITIES_RECHARGECUMULATIVE_CONF, ServerActivitiesConf.Response_MSG },
+		{ NetMsgDefine.RESPONSE_POWERFREE, ServerPowerFree.Response_MSG },
+		{ NetMsgDefine.RESPONSE_TIPSBUDDLE, ServerTipsBuddle.Response_MSG },
+		{ NetMsgDefine.RESPONSE_SIGN_EFFECT_INFO, SendSignEffect.Response_MSG },
 	};
 
 	private string m_sUrl;
