@@ -73,6 +73,17 @@ namespace Game.Tests
 			}
 		}
 
+		[Fact]
+		public void AReportsAnswerWithoutAHandlerGoesToTheDefaultMessage()
+		{
+			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
+			using (Game game = WithServer(s.Port))
+			{
+				OperationClient.Instance.UpdatePlayerItemInfo("buygold/item", 75, 1);
+				game.Until(() => game.Log.ToString().Contains("default message Resonse_MSG cmd id is : " + NetMsgDefine.RESPONSE_SERVER_PRODUCE));
+			}
+		}
+
 		/// <summary>A game whose server setting points at 127.0.0.1:port (until the test ends).</summary>
 		static Game WithServer(int port)
 		{
