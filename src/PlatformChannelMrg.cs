@@ -26,9 +26,12 @@ public class PlatformChannelMrg : Singleton<PlatformChannelMrg>
 		return GetPlatform().PlatformCode;
 	}
 
+	/// <summary>
+	/// 初始化计费SDK
+	/// </summary>
 	public void init(string sdk, string appId, string appKey)
 	{
-		// TODO issue 9
+		AlmightyBilling.Init(appId, appKey);
 	}
 
 	/// <summary>
@@ -36,16 +39,19 @@ public class PlatformChannelMrg : Singleton<PlatformChannelMrg>
 	/// </summary>
 	public string GetIMSI()
 	{
-		return ""; // TODO issue 9
+		return AlmightyBilling.GetIMSI();
 	}
 
+	/// <summary>
+	/// 计费：codeIds 为 "移动:联通:电信" 的计费码，结果 "code|status" 发给 goName 的 method
+	/// </summary>
 	public void Pay(string codeIds, string name, string summary, string userData, string goName, string method)
 	{
-		// TODO issue 9
+		AlmightyBilling.Pay(codeIds, name, summary, userData, goName, method);
 	}
 
 	public void Exit()
 	{
-		// TODO issue 9
+		AlmightyBilling.Exit();
 	}
 }
