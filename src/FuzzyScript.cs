@@ -48,9 +48,13 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 8
 	}
 
+	/// <summary>
+	/// 大厅体力不足：模糊背景并打开体力界面
+	/// </summary>
 	public void PowerGameFuzy()
 	{
-		// TODO issue 8
+		obj.SetActive(true);
+		GameHallSceneCtrl.Instance.OpenStreng();
 	}
 
 	public void PowerReady()

@@ -10,5 +10,4 @@ public class GameButton : MonoBehaviour
 	/// 是否是从游戏中进入下一关
 	/// </summary>
 	public static bool IsNextGame = false;
-	// TODO issue 6
 }

@@ -18,9 +18,15 @@ public class GameHallScene : BaseScreen
 		Instance = this;
 	}
 
+	/// <summary>
+	/// 新玩家的初始体力
+	/// </summary>
 	public void SetPlayerPrefs()
 	{
-		// TODO issue 6
+		if (!PlayerPrefs.HasKey("power"))
+		{
+			PlayerInfo.GetInstence().SavePlayerPower(Power.MaxPower);
+		}
 	}
 
 	public override void ScreenStart()
@@ -30,6 +36,10 @@ public class GameHallScene : BaseScreen
 
 	public static void InitScreen(NorbeRoMessage msg)
 	{
+		//预加载大厅的界面
+		Singleton<ResourcesLoader>.Instance.AddWaitLoadResource("GameHall", 0, "Prefabs/GameHall/LevelPrefab");
+		Singleton<ResourcesLoader>.Instance.AddWaitLoadResource("GameHall", 0, "Prefabs/GameHall/Panel-levelReadyDialog");
+		Singleton<ResourcesLoader>.Instance.AddWaitLoadResource("GameHall", 0, "Prefabs/GameHall/PowerPanel");
 	}
 
 	public override void ReleaseScreen()

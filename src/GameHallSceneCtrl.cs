@@ -11,16 +11,42 @@ public class GameHallSceneCtrl : MonoBehaviour
 	public GameObject BuySuitUIObj; // TODO issue 10
 	public GameObject BuySuitUIObjTow; // TODO issue 10
 	public GameObject GamblingUI; // TODO issue 11
-	public GameObject m_gLevelRead; // TODO issue 6
+	/// <summary>
+	/// 关卡界面
+	/// </summary>
+	[System.NonSerialized]
+	public GameObject m_gLevelRead;
 	public GameObject m_gLevels; // TODO issue 8
 	public GameObject m_shopList; // TODO issue 9
 	public GameObject silverEff; // TODO issue 11
 	public GameObject singBut; // TODO issue 11
-	public Transform uiRoot; // TODO issue 6
+	/// <summary>
+	/// 界面和提示的父物体
+	/// </summary>
+	public Transform uiRoot;
+
+	/// <summary>
+	/// 大厅顶部的金币数
+	/// </summary>
+	public UILabel m_lGold;
+
+	/// <summary>
+	/// 关卡界面后面的暗色背景
+	/// </summary>
+	[System.NonSerialized]
+	public GameObject m_gPowerBG;
+
+	private GameObject m_gStreng;
 
 	void Awake()
 	{
 		Instance = this;
+	}
+
+	void Start()
+	{
+		MainPaperController.instance.Init();
+		RefreshUIMoney();
 	}
 
 	/// <summary>
@@ -28,7 +54,9 @@ public class GameHallSceneCtrl : MonoBehaviour
 	/// </summary>
 	public static void IsFuzz(GameObject fuzz1, GameObject fuzz2)
 	{
-		// TODO issue 6
+		bool hall = Application.loadedLevelName == "GameHall";
+		fuzz1.SetActive(hall);
+		fuzz2.SetActive(!hall);
 	}
 
 	public GameObject GetGoldObj()
@@ -66,9 +94,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 4
 	}
 
+	/// <summary>
+	/// 需要联网等文字提示
+	/// </summary>
 	public void LoadIsJoinNet(int wordId)
 	{
-		// TODO issue 6
+		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/WordTip").GetComponent<WordTipCtrl>().WordId = wordId;
 	}
 
 	public void LoadRepeatSign()
@@ -116,9 +147,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 12
 	}
 
+	/// <summary>
+	/// 模糊背景
+	/// </summary>
 	public GameObject MainQuad()
 	{
-		return null; // TODO issue 6
+		return FuzzyScript.instance.obj;
 	}
 
 	public void OpenBuyGold()
@@ -126,14 +160,24 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 9
 	}
 
+	/// <summary>
+	/// 金币不足
+	/// </summary>
 	public void OpenLackGold()
 	{
-		// TODO issue 6
+		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/LackGold");
 	}
 
+	/// <summary>
+	/// 体力界面
+	/// </summary>
 	public void OpenStreng()
 	{
-		// TODO issue 6
+		if (m_gStreng == null)
+		{
+			m_gStreng = Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/PowerPanel");
+		}
+		m_gStreng.SetActive(true);
 	}
 
 	public void PaySuccess()
@@ -143,7 +187,7 @@ public class GameHallSceneCtrl : MonoBehaviour
 
 	public GameObject PowerBGsprite()
 	{
-		return null; // TODO issue 6
+		return m_gPowerBG;
 	}
 
 	public void PropLimit()
@@ -151,8 +195,15 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 5
 	}
 
+	/// <summary>
+	/// 刷新金币和钻石
+	/// </summary>
 	public void RefreshUIMoney()
 	{
-		// TODO issue 6
+		m_lGold.text = Singleton<PlayerPropMgr>.Instance.Gold.ToString();
+		if (UIGameHallInterface.instance != null)
+		{
+			UIGameHallInterface.instance.UpdatePlayerCurrency();
+		}
 	}
 }

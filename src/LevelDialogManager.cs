@@ -26,6 +26,7 @@ public class LevelDialogManager : MonoBehaviour
     public void ShowDialog(LevelPointController _mLevel)
     {
         mLevel = _mLevel;
+        OnClik = false;
         //读取关卡信息
         PlayerPlayLevelInfo curLevelInfo = PlayerInfo.GetInstence().CurLevelInfo;
         LevelDetail  mCurLevelInfo = MainPaperController.instance.GetCurLevelDetial();

@@ -25,11 +25,25 @@ public class RoleManager : Singleton<RoleManager>
 
 	public Dictionary<int, RoleSuit> RoleSuits = new Dictionary<int, RoleSuit>();
 
+	public RoleManager()
+	{
+		foreach (ModelRole model in DataManager.Instance.GetModels<ModelRole>((int)EDataModelID.Role))
+		{
+			if (RoleSuits.Count == 0)
+			{
+				CurRoleId = model.ID;
+			}
+			RoleSuits.Add(model.ID, new RoleSuit(model));
+		}
+	}
+
 	public RoleSuit CurGameRole
 	{
 		get
 		{
-			return null; // TODO issue 10
+			RoleSuit role;
+			RoleSuits.TryGetValue(CurRoleId, out role);
+			return role;
 		}
 	}
 
@@ -38,9 +52,12 @@ public class RoleManager : Singleton<RoleManager>
 		return type.ToString();
 	}
 
+	/// <summary>
+	/// 当前角色是否穿着拥有的服装
+	/// </summary>
 	public bool HaveStartSuit()
 	{
-		return false; // TODO issue 10
+		return CurGameRole.CurProperty != null && CurGameRole.HaveSeleSuit();
 	}
 
 	public bool HaveSuit(int suitId)
@@ -73,9 +90,12 @@ public class RoleManager : Singleton<RoleManager>
 		// TODO issue 10
 	}
 
+	/// <summary>
+	/// 开始游戏的角色：当前角色已拥有
+	/// </summary>
 	public bool SetStartRole()
 	{
-		return false; // TODO issue 10
+		return CurGameRole != null && CurGameRole.HavePreson;
 	}
 
 	public void UnLockSuit(int suitId)

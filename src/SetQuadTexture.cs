@@ -15,6 +15,6 @@ public class SetQuadTexture : MonoBehaviour
 
 	public void NameTitle(string name)
 	{
-		// TODO issue 6
+		renderer.material.mainTexture = Resources.Load("Texture/NameTitle/" + name, typeof(Texture2D)) as Texture;
 	}
 }

@@ -60,15 +60,10 @@ namespace Player
 				}
 			});
 
-			Engine.RegisterScene("GameHall", () =>
-			{
-				GameObject ui = UIRoot();
-				ui.AddComponent<GameHallScene>();
-			});
-
 			Engine.RegisterScene("Scene_1", () => UIRoot().AddComponent<ScreenTest_1>());
 			Engine.RegisterScene("Scene_2", () => UIRoot().AddComponent<ScreenTest_2>());
 			Engine.RegisterScene("LoadingSceneTest", () => UIRoot().AddComponent<LoadingScreenTest>());
+			RegisterHall();
 		}
 
 		/// <summary>NGUI's root with its camera (tagged MainCamera, with UICamera); the UI hangs under the camera.</summary>

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -253,6 +254,14 @@ namespace UnityEngine
 			{
 				IList copy = (IList)Activator.CreateInstance(v.GetType());
 				foreach (object e in list) copy.Add(CopyValue(e, map));
+				return copy;
+			}
+			Type t = v.GetType();
+			if (t.IsClass && t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t) && t.Assembly != typeof(object).Assembly)
+			{
+				object copy = RuntimeHelpers.GetUninitializedObject(t);
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					f.SetValue(copy, CopyValue(f.GetValue(v), map));
 				return copy;
 			}
 			return v;

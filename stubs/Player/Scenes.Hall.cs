@@ -1,0 +1,99 @@
+// The GameHall scene and its prefabs (level node, level dialog, power panel, lock panel, tips):
+// the objects the hall's scripts reach, with the fields the editor set.
+using UnityEngine;
+
+namespace Player
+{
+	public static partial class Scenes
+	{
+		static void RegisterHall()
+		{
+			Engine.RegisterPrefab("Prefabs/GameHall/LevelPrefab", root =>
+			{
+				LevelPointController node = root.AddComponent<LevelPointController>();
+				root.AddComponent<BoxCollider>();
+				root.AddComponent<UIButton>().onClick.Add(new EventDelegate(node, "ClickBtn"));
+				node.spStars = new UISprite[3];
+				for (int i = 0; i < 3; i++) node.spStars[i] = Child(root, "Star" + i).AddComponent<UISprite>();
+			});
+
+			Engine.RegisterPrefab("Prefabs/GameHall/Panel-levelReadyDialog", root =>
+			{
+				LevelDialogManager dialog = Child(root, "Dialog").AddComponent<LevelDialogManager>();
+				dialog.StarEvaluation = Child(dialog.gameObject, "Stars").AddComponent<StarInfo>();
+				dialog.StarEvaluation.Stars = new UISprite[3];
+				for (int i = 0; i < 3; i++) dialog.StarEvaluation.Stars[i] = Child(dialog.StarEvaluation.gameObject, "Star" + i).AddComponent<UISprite>();
+				dialog.LevelTaskInfo = Child(dialog.gameObject, "Task").AddComponent<LevelTask>();
+				dialog.LevelTaskInfo.Label_TargetDescribe = Child(dialog.LevelTaskInfo.gameObject, "Goal").AddComponent<UILabel>();
+				Button(dialog.gameObject, "StartButton", dialog, "StartGame");
+				Button(dialog.gameObject, "CloseButton", dialog, "Close_Btn_Click");
+			});
+
+			Engine.RegisterPrefab("Prefabs/GameHall/PowerPanel", root =>
+			{
+				RestoreStrength power = root.AddComponent<RestoreStrength>();
+				for (int i = 0; i < 3; i++) power.Gold[i] = Child(root, "Gold" + i).AddComponent<UISprite>();
+				for (int i = 0; i < 6; i++) power.PropLabel[i] = Child(root, "Prop" + i).AddComponent<UILabel>();
+				Button(root, "CloseButton", power, "Close_Btn_Click");
+			});
+
+			Engine.RegisterPrefab("Prefabs/GameHall/LevelLock", root => root.AddComponent<LevelLockManger>());
+			Engine.RegisterPrefab("Prefabs/GameHall/WordTip", root => Button(root, "Tip", root.AddComponent<WordTipCtrl>(), "ClickTip"));
+			Engine.RegisterPrefab("Prefabs/GameHall/PowerBG", root => root.AddComponent<UISprite>());
+
+			Engine.RegisterScene("GameHall", () =>
+			{
+				GameObject ui = UIRoot();
+				ui.AddComponent<GameHallScene>();
+				GameHallSceneCtrl hall = ui.AddComponent<GameHallSceneCtrl>();
+				FuzzyScript fuzzy = ui.AddComponent<FuzzyScript>();
+				ui.AddComponent<AndroidBackKey>();
+				ui.AddComponent<PowerFree>();
+				GameObject cam = Camera(ui);
+				cam.AddComponent<AddEffect>();
+
+				// the map: level nodes on the paper, the camera scrolls over it
+				GameObject map = Child(ui, "Map");
+				MainPaperController paper = map.AddComponent<MainPaperController>();
+				paper.LevelPrefab = Resources.Load<GameObject>("Prefabs/GameHall/LevelPrefab");
+				paper.LevelsRoot = Child(map, "Levels");
+				paper.PlayerHeadObj = Child(map, "PlayerHead");
+				UIGameHall uiHall = map.AddComponent<UIGameHall>();
+				uiHall.objsRoot = paper.LevelsRoot.transform;
+				uiHall.MainPaper = paper;
+				hall.m_gLevels = paper.LevelsRoot;
+
+				GameObject drag = Child(cam, "MapDrag");
+				drag.AddComponent<MeshRenderer>();
+				drag.AddComponent<UILimitDrag>().CameraObj = cam.transform;
+
+				// the header: power, diamonds, gold, and the settings drawer
+				GameObject header = Child(cam, "Header");
+				UIGameHallInterface top = header.AddComponent<UIGameHallInterface>();
+				paper.UIGameHall = top;
+				top.strengthIcon = Child(header, "Power");
+				Child(top.strengthIcon, "Time").AddComponent<UILabel>();
+				GameObject icon = Child(top.strengthIcon, "Icon");
+				icon.AddComponent<UISprite>();
+				Child(icon, "Value").AddComponent<UILabel>();
+				top.strengthIcon.AddComponent<StrengIcon>().StrengthTime = top.strengthIcon.transform.GetChild(0).GetComponent<UILabel>();
+				top.diamondIcon = Child(header, "Diamond").AddComponent<UILabel>();
+				hall.m_lGold = Child(header, "Gold").AddComponent<UILabel>();
+				Button(header, "SetButton", top, "ClickSettingBtn");
+				top.settingBtnDir = header.transform.Find("SetButton").gameObject.AddComponent<UISprite>();
+				GameObject drawer = Child(header, "SettingDrawer");
+				top.tweenPos = drawer.AddComponent<TweenPosition>();
+				top.tweenPos.from = new Vector3(0, 200, 0);
+				top.tweenPos.to = new Vector3(0, -200, 0);
+				SoundButton music = Child(drawer, "Music").AddComponent<SoundButton>();
+				music.gameObject.AddComponent<UIToggle>();
+				music.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(music, "SoundToggle"));
+
+				// panels and tips open here, above the map
+				hall.uiRoot = Child(cam, "Panels").transform;
+				fuzzy.obj = Child(hall.uiRoot.gameObject, "FuzzyBg");
+				fuzzy.obj.SetActive(false);
+			});
+		}
+	}
+}
