@@ -49,11 +49,10 @@ public class FuzzyScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 大厅体力不足：模糊背景并打开体力界面
+	/// 大厅体力不足：打开体力界面（界面自带模糊背景）
 	/// </summary>
 	public void PowerGameFuzy()
 	{
-		obj.SetActive(true);
 		GameHallSceneCtrl.Instance.OpenStreng();
 	}
 

@@ -122,7 +122,8 @@ namespace Player
 			if (c is UIProgressBar) return c.GetType().Name + "=" + ((UIProgressBar)c).value.ToString("F2", CultureInfo.InvariantCulture);
 			if (c is UIToggle) return ((UIToggle)c).value ? "[on]" : "[off]";
 			if (c is UIButton) return ((UIButton)c).isEnabled ? "[button]" : "[button disabled]";
-			if (c is UITweener || c is UIWidget || c is UIPanel || c is Camera || c is UICamera || c is AudioSource || c is UIEventListener) return null;
+			if (c is Camera) return "y=" + c.transform.position.y.ToString("F0", CultureInfo.InvariantCulture);
+			if (c is UITweener || c is UIWidget || c is UIPanel || c is UICamera || c is AudioSource || c is UIEventListener) return null;
 			return "[" + c.GetType().Name + "]";
 		}
 	}
