@@ -57,6 +57,22 @@ namespace Game.Tests
 			}
 		}
 
+		[Fact]
+		public void TheStartButtonWorksAgainAfterComingBackToTheHall()
+		{
+			using (Game game = Hall())
+			{
+				game.Do("click Levels/1", "click StartButton");
+				game.Until(() => game.Log.ToString().Contains("Level 'GameScene'"));
+				game.Do("wait 0.1");
+				ScreenManager.Instance.ChangeScreen(null, "GAMEHALL", "LOADING");
+				game.Until(() => game.Scene == "GameHall");
+				game.Do("wait 0.1", "click Levels/1", "click StartButton", "wait 0.1");
+				Assert.Equal("Loading", game.Scene);
+				Assert.Equal(20, PlayerInfo.GetInstence().GetPower());
+			}
+		}
+
 		static string WordToolWord(int id) { return WordTool.Instance.GetWord(id); }
 
 		[Fact]
