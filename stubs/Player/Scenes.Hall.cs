@@ -64,6 +64,7 @@ namespace Player
 				hall.m_gLevels = paper.LevelsRoot;
 
 				GameObject drag = Child(cam, "MapDrag");
+				drag.AddComponent<BoxCollider>();
 				drag.AddComponent<MeshRenderer>();
 				drag.AddComponent<UILimitDrag>().CameraObj = cam.transform;
 
