@@ -48,9 +48,12 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 8
 	}
 
+	/// <summary>
+	/// 大厅体力不足：打开体力界面（界面自带模糊背景）
+	/// </summary>
 	public void PowerGameFuzy()
 	{
-		// TODO issue 8
+		GameHallSceneCtrl.Instance.OpenStreng();
 	}
 
 	public void PowerReady()
