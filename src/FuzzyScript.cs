@@ -16,7 +16,7 @@ public class FuzzyScript : MonoBehaviour
 	/// <summary>
 	/// 再来一次的界面
 	/// </summary>
-	public GameObject Again; // TODO issue 10
+	public GameObject Again;
 
 	void Awake()
 	{
@@ -28,9 +28,12 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 9
 	}
 
+	/// <summary>
+	/// 购买服装或角色：打开模糊背景
+	/// </summary>
 	public void BuySuit()
 	{
-		// TODO issue 10
+		obj.SetActive(true);
 	}
 
 	public void DefeatFuzzy()

@@ -6,10 +6,18 @@ using ZendeLix;
 /// </summary>
 public class GameHallAgain : MonoBehaviour
 {
-	public static GameObject BuySuitUIObj; // TODO issue 10
+	/// <summary>
+	/// 游戏场景中的购买服装界面（本物体下）
+	/// </summary>
+	public static GameObject BuySuitUIObj;
 
 	/// <summary>
 	/// 游戏场景中体力恢复的倒计时文字
 	/// </summary>
 	public static string GameScencePower = ""; // TODO issue 8
+
+	void Awake()
+	{
+		BuySuitUIObj = GetComponentInChildren<BuySuitUICtrl>(true).gameObject;
+	}
 }

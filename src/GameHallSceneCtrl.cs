@@ -8,8 +8,15 @@ public class GameHallSceneCtrl : MonoBehaviour
 {
 	public static GameHallSceneCtrl Instance;
 
-	public GameObject BuySuitUIObj; // TODO issue 10
-	public GameObject BuySuitUIObjTow; // TODO issue 10
+	/// <summary>
+	/// 购买服装界面
+	/// </summary>
+	public GameObject BuySuitUIObj;
+	/// <summary>
+	/// 购买角色界面
+	/// </summary>
+	[System.NonSerialized]
+	public GameObject BuySuitUIObjTow;
 	public GameObject GamblingUI; // TODO issue 11
 	/// <summary>
 	/// 关卡界面
@@ -84,9 +91,16 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return null; // TODO issue 11
 	}
 
+	/// <summary>
+	/// 购买角色界面（没有时创建）
+	/// </summary>
 	public GameObject LoadBuySuitUITow()
 	{
-		return null; // TODO issue 10
+		if (BuySuitUIObjTow == null)
+		{
+			BuySuitUIObjTow = Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/suit/BuyRole");
+		}
+		return BuySuitUIObjTow;
 	}
 
 	public void LoadFreshBigRandomTipUI()
@@ -180,9 +194,13 @@ public class GameHallSceneCtrl : MonoBehaviour
 		m_gStreng.SetActive(true);
 	}
 
+	/// <summary>
+	/// 购买成功：刷新金币，提示成功
+	/// </summary>
 	public void PaySuccess()
 	{
-		// TODO issue 10
+		RefreshUIMoney();
+		BuyResultCtrl.Instacne.OpenSuccess();
 	}
 
 	public GameObject PowerBGsprite()

@@ -13,34 +13,62 @@ public class GameRoleCtrl : MonoBehaviour
 		Instance = this;
 	}
 
+	/// <summary>
+	/// 加上当前服装得分加成（百分比）后的得分
+	/// </summary>
 	public int GetScore(int score)
 	{
-		return 0; // TODO issue 10
+		return score + score * Property.Score / 100;
 	}
 
+	/// <summary>
+	/// 当前服装多给的银币（百分比）
+	/// </summary>
 	public int GetSilverCoin(int silver)
 	{
-		return 0; // TODO issue 10
+		return silver * Property.SilverCoin / 100;
 	}
 
+	/// <summary>
+	/// 当前服装过关多回复的体力
+	/// </summary>
 	public int GetRecoverBody()
 	{
-		return 0; // TODO issue 10
+		return Property.RecoverBody;
 	}
 
+	/// <summary>
+	/// 当前服装过关赠送的金币
+	/// </summary>
 	public int GetWinGold()
 	{
-		return 0; // TODO issue 10
+		return Property.WinGold;
 	}
 
+	/// <summary>
+	/// 在 parent 下创建穿着当前服装的角色
+	/// </summary>
 	public GameObject CreateCurRole(Transform parent)
 	{
-		return null; // TODO issue 10
+		GameObject role = RoleManager.Instance.CurGameRole.RoleObj(Property.ResObj);
+		role.transform.parent = parent;
+		return role;
 	}
 
 	public Texture GetSuitIcon()
 	{
-		return null; // TODO issue 10
+		return UITextureMgr.Instance.GetTexture(Property.SuitIcon);
+	}
+
+	/// <summary>
+	/// 当前角色的服装属性
+	/// </summary>
+	private ModelSuitProperty Property
+	{
+		get
+		{
+			return RoleManager.Instance.CurGameRole.CurProperty;
+		}
 	}
 
 	public void PlayComboSound(int index)

@@ -18,6 +18,14 @@ public class ModelSuitProperty : DataModelBase
 
 	private int[] m_iPresentProp = null;
 
+	private int m_iScore = 0;
+
+	private int m_iSilverCoin = 0;
+
+	private int m_iRecoverBody = 0;
+
+	private int m_iWinGold = 0;
+
 	/// <summary>
 	/// 构造函数
 	/// </summary>
@@ -127,6 +135,66 @@ public class ModelSuitProperty : DataModelBase
 		set
 		{
 			m_iPresentProp = value;
+		}
+	}
+
+	/// <summary>
+	/// 关卡得分加成（百分比）
+	/// </summary>
+	public int Score
+	{
+		get
+		{
+			return m_iScore;
+		}
+		set
+		{
+			m_iScore = value;
+		}
+	}
+
+	/// <summary>
+	/// 过关银币加成（百分比）
+	/// </summary>
+	public int SilverCoin
+	{
+		get
+		{
+			return m_iSilverCoin;
+		}
+		set
+		{
+			m_iSilverCoin = value;
+		}
+	}
+
+	/// <summary>
+	/// 过关多回复的体力
+	/// </summary>
+	public int RecoverBody
+	{
+		get
+		{
+			return m_iRecoverBody;
+		}
+		set
+		{
+			m_iRecoverBody = value;
+		}
+	}
+
+	/// <summary>
+	/// 过关赠送的金币
+	/// </summary>
+	public int WinGold
+	{
+		get
+		{
+			return m_iWinGold;
+		}
+		set
+		{
+			m_iWinGold = value;
 		}
 	}
 

@@ -19,6 +19,11 @@ public class RoleManager : Singleton<RoleManager>
 		liangji_2,
 	}
 
+	/// <summary>
+	/// 角色存盘的键（值为 RoleSuit 写的 角色ID#是否拥有#皮肤1-皮肤2-）
+	/// </summary>
+	private const string SAVE_KEY = "role";
+
 	public int CurRoleId;
 
 	public List<string> AllRoleResPath = new List<string>();
@@ -33,7 +38,11 @@ public class RoleManager : Singleton<RoleManager>
 			{
 				CurRoleId = model.ID;
 			}
-			RoleSuits.Add(model.ID, new RoleSuit(model));
+			RoleSuit role = new RoleSuit(model);
+			//没存过时要花钱的角色未拥有
+			role.SetSaveDate(PlayerPrefs.GetString(SAVE_KEY + model.ID, model.ID + "#" + (model.Money > 0 ? 0 : 1) + "#"));
+			RoleSuits.Add(model.ID, role);
+			AllRoleResPath.Add(model.ResObj);
 		}
 	}
 
@@ -60,34 +69,66 @@ public class RoleManager : Singleton<RoleManager>
 		return CurGameRole.CurProperty != null && CurGameRole.HaveSeleSuit();
 	}
 
+	/// <summary>
+	/// 是否有角色拥有这件服装
+	/// </summary>
 	public bool HaveSuit(int suitId)
 	{
-		return false; // TODO issue 10
+		foreach (RoleSuit role in RoleSuits.Values)
+		{
+			if (role.HaveSuit(suitId))
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 
+	/// <summary>
+	/// 切屏时排队加载当前角色穿的服装模型
+	/// </summary>
 	public void LoadRoleRes()
 	{
-		// TODO issue 10
+		ResourcesLoader.Instance.AddWaitLoadResource("Animation", 0, CurGameRole.CurProperty.ResObj);
 	}
 
+	/// <summary>
+	/// 模型资源：已加载的，否则直接加载
+	/// </summary>
 	public Object RoleObj(string path)
 	{
-		return null; // TODO issue 10
+		ResourceObject res = ResourcesLoader.Instance.GetResourceOfAssetPath(path);
+		return res != null && res.ResObject != null ? res.ResObject : Resources.Load(path);
 	}
 
 	public void SaveRole()
 	{
-		// TODO issue 10
+		foreach (KeyValuePair<int, RoleSuit> role in RoleSuits)
+		{
+			PlayerPrefs.SetString(SAVE_KEY + role.Key, role.Value.GetSaveDate);
+		}
 	}
 
+	/// <summary>
+	/// 选上一个角色
+	/// </summary>
 	public void SeleL()
 	{
-		// TODO issue 10
+		Sele(-1);
 	}
 
+	/// <summary>
+	/// 选下一个角色
+	/// </summary>
 	public void SeleR()
 	{
-		// TODO issue 10
+		Sele(1);
+	}
+
+	private void Sele(int step)
+	{
+		List<int> ids = new List<int>(RoleSuits.Keys);
+		CurRoleId = ids[(ids.IndexOf(CurRoleId) + step + ids.Count) % ids.Count];
 	}
 
 	/// <summary>
@@ -98,8 +139,18 @@ public class RoleManager : Singleton<RoleManager>
 		return CurGameRole != null && CurGameRole.HavePreson;
 	}
 
+	/// <summary>
+	/// 解锁服装（商店购买或兑换得到）：给有这件服装的角色
+	/// </summary>
 	public void UnLockSuit(int suitId)
 	{
-		// TODO issue 10
+		foreach (RoleSuit role in RoleSuits.Values)
+		{
+			if (role.ContainSuit(suitId))
+			{
+				role.UnLockSuit(suitId);
+			}
+		}
+		SaveRole();
 	}
 }

@@ -49,7 +49,7 @@ public class RoleSuit
     {
         get
         {
-            return true;
+            return m_iHaveRole == 1;
         }
     }
 
