@@ -7,9 +7,14 @@ using ZendeLix;
 public class GameHallAgain : MonoBehaviour
 {
 	/// <summary>
-	/// 游戏场景中的购买服装界面（本物体下）
+	/// 游戏场景中的购买服装界面
 	/// </summary>
 	public static GameObject BuySuitUIObj;
+
+	/// <summary>
+	/// 本场景的购买服装界面
+	/// </summary>
+	public GameObject BuySuitUI;
 
 	/// <summary>
 	/// 游戏场景中体力恢复的倒计时文字
@@ -18,6 +23,6 @@ public class GameHallAgain : MonoBehaviour
 
 	void Awake()
 	{
-		BuySuitUIObj = GetComponentInChildren<BuySuitUICtrl>(true).gameObject;
+		BuySuitUIObj = BuySuitUI;
 	}
 }
