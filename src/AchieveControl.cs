@@ -6,8 +6,11 @@ using ZendeLix;
 /// </summary>
 public class AchieveControl : MonoBehaviour
 {
+	/// <summary>
+	/// 关闭成就界面（本控件挂在界面的子物体上）
+	/// </summary>
 	public void ClosePanel()
 	{
-		// TODO issue 12
+		Destroy(transform.parent.gameObject);
 	}
 }

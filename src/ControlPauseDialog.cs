@@ -6,8 +6,12 @@ using ZendeLix;
 /// </summary>
 public class ControlPauseDialog : MonoBehaviour
 {
+	/// <summary>
+	/// 打开对话框
+	/// </summary>
 	public void OpenPauseDialog()
 	{
-		// TODO issue 12
+		gameObject.SetActive(true);
+		Singleton<PlaySoundManager>.Instance.PlayPanelActiveSound();
 	}
 }

@@ -6,8 +6,12 @@ using ZendeLix;
 /// </summary>
 public class ControlScoreDialog : MonoBehaviour
 {
+	/// <summary>
+	/// 打开对话框
+	/// </summary>
 	public void OpenScoreDialog()
 	{
-		// TODO issue 12
+		gameObject.SetActive(true);
+		Singleton<PlaySoundManager>.Instance.PlayPanelActiveSound();
 	}
 }

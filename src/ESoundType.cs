@@ -3,5 +3,5 @@
 /// </summary>
 public enum ESoundType
 {
-	VerticalSwipe = 40, // TODO issue 12
+	VerticalSwipe = 40,
 }

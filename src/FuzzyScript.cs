@@ -68,9 +68,13 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 11
 	}
 
+	/// <summary>
+	/// 系统设置：模糊背景，旁边打开设置界面
+	/// </summary>
 	public void SystemSetBg()
 	{
-		// TODO issue 12
+		obj.SetActive(true);
+		NGUITools.AddChild(obj.transform.parent.gameObject, Resources.Load("Prefabs/GameHall/SystemSetUI") as GameObject);
 	}
 
 	public void WinUIFuzzyBg()

@@ -46,9 +46,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return null; // TODO issue 7
 	}
 
+	/// <summary>
+	/// 打开邀请好友/分享界面
+	/// </summary>
 	public void IsShare()
 	{
-		// TODO issue 12
+		NGUITools.AddChild(uiRoot.gameObject, Resources.Load("Prefabs/GameHall/InviteFriendsView") as GameObject);
 	}
 
 	public GameObject LoadActivityButton()
@@ -111,9 +114,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 4
 	}
 
+	/// <summary>
+	/// 分享的提示（预设名同提示名）
+	/// </summary>
 	public void LoadWx(Tips tip)
 	{
-		// TODO issue 12
+		NGUITools.AddChild(uiRoot.gameObject, Resources.Load("Prefabs/GameHall/" + tip) as GameObject);
 	}
 
 	public GameObject MainQuad()

@@ -44,5 +44,7 @@ public class LanguageControl : MonoBehaviour {
 	}
 	public void Ok_Btn_Click()
 	{
+		LanguageManager.Instance.LanguageWord = (LanguageManager.Language)language;
+		Cliose_Btn_OnClick ();
 	}
 }

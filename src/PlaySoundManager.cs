@@ -13,6 +13,11 @@ public class PlaySoundManager : Singleton<PlaySoundManager>
 	private AudioSource m_EffectSource;
 	private ModelSound m_SceneSound;
 
+	/// <summary>
+	/// 协程宿主（SoundManager），同一个物体
+	/// </summary>
+	public readonly SoundManager Host;
+
 	public PlaySoundManager()
 	{
 		GameObject go = new GameObject("PlaySoundManager");
@@ -20,6 +25,7 @@ public class PlaySoundManager : Singleton<PlaySoundManager>
 		m_SceneSource = go.AddComponent<AudioSource>();
 		m_SceneSource.loop = true;
 		m_EffectSource = go.AddComponent<AudioSource>();
+		Host = go.AddComponent<SoundManager>();
 		m_SceneSource.mute = SceneVolStop;
 		m_EffectSource.mute = SoundVolStop;
 	}

@@ -8,11 +8,13 @@ public class RenderHelper : MonoBehaviour
 {
 	public Material[] GetSharedMaterials()
 	{
-		return null; // TODO issue 12
+		return GetComponent<Renderer>().sharedMaterials;
 	}
 
 	public void SetSharedMaterial(Material mat, int index)
 	{
-		// TODO issue 12
+		Material[] mats = GetSharedMaterials();
+		mats[index] = mat;
+		GetComponent<Renderer>().sharedMaterials = mats;
 	}
 }

@@ -3,5 +3,8 @@
 /// </summary>
 public enum ShopItemType
 {
-	T_Hp8 = 8, // TODO issue 12: the id of the 8-power bottle row
+	/// <summary>
+	/// 8点体力
+	/// </summary>
+	T_Hp8 = 8,
 }

@@ -26,6 +26,8 @@ public class SystemSetting : MonoBehaviour
 		audioBtnSprite = tf.FindChild ("List/5AudioBtn/Sprite").gameObject;
 		
 		
+		isPlayMusic = !Singleton<PlaySoundManager>.Instance.SceneVolStop;
+		isPlayMusicEffect = !Singleton<PlaySoundManager>.Instance.SoundVolStop;
 		MusicCtroInitialize ();
 		BtnEvent ();
 	}

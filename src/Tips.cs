@@ -3,5 +3,8 @@
 /// </summary>
 public enum Tips
 {
-	WxSharing, // TODO issue 12
+	/// <summary>
+	/// 微信分享
+	/// </summary>
+	WxSharing,
 }

@@ -8,6 +8,6 @@ public class Utils
 {
 	public static GameObject LoadPrefab(string name, Transform parent)
 	{
-		return CreateObj.Instance.CreateObjByString(parent, name); // TODO issue 12
+		return CreateObj.Instance.CreateObjByString(parent, name);
 	}
 }

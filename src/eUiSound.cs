@@ -4,5 +4,5 @@
 public enum eUiSound
 {
 	WinCoin = 47,
-	addTili = 46, // TODO issue 12
+	addTili = 46,
 }

@@ -16,6 +16,9 @@ namespace ZendeLix
 		protected List<Matrix4x4> m_lParamValuesMatrix = new List<Matrix4x4>();
 		protected List<float> m_lParamValuesFloat = new List<float>();
 
-		public abstract Material SetMat(RenderHelper render, int index); // TODO issue 12
+		/// <summary>
+		/// 按参数设置渲染器第 index 个材质，返回该材质
+		/// </summary>
+		public abstract Material SetMat(RenderHelper render, int index);
 	}
 }

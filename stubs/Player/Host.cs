@@ -122,7 +122,8 @@ namespace Player
 			if (c is UIProgressBar) return c.GetType().Name + "=" + ((UIProgressBar)c).value.ToString("F2", CultureInfo.InvariantCulture);
 			if (c is UIToggle) return ((UIToggle)c).value ? "[on]" : "[off]";
 			if (c is UIButton) return ((UIButton)c).isEnabled ? "[button]" : "[button disabled]";
-			if (c is UITweener || c is UIWidget || c is UIPanel || c is Camera || c is UICamera || c is AudioSource || c is UIEventListener) return null;
+			if (c is AudioSource) return ((AudioSource)c).isPlaying ? "[playing " + ((AudioSource)c).clip.name + "]" : null;
+			if (c is UITweener || c is UIWidget || c is UIPanel || c is Camera || c is UICamera || c is UIEventListener) return null;
 			return "[" + c.GetType().Name + "]";
 		}
 	}

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -253,6 +254,16 @@ namespace UnityEngine
 			{
 				IList copy = (IList)Activator.CreateInstance(v.GetType());
 				foreach (object e in list) copy.Add(CopyValue(e, map));
+				return copy;
+			}
+			Type t = v.GetType();
+			if (t.IsClass && t.IsSerializable && !(v is Delegate) && t.Assembly != typeof(object).Assembly)
+			{
+				// a [Serializable] class (e.g. NGUI's EventDelegate) is copied, its references into the clone too
+				object copy = RuntimeHelpers.GetUninitializedObject(t);
+				for (Type b = t; b != null; b = b.BaseType)
+					foreach (FieldInfo f in b.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						f.SetValue(copy, CopyValue(f.GetValue(v), map));
 				return copy;
 			}
 			return v;

@@ -60,6 +60,8 @@ namespace UnityEngine
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public Material material { get { return m_Material ?? (m_Material = new Material()); } set { m_Material = value; } }
 		public Material sharedMaterial { get { return material; } set { material = value; } }
+		/// <summary>One material slot here.</summary>
+		public Material[] sharedMaterials { get { return new[] { sharedMaterial }; } set { sharedMaterial = value[0]; } }
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }

@@ -26,6 +26,13 @@ namespace Game.Tests
 			Player.Host.Start(scene, DataPath, 1);
 		}
 
+		/// <summary>Starts the player again (a new process) with the same data folder.</summary>
+		public void Restart(string scene = null)
+		{
+			ResetStatics();
+			Player.Host.Start(scene, DataPath, 1);
+		}
+
 		/// <summary>Runs typed commands, as the Player reads them; returns what they printed.</summary>
 		public string Do(params string[] commands)
 		{

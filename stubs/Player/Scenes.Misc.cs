@@ -1,0 +1,128 @@
+// The scene table, issue 12's part: the hall's panels that the settings, language, dialog, share and
+// friend jobs open (as prefabs), small scenes holding the hall pieces that open them, and the test scenes.
+using UnityEngine;
+
+namespace Player
+{
+	public static partial class Scenes
+	{
+		static void RegisterMisc()
+		{
+			// 系统设置界面 (FuzzyScript.SystemSetBg)
+			Engine.RegisterPrefab("Prefabs/GameHall/SystemSetUI", root =>
+			{
+				root.AddComponent<SystemSetting>();
+				GameObject list = Child(root, "List");
+				foreach (string name in new[] { "4MusicBtn", "5AudioBtn" })
+				{
+					GameObject btn = Child(list, name);
+					btn.AddComponent<UISprite>();
+					Child(btn, "Label").AddComponent<UILabel>();
+					Child(btn, "Sprite").AddComponent<UISprite>();
+				}
+				Child(root, "CloseBtn").AddComponent<LoadDestroy>().destroyGameObject = root;
+			});
+
+			// the hall's menu with the settings button, and its music
+			Engine.RegisterScene("SystemSet", () =>
+			{
+				GameObject cam = Camera(UIRoot());
+				FuzzyScript fuzzy = Child(cam, "Fuzzy").AddComponent<FuzzyScript>();
+				fuzzy.obj = Child(cam, "FuzzyBg");
+				fuzzy.obj.SetActive(false);
+				GameObject menu = Child(cam, "Menu");
+				Set_BtnControll set = menu.AddComponent<Set_BtnControll>();
+				set.target = Child(menu, "SetBtn");
+				set.buttons = Child(menu, "Buttons");
+				set.duration = 0.3f;
+				set.endPos = new Vector3(0, -200, 0);
+				set.buttons.AddComponent<MenuBtns>();
+				Child(set.buttons, "SystemSet");
+				// the hall's music, as GameHallScene plays it in the hall
+				ZendeLix.Singleton<PlaySoundManager>.Instance.SetSceneSound("GameHall");
+				ZendeLix.Singleton<PlaySoundManager>.Instance.PlaySceneSound();
+			});
+
+			// 语言界面
+			Engine.RegisterScene("Language", () =>
+			{
+				GameObject cam = Camera(UIRoot());
+				GameObject panel = Child(cam, "LanguagePanel");
+				panel.SetActive(false);
+				LanguageControl lc = panel.AddComponent<LanguageControl>();
+				lc.BG = Child(cam, "BG").AddComponent<UIPanel>();
+				lc.keep = Child(panel, "Keep").transform;
+				lc.china_btn = Child(panel, "ChinaBtn").AddComponent<UIButton>();
+				lc.china_btn.transform.localPosition = new Vector3(-100, 0, 0);
+				lc.english_Btn = Child(panel, "EnglishBtn").AddComponent<UIButton>();
+				lc.english_Btn.transform.localPosition = new Vector3(100, 0, 0);
+				Button(panel, "OkBtn", lc, "Ok_Btn_Click");
+				Button(panel, "CloseBtn", lc, "Cliose_Btn_OnClick");
+				panel.SetActive(true);
+			});
+
+			// 对话框和文字提示
+			Engine.RegisterPrefab("Prefabs/GameHall/MessageBox", root =>
+			{
+				MessageBoxCtl box = root.AddComponent<MessageBoxCtl>();
+				box.TweenPosTarget = Child(root, "Window");
+				box.lblTitile = Child(box.TweenPosTarget, "Title").AddComponent<UILabel>();
+				box.lblText = Child(box.TweenPosTarget, "Text").AddComponent<UILabel>();
+				box.AnimatObj = Child(box.TweenPosTarget, "Loading");
+				box.BtnYes = Button(box.TweenPosTarget, "BtnYes", box, "ClickYes").gameObject;
+				Child(box.BtnYes, "Label").AddComponent<UILabel>();
+				box.BtnNo = Button(box.TweenPosTarget, "BtnNo", box, "ClickNo").gameObject;
+				box.BtnCancel = Button(box.TweenPosTarget, "BtnCancel", box, "ClickCancel").gameObject;
+				box.BtnClose = Button(box.TweenPosTarget, "BtnClose", box, "ClickCancel").gameObject;
+			});
+			Engine.RegisterScene("WordTip", () =>
+			{
+				GameObject tip = Child(Camera(UIRoot()), "WordTip");
+				tip.SetActive(false);
+				WordTipCtrl ctrl = tip.AddComponent<WordTipCtrl>();
+				ctrl.TipLbl = Child(tip, "Label").AddComponent<UILabel>();
+				ctrl.WordId = 201;
+				tip.AddComponent<UIButton>().onClick.Add(new EventDelegate(ctrl, "ClickTip"));
+				tip.SetActive(true);
+			});
+
+			// 邀请好友/分享 (GameHallSceneCtrl.IsShare, LoadWx)
+			Engine.RegisterPrefab("Prefabs/GameHall/InviteFriendsView", root =>
+			{
+				SendMessageToAndroid send = root.AddComponent<SendMessageToAndroid>();
+				Button(root, "InviteBtn", send, "InviteFriends");
+				Button(root, "ShareBtn", send, "WXShare");
+				Child(root, "CloseBtn").AddComponent<LoadDestroy>().destroyGameObject = root;
+			});
+			Engine.RegisterPrefab("Prefabs/GameHall/WxSharing", root => Child(root, "Label").AddComponent<SelfDestroy>());
+			Engine.RegisterScene("Share", () =>
+			{
+				GameObject cam = Camera(UIRoot());
+				cam.AddComponent<GameHallSceneCtrl>().uiRoot = cam.transform;
+				Button(cam, "ShareButton", cam.AddComponent<SendMessageToAndroid>(), "CreatShare");
+			});
+
+			// 好友信息
+			Engine.RegisterPrefab("Prefabs/GameHall/SmallPlayerInfo", root =>
+			{
+				SmallPlayerInfoCtl info = root.AddComponent<SmallPlayerInfoCtl>();
+				info.lblName = Child(root, "Name").AddComponent<UILabel>();
+				info.lblScore = Child(root, "Score").AddComponent<UILabel>();
+			});
+
+			// 测试界面
+			Engine.RegisterScene("JsonTest", () => UIRoot().AddComponent<JsonTest>());
+			Engine.RegisterScene("TestScript", () =>
+			{
+				GameObject cam = Camera(UIRoot());
+				TestScript test = cam.AddComponent<TestScript>();
+				test.pause = Child(cam, "PauseDialog");
+				test.pause.AddComponent<ControlPauseDialog>();
+				test.pause.SetActive(false);
+				test.score = Child(cam, "ScoreDialog");
+				test.score.AddComponent<ControlScoreDialog>();
+				test.score.SetActive(false);
+			});
+		}
+	}
+}
