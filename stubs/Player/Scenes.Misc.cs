@@ -123,6 +123,44 @@ namespace Player
 				test.score.AddComponent<ControlScoreDialog>();
 				test.score.SetActive(false);
 			});
+			Engine.RegisterScene("Battle", () =>
+			{
+				GameObject cam = Camera(UIRoot());
+				GameObject login = Child(cam, "LoginPanel");
+				login.SetActive(false);
+				GameObject battle = Child(cam, "BattlePanel");
+				BattleControll bc = battle.AddComponent<BattleControll>();
+				bc.loginPanel = login;
+				bc.ColliderDotScript = Child(battle, "ColliderDot").AddComponent<ColliderDotControll>();
+				for (int i = 0; i < 4; i++) Button(battle, "Item" + i, bc, "OnClick");
+				Button(battle, "ReturnBtn", bc, "Return_Btn_OnClick");
+				bc.passPanel = Child(cam, "PassPanel");
+				PassControll pass = bc.passPanel.AddComponent<PassControll>();
+				pass.battlePanle = battle;
+				Button(bc.passPanel, "ReturnBtn", pass, "Return_Btn_OnClick");
+				bc.passPanel.SetActive(false);
+			});
+			Engine.RegisterScene("Effects", () =>
+			{
+				GameObject cam = Camera(UIRoot());
+				AnimatiedNodes nodes = Child(cam, "LoadingPoints").AddComponent<AnimatiedNodes>();
+				nodes.LodingPoint = new GameObject[3];
+				for (int i = 0; i < 3; i++) nodes.LodingPoint[i] = Child(nodes.gameObject, "Point" + i);
+				GameObject queue = Child(cam, "RenderQueue");
+				queue.AddComponent<TestRenderQueue>();
+				Child(queue, "Mesh").AddComponent<MeshRenderer>().gameObject.AddComponent<SingleRenderQueue>();
+				Child(cam, "Texture").AddComponent<MeshRenderer>().gameObject.AddComponent<TestTexture>();
+				Child(cam, "Tip").AddComponent<UILabel>().gameObject.AddComponent<Tip>();
+				GameObject sound = Child(cam, "SoundButton");
+				sound.AddComponent<UIToggle>();
+				sound.AddComponent<UIButton>().onClick.Add(new EventDelegate(sound.AddComponent<SoundButton>(), "SoundToggle"));
+				Child(cam, "SoundControl").AddComponent<SoundControl>();
+				Child(cam, "GameEffect").AddComponent<UIGameEffect>();
+				Child(cam, "Task").AddComponent<CenterTask>();
+				Child(cam, "FinishLevel").AddComponent<TestFinishLevel>();
+				Child(cam, "gbox");
+				new GameObject("UI Root(2D)").AddComponent<UI>();
+			});
 		}
 	}
 }
