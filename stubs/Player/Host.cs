@@ -67,13 +67,24 @@ namespace Player
 					Engine.Step();
 					break;
 				}
+				case "message":
+				{
+					// message PATH METHOD [ARG]: what the Android side's UnitySendMessage delivers
+					string[] parts = arg.Split(new[] { ' ' }, 3);
+					GameObject go = GameObject.Find(parts[0]);
+					if (go == null || parts.Length < 2) { output.WriteLine("nothing to message at " + parts[0]); break; }
+					if (parts.Length > 2) go.SendMessage(parts[1], parts[2]);
+					else go.SendMessage(parts[1]);
+					Engine.Step();
+					break;
+				}
 				case "show":
 					output.Write(Show(arg));
 					break;
 				case "quit":
 					return false;
 				default:
-					output.WriteLine("commands: wait SECONDS | click PATH | press PATH | release PATH | drag PATH DX DY | key NAME | show [PATH] | quit");
+					output.WriteLine("commands: wait SECONDS | click PATH | press PATH | release PATH | drag PATH DX DY | key NAME | message PATH METHOD [ARG] | show [PATH] | quit");
 					break;
 			}
 			return true;

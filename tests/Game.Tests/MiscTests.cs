@@ -87,15 +87,15 @@ namespace Game.Tests
 				Assert.Contains("Android call java.lang.Object.WXShare(UnityEngine.AndroidJavaObject, " + game.DataPath + "/ShareImage.jpg)", game.Log.ToString());
 				Assert.True(File.Exists(Path.Combine(game.DataPath, "ShareImage.jpg")));
 				Func<int> power = () => PlayerPropMgr.Instance.GetPropTypeCount(PlayerPropMgr.EItemType.PHYSICAL, PlayerPropMgr.EPropType.GAME, 8);
-				GameObject.Find("InviteFriendsView(Clone)").SendMessage("CallBack", "InviteFriends");
+				game.Do("message InviteFriendsView(Clone) CallBack InviteFriends");
 				Assert.Equal(8, power());
 				game.Do("wait 0.1");
 				Assert.Null(GameObject.Find("InviteFriendsView(Clone)"));
 				game.Do("click ShareButton");
-				GameObject.Find("InviteFriendsView(Clone)").SendMessage("CallBack", "InviteFriends");
+				game.Do("message InviteFriendsView(Clone) CallBack InviteFriends");
 				Assert.Equal(8, power());
 				PlayerPrefs.SetString("ShareFriends", DateTime.Now.AddDays(-1).ToString());
-				GameObject.Find("InviteFriendsView(Clone)").SendMessage("CallBack", "InviteFriends");
+				game.Do("click ShareButton", "message InviteFriendsView(Clone) CallBack InviteFriends");
 				Assert.Equal(16, power());
 			}
 		}
