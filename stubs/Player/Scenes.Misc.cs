@@ -94,7 +94,7 @@ namespace Player
 				Button(root, "ShareBtn", send, "WXShare");
 				Child(root, "CloseBtn").AddComponent<LoadDestroy>().destroyGameObject = root;
 			});
-			Engine.RegisterPrefab("Prefabs/GameHall/WxSharing", root => Child(root, "Label").AddComponent<SelfDestroy>());
+			Engine.RegisterPrefab("Prefabs/GameHall/WxSharing", root => root.AddComponent<SelfDestroy>());
 			Engine.RegisterScene("Share", () =>
 			{
 				GameObject cam = Camera(UIRoot());
