@@ -1,5 +1,5 @@
-// The scene table, issue 12's part: the hall's panels that the settings, language, dialog, share and
-// friend jobs open (as prefabs), small scenes holding the hall pieces that open them, and the test scenes.
+// The scene table, issue 12's part: the hall's panels that the settings, dialog, share and friend jobs
+// open (as prefabs), the language panel and a word tip as small scenes, and the test scenes.
 using UnityEngine;
 
 namespace Player
@@ -21,26 +21,6 @@ namespace Player
 					Child(btn, "Sprite").AddComponent<UISprite>();
 				}
 				Child(root, "CloseBtn").AddComponent<LoadDestroy>().destroyGameObject = root;
-			});
-
-			// the hall's menu with the settings button, and its music
-			Engine.RegisterScene("SystemSet", () =>
-			{
-				GameObject cam = Camera(UIRoot());
-				FuzzyScript fuzzy = Child(cam, "Fuzzy").AddComponent<FuzzyScript>();
-				fuzzy.obj = Child(cam, "FuzzyBg");
-				fuzzy.obj.SetActive(false);
-				GameObject menu = Child(cam, "Menu");
-				Set_BtnControll set = menu.AddComponent<Set_BtnControll>();
-				set.target = Child(menu, "SetBtn");
-				set.buttons = Child(menu, "Buttons");
-				set.duration = 0.3f;
-				set.endPos = new Vector3(0, -200, 0);
-				set.buttons.AddComponent<MenuBtns>();
-				Child(set.buttons, "SystemSet");
-				// the hall's music, as GameHallScene plays it in the hall
-				ZendeLix.Singleton<PlaySoundManager>.Instance.SetSceneSound("GameHall");
-				ZendeLix.Singleton<PlaySoundManager>.Instance.PlaySceneSound();
 			});
 
 			// 语言界面
@@ -76,15 +56,7 @@ namespace Player
 				box.BtnClose = Button(box.TweenPosTarget, "BtnClose", box, "ClickCancel").gameObject;
 			});
 			Engine.RegisterScene("WordTip", () =>
-			{
-				GameObject tip = Child(Camera(UIRoot()), "WordTip");
-				tip.SetActive(false);
-				WordTipCtrl ctrl = tip.AddComponent<WordTipCtrl>();
-				ctrl.TipLbl = Child(tip, "Label").AddComponent<UILabel>();
-				ctrl.WordId = 201;
-				tip.AddComponent<UIButton>().onClick.Add(new EventDelegate(ctrl, "ClickTip"));
-				tip.SetActive(true);
-			});
+				CreateObj.Instance.CreateObjByString(Camera(UIRoot()).transform, "Prefabs/GameHall/WordTip").GetComponent<WordTipCtrl>().WordId = 201);
 
 			// 邀请好友/分享 (GameHallSceneCtrl.IsShare, LoadWx)
 			Engine.RegisterPrefab("Prefabs/GameHall/InviteFriendsView", root =>
@@ -95,13 +67,6 @@ namespace Player
 				Child(root, "CloseBtn").AddComponent<LoadDestroy>().destroyGameObject = root;
 			});
 			Engine.RegisterPrefab("Prefabs/GameHall/WxSharing", root => root.AddComponent<SelfDestroy>());
-			Engine.RegisterScene("Share", () =>
-			{
-				GameObject cam = Camera(UIRoot());
-				cam.AddComponent<GameHallSceneCtrl>().uiRoot = cam.transform;
-				Button(cam, "ShareButton", cam.AddComponent<SendMessageToAndroid>(), "CreatShare");
-			});
-
 			// 好友信息
 			Engine.RegisterPrefab("Prefabs/GameHall/SmallPlayerInfo", root =>
 			{

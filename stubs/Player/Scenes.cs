@@ -27,6 +27,8 @@ namespace Player
 				GameObject panel = Child(Camera(ui), "StartPanel");
 				Button(panel, "StartButton", panel.AddComponent<StartGame>(), "GameStart");
 				Button(panel, "LoginButton", panel.AddComponent<LoginControll>(), "Start_Btn_OnClick");
+				UILabel version = Child(panel, "VersionLbl").AddComponent<UILabel>();
+				new GameObject("DynamicNetManager").AddComponent<DynamicNetManager>().VersionLbl = version;
 			});
 
 			Engine.RegisterScene("LoadingAssets", () =>
@@ -61,15 +63,10 @@ namespace Player
 				}
 			});
 
-			Engine.RegisterScene("GameHall", () =>
-			{
-				GameObject ui = UIRoot();
-				ui.AddComponent<GameHallScene>();
-			});
-
 			Engine.RegisterScene("Scene_1", () => UIRoot().AddComponent<ScreenTest_1>());
 			Engine.RegisterScene("Scene_2", () => UIRoot().AddComponent<ScreenTest_2>());
 			Engine.RegisterScene("LoadingSceneTest", () => UIRoot().AddComponent<LoadingScreenTest>());
+			RegisterHall();
 			RegisterMisc();
 		}
 

@@ -257,13 +257,11 @@ namespace UnityEngine
 				return copy;
 			}
 			Type t = v.GetType();
-			if (t.IsClass && t.IsSerializable && !(v is Delegate) && t.Assembly != typeof(object).Assembly)
+			if (t.IsClass && t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t) && t.Assembly != typeof(object).Assembly)
 			{
-				// a [Serializable] class (e.g. NGUI's EventDelegate) is copied, its references into the clone too
 				object copy = RuntimeHelpers.GetUninitializedObject(t);
-				for (Type b = t; b != null; b = b.BaseType)
-					foreach (FieldInfo f in b.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						f.SetValue(copy, CopyValue(f.GetValue(v), map));
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					f.SetValue(copy, CopyValue(f.GetValue(v), map));
 				return copy;
 			}
 			return v;

@@ -11,20 +11,30 @@ namespace Game.Tests
 	{
 		static AudioSource Music { get { return GameObject.Find("PlaySoundManager").GetComponent<AudioSource>(); } }
 
+		/// <summary>From the start to the hall.</summary>
+		static void ToHall(Game game)
+		{
+			game.Do("wait 4", "click LoginButton");
+			game.Until(() => game.Scene == "GameHall");
+			game.Do("wait 0.1");
+		}
+
 		[Fact]
 		public void SettingsTurnMusicAndEffectsOffAcrossARestartAndOnAgain()
 		{
-			using (Game game = new Game("SystemSet"))
+			using (Game game = new Game())
 			{
 				const string music = "SystemSetUI(Clone)/List/4MusicBtn", effects = "SystemSetUI(Clone)/List/5AudioBtn";
+				ToHall(game);
 				Assert.True(Music.isPlaying);
-				game.Do("click Menu/Buttons/SystemSet", "click " + music, "click " + effects);
+				game.Do("click Header/SetButton", "click SettingDrawer/Menus/SystemSet", "click " + music, "click " + effects);
 				Assert.Equal("音乐关闭", game.Find<UILabel>(music + "/Label").text);
 				Assert.Equal("音效关闭", game.Find<UILabel>(effects + "/Label").text);
 				Assert.False(Music.isPlaying);
 				int played = AudioSource.Played.Count;
-				game.Restart("SystemSet");
-				game.Do("click Menu/Buttons/SystemSet");
+				game.Restart();
+				ToHall(game);
+				game.Do("click Header/SetButton", "click SettingDrawer/Menus/SystemSet");
 				Assert.Equal("音乐关闭", game.Find<UILabel>(music + "/Label").text);
 				Assert.Equal("音效关闭", game.Find<UILabel>(effects + "/Label").text);
 				Assert.False(Music.isPlaying);
@@ -59,9 +69,9 @@ namespace Game.Tests
 		{
 			using (Game game = new Game("WordTip"))
 			{
-				Assert.Equal("每天登录都有奖励哦！", game.Find<UILabel>("WordTip/Label").text);
-				game.Do("click WordTip");
-				Assert.Null(GameObject.Find("WordTip"));
+				Assert.Equal("每天登录都有奖励哦！", game.Find<UILabel>("WordTip(Clone)/TipLbl").text);
+				game.Do("click WordTip(Clone)/Tip");
+				Assert.Null(GameObject.Find("WordTip(Clone)"));
 				int yes = 0;
 				MessageBox.ShowMessageBuySucsess(() => yes++);
 				Assert.Equal("购买成功", game.Find<UILabel>("Window/Title").text);
@@ -80,9 +90,10 @@ namespace Game.Tests
 		[Fact]
 		public void InviteCallsAndroidAndRewardsOnceADay()
 		{
-			using (Game game = new Game("Share"))
+			using (Game game = new Game())
 			{
-				game.Do("click ShareButton", "click InviteFriendsView(Clone)/InviteBtn", "click InviteFriendsView(Clone)/ShareBtn");
+				ToHall(game);
+				game.Do("click SettingDrawer/Share", "click InviteFriendsView(Clone)/InviteBtn", "click InviteFriendsView(Clone)/ShareBtn");
 				Assert.Contains("Android call java.lang.Object.InviteFriends(UnityEngine.AndroidJavaObject, )", game.Log.ToString());
 				Assert.Contains("Android call java.lang.Object.WXShare(UnityEngine.AndroidJavaObject, " + game.DataPath + "/ShareImage.jpg)", game.Log.ToString());
 				Assert.True(File.Exists(Path.Combine(game.DataPath, "ShareImage.jpg")));
@@ -91,11 +102,11 @@ namespace Game.Tests
 				Assert.Equal(8, power());
 				game.Do("wait 0.1");
 				Assert.Null(GameObject.Find("InviteFriendsView(Clone)"));
-				game.Do("click ShareButton");
+				game.Do("click SettingDrawer/Share");
 				game.Do("message InviteFriendsView(Clone) CallBack InviteFriends");
 				Assert.Equal(8, power());
 				PlayerPrefs.SetString("ShareFriends", DateTime.Now.AddDays(-1).ToString());
-				game.Do("click ShareButton", "message InviteFriendsView(Clone) CallBack InviteFriends");
+				game.Do("click SettingDrawer/Share", "message InviteFriendsView(Clone) CallBack InviteFriends");
 				Assert.Equal(16, power());
 			}
 		}
@@ -103,14 +114,14 @@ namespace Game.Tests
 		[Fact]
 		public void FriendsSortByHighScoreAndTheSmallPanelShowsOne()
 		{
-			using (Game game = new Game("Share"))
+			using (Game game = new Game())
 			{
+				ToHall(game);
 				List<FaceBookUserInfo> friends = new List<FaceBookUserInfo>();
 				foreach (int score in new[] { 3, 0, 7 }) friends.Add(new FaceBookUserInfo { ID = "id" + score, Name = "friend" + score, HighScore = score });
 				friends.Sort(new FaceBookUserCom());
 				Assert.Equal(new[] { 7, 3, 0 }, friends.ConvertAll(f => f.HighScore));
 				SmallPlayerInfoCtl panel = NGUITools.AddChild(GameObject.Find("Camera"), Resources.Load("Prefabs/GameHall/SmallPlayerInfo") as GameObject).GetComponent<SmallPlayerInfoCtl>();
-				PlayerInfo.GetInstence().InitPlayerInfo(); // as the hall does
 				panel.SetInfo(friends[0]);
 				Assert.Equal("friend7", game.Find<UILabel>("SmallPlayerInfo(Clone)/Name").text);
 				Assert.Equal("已完成", game.Find<UILabel>("SmallPlayerInfo(Clone)/Score").text);
