@@ -77,6 +77,7 @@ namespace Player
 
 			// 测试界面
 			Engine.RegisterScene("JsonTest", () => UIRoot().AddComponent<JsonTest>());
+			Engine.RegisterScene("MainCity", () => UIRoot().AddComponent<MainCityScene>());
 			Engine.RegisterScene("TestScript", () =>
 			{
 				GameObject cam = Camera(UIRoot());
