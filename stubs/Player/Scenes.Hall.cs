@@ -90,6 +90,8 @@ namespace Player
 				SoundButton music = Child(drawer, "Music").AddComponent<SoundButton>();
 				music.gameObject.AddComponent<UIToggle>();
 				music.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(music, "SoundToggle"));
+				Child(Child(drawer, "Menus").AddComponent<MenuBtns>().gameObject, "SystemSet"); // opens SystemSetUI
+				Button(drawer, "Share", ui.AddComponent<SendMessageToAndroid>(), "CreatShare");
 
 				// panels and tips open here, above the map
 				hall.uiRoot = Child(cam, "Panels").transform;

@@ -17,6 +17,7 @@ namespace Player
 			{
 				GameObject ui = UIRoot();
 				ui.AddComponent<LogoScene>();
+				new GameObject("NetTipsUI").AddComponent<NetTipsUIHelper>(); // the net waiting tip, kept across scenes
 			});
 
 			Engine.RegisterScene("StartGame", () =>
@@ -66,6 +67,7 @@ namespace Player
 			Engine.RegisterScene("Scene_2", () => UIRoot().AddComponent<ScreenTest_2>());
 			Engine.RegisterScene("LoadingSceneTest", () => UIRoot().AddComponent<LoadingScreenTest>());
 			RegisterHall();
+			RegisterMisc();
 			RegisterRoles();
 		}
 
