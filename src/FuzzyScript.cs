@@ -23,9 +23,16 @@ public class FuzzyScript : MonoBehaviour
 		instance = this;
 	}
 
+	/// <summary>
+	/// 模糊背景放在商店和购买金币界面之间；从商店来时打开购买金币界面
+	/// </summary>
 	public void BgPosBuyGoldBetweenShop(string from)
 	{
-		// TODO issue 9
+		obj.SetActive(true);
+		if (from == "shop")
+		{
+			GameHallSceneCtrl.Instance.OpenBuyGold();
+		}
 	}
 
 	public void BuySuit()

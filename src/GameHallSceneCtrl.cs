@@ -17,7 +17,10 @@ public class GameHallSceneCtrl : MonoBehaviour
 	[System.NonSerialized]
 	public GameObject m_gLevelRead;
 	public GameObject m_gLevels; // TODO issue 8
-	public GameObject m_shopList; // TODO issue 9
+	/// <summary>
+	/// 商店界面
+	/// </summary>
+	public GameObject m_shopList;
 	public GameObject silverEff; // TODO issue 11
 	public GameObject singBut; // TODO issue 11
 	/// <summary>
@@ -37,6 +40,11 @@ public class GameHallSceneCtrl : MonoBehaviour
 	public GameObject m_gPowerBG;
 
 	private GameObject m_gStreng;
+
+	/// <summary>
+	/// 购买金币界面
+	/// </summary>
+	private GameObject m_gBuyGold;
 
 	void Awake()
 	{
@@ -59,9 +67,13 @@ public class GameHallSceneCtrl : MonoBehaviour
 		fuzz2.SetActive(!hall);
 	}
 
+	/// <summary>
+	/// 大厅顶部的金币（刷新后返回）
+	/// </summary>
 	public GameObject GetGoldObj()
 	{
-		return null; // TODO issue 9
+		RefreshUIMoney();
+		return m_lGold.gameObject;
 	}
 
 	public GameObject GetSilverObj()
@@ -155,9 +167,16 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return FuzzyScript.instance.obj;
 	}
 
+	/// <summary>
+	/// 购买金币界面
+	/// </summary>
 	public void OpenBuyGold()
 	{
-		// TODO issue 9
+		if (m_gBuyGold == null)
+		{
+			m_gBuyGold = Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/BuyGold");
+		}
+		m_gBuyGold.SetActive(true);
 	}
 
 	/// <summary>

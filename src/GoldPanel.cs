@@ -6,5 +6,4 @@ using ZendeLix;
 /// </summary>
 public class GoldPanel : MonoBehaviour
 {
-	// TODO issue 9
 }

@@ -6,14 +6,27 @@ using ZendeLix;
 /// </summary>
 public class PlayerPackageManager : MonoBehaviour
 {
+	private int m_iId;
+	private int m_iCount;
+	private int m_iPrice;
+	/// <summary>
+	/// 货币类型：1 金币，0 银币
+	/// </summary>
+	private int m_iType;
+
 	public void SetBuyItemInfo(int id, int count, int price, int type, int value, int itemType)
 	{
-		// TODO issue 9
+		m_iId = id;
+		m_iCount = count;
+		m_iPrice = price;
+		m_iType = type;
 	}
 
 	public void UpdateBuyItemInfo(int id, int count, int price)
 	{
-		// TODO issue 9
+		m_iId = id;
+		m_iCount += count;
+		m_iPrice = price;
 	}
 
 	/// <summary>
@@ -21,6 +34,23 @@ public class PlayerPackageManager : MonoBehaviour
 	/// </summary>
 	public string UpdatePlayerPackageItem()
 	{
-		return null; // TODO issue 9
+		PlayerPropMgr mgr = Singleton<PlayerPropMgr>.Instance;
+		int money = m_iType == 1 ? mgr.Gold : mgr.Silver;
+		int cost = m_iPrice * m_iCount;
+		if (money < cost)
+		{
+			return "noMoney";
+		}
+		if (m_iType == 1)
+		{
+			mgr.Gold = money - cost;
+		}
+		else
+		{
+			mgr.Silver = money - cost;
+		}
+		mgr.AddPropItem(m_iId, m_iCount, PlayerPropMgr.EPropType.GAME);
+		GameHallSceneCtrl.Instance.RefreshUIMoney();
+		return m_iId.ToString();
 	}
 }

@@ -26,20 +26,21 @@ public class TweenPosTool : MonoBehaviour
 	public float duration = 0.3f;
 
 	/// <summary>
-	/// 进入（forward）结束时回调 1，退出结束时回调 2
+	/// 退出（close）结束时回调 2，进入（显示界面）结束时回调 1
 	/// </summary>
-	public void StartTween(bool forward)
+	public void StartTween(bool close)
 	{
-		if (forward)
+		if (!close)
 		{
 			transform.localPosition = hidePos;
+			gameObject.SetActive(true);
 		}
-		TweenPosition tween = TweenPosition.Begin(gameObject, duration, forward ? showPos : hidePos);
+		TweenPosition tween = TweenPosition.Begin(gameObject, duration, close ? hidePos : showPos);
 		EventDelegate.Add(tween.onFinished, () =>
 		{
 			if (OnFinish != null)
 			{
-				OnFinish(forward ? 1 : 2);
+				OnFinish(close ? 2 : 1);
 			}
 		}, true);
 	}

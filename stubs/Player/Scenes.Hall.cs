@@ -27,6 +27,7 @@ namespace Player
 				dialog.LevelTaskInfo.Label_TargetDescribe = Child(dialog.LevelTaskInfo.gameObject, "Goal").AddComponent<UILabel>();
 				Button(dialog.gameObject, "StartButton", dialog, "StartGame");
 				Button(dialog.gameObject, "CloseButton", dialog, "Close_Btn_Click");
+				PropBag(dialog.gameObject);
 			});
 
 			Engine.RegisterPrefab("Prefabs/GameHall/PowerPanel", root =>
@@ -94,6 +95,7 @@ namespace Player
 				hall.uiRoot = Child(cam, "Panels").transform;
 				fuzzy.obj = Child(hall.uiRoot.gameObject, "FuzzyBg");
 				fuzzy.obj.SetActive(false);
+				Shop(hall, top);
 			});
 		}
 	}
