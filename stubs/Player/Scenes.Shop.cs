@@ -54,7 +54,7 @@ namespace Player
 			return item;
 		}
 
-		/// <summary>The hall's shop: the header's shop button, the shop window, the prop purchase windows, BuyCtrl.</summary>
+		/// <summary>The hall's shop: the header's shop button, the shop window, the prop purchase windows, the purchase result, BuyCtrl.</summary>
 		static void Shop(GameHallSceneCtrl hall, UIGameHallInterface top)
 		{
 			Child(top.gameObject, "ShopButton").AddComponent<ShopButton>();
@@ -77,6 +77,11 @@ namespace Player
 			top.DiamondDeficiency.AddComponent<UILabel>().text = "钻石不足";
 			top.DiamondDeficiency.AddComponent<CloseShopPhysical>().buy = window;
 			top.DiamondDeficiency.SetActive(false);
+			BuyResultCtrl result = Child(panels, "BuyResult").AddComponent<BuyResultCtrl>();
+			result.SuccessObj = Child(result.gameObject, "Success");
+			result.FailObj = Child(result.gameObject, "Fail");
+			result.SuccessObj.SetActive(false);
+			result.FailObj.SetActive(false);
 		}
 
 		/// <summary>The billing SDKs' answer target with the real-money handlers (hall and game scene).</summary>
