@@ -24,11 +24,10 @@ public class FuzzyScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 模糊背景放在商店和购买金币界面之间；从商店来时打开购买金币界面
+	/// 从商店（套装）去买金币：打开购买金币界面（在模糊背景之上）
 	/// </summary>
 	public void BgPosBuyGoldBetweenShop(string from)
 	{
-		obj.SetActive(true);
 		if (from == "shop")
 		{
 			GameHallSceneCtrl.Instance.OpenBuyGold();
