@@ -23,9 +23,15 @@ public class FuzzyScript : MonoBehaviour
 		instance = this;
 	}
 
+	/// <summary>
+	/// 从商店（套装）去买金币：打开购买金币界面（在模糊背景之上）
+	/// </summary>
 	public void BgPosBuyGoldBetweenShop(string from)
 	{
-		// TODO issue 9
+		if (from == "shop")
+		{
+			GameHallSceneCtrl.Instance.OpenBuyGold();
+		}
 	}
 
 	/// <summary>

@@ -6,5 +6,5 @@ public enum ShopItemType
 	/// <summary>
 	/// 8点体力
 	/// </summary>
-	T_Hp8 = 8,
+	T_Hp8 = 9,
 }

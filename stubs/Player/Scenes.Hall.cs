@@ -28,6 +28,7 @@ namespace Player
 				Button(dialog.gameObject, "StartButton", dialog, "StartGame");
 				Button(dialog.gameObject, "CloseButton", dialog, "Close_Btn_Click");
 				RolePanel(dialog.gameObject);
+				PropBag(dialog.gameObject);
 			});
 
 			Engine.RegisterPrefab("Prefabs/GameHall/PowerPanel", root =>
@@ -98,6 +99,7 @@ namespace Player
 				fuzzy.obj = Child(hall.uiRoot.gameObject, "FuzzyBg");
 				fuzzy.obj.SetActive(false);
 				RoleHallPanels(hall);
+				Shop(hall, top);
 			});
 		}
 	}

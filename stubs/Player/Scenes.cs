@@ -69,6 +69,7 @@ namespace Player
 			RegisterHall();
 			RegisterMisc();
 			RegisterRoles();
+			RegisterShop();
 		}
 
 		/// <summary>NGUI's root with its camera (tagged MainCamera, with UICamera); the UI hangs under the camera.</summary>
