@@ -43,9 +43,13 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 7
 	}
 
+	/// <summary>
+	/// 游戏中体力不足：模糊背景和体力界面
+	/// </summary>
 	public void PowerFuzzy()
 	{
-		// TODO issue 8
+		obj.SetActive(true);
+		GameHallSceneCtrl.Instance.OpenStreng();
 	}
 
 	/// <summary>
@@ -56,9 +60,15 @@ public class FuzzyScript : MonoBehaviour
 		GameHallSceneCtrl.Instance.OpenStreng();
 	}
 
+	/// <summary>
+	/// 体力够了：回到关卡界面
+	/// </summary>
 	public void PowerReady()
 	{
-		// TODO issue 8
+		if (GameHallSceneCtrl.Instance.m_gLevelRead != null)
+		{
+			GameHallSceneCtrl.Instance.m_gLevelRead.SetActive(true);
+		}
 	}
 
 	public void Prize()

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using ZendeLix;
 
@@ -11,5 +13,24 @@ public class GameHallAgain : MonoBehaviour
 	/// <summary>
 	/// 游戏场景中体力恢复的倒计时文字
 	/// </summary>
-	public static string GameScencePower = ""; // TODO issue 8
+	public static string GameScencePower = "";
+
+	void Start()
+	{
+		InvokeRepeating("UpdatePower", 0, 1);
+	}
+
+	void UpdatePower()
+	{
+		IDictionary<string, object> dic = PlayerInfo.GetInstence().GetPowerAbout();
+		GameScencePower = TimeText((TimeSpan)dic["remainingTime"]);
+	}
+
+	/// <summary>
+	/// 倒计时文字（分:秒）
+	/// </summary>
+	public static string TimeText(TimeSpan span)
+	{
+		return span.ToString(@"mm\:ss");
+	}
 }

@@ -16,7 +16,10 @@ public class GameHallSceneCtrl : MonoBehaviour
 	/// </summary>
 	[System.NonSerialized]
 	public GameObject m_gLevelRead;
-	public GameObject m_gLevels; // TODO issue 8
+	/// <summary>
+	/// 地图上所有关卡的父物体
+	/// </summary>
+	public GameObject m_gLevels;
 	public GameObject m_shopList; // TODO issue 9
 	public GameObject silverEff; // TODO issue 11
 	public GameObject singBut; // TODO issue 11
@@ -127,9 +130,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return null; // TODO issue 11
 	}
 
+	/// <summary>
+	/// 体力已满的提示
+	/// </summary>
 	public void LoadStrengFull()
 	{
-		// TODO issue 8
+		LoadIsJoinNet(2580);
 	}
 
 	public void LoadTipCJ(int wordId)

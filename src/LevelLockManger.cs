@@ -144,7 +144,7 @@ public class LevelLockManger : MonoBehaviour {
     }
     public void OpenLockFail(int id, string code)
     {
-        ModelBuyId buyId = Singleton<DataManager>.Instance.GetModel<ModelBuyId>(158, 3);
+        ModelBuyId buyId = Singleton<DataManager>.Instance.GetModel<ModelBuyId>(158, 103);
         if (buyId.ID != id || buyId.CodeId != code)
         {
             return;

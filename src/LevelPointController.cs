@@ -53,6 +53,10 @@ public class LevelPointController : MonoBehaviour
 	/// </summary>
 	public void UpdataSpecialUI()
 	{
+		if (PlayerInfo.GetInstence().GetPlayerLevelInfo(mDetail.LevelID).PlayLevelStatus == (int)eLevelStatus.opening_unlocking && !IsStarLocked())
+		{
+			LevelLockCtrl();
+		}
 		m_gLock.SetActive(IsStarLocked());
 	}
 
@@ -97,8 +101,13 @@ public class LevelPointController : MonoBehaviour
 		hall.m_gLevelRead.GetComponentInChildren<LevelDialogManager>().ShowDialog(this);
 	}
 
+	/// <summary>
+	/// 解锁：星星够了或付费后关卡开启
+	/// </summary>
 	public void LevelLockCtrl()
 	{
-		// TODO issue 8
+		PlayerInfo.GetInstence().SetLevelStatus(mDetail.LevelID, eLevelStatus.opening);
+		PlayerInfo.GetInstence().SavePlayerJason();
+		UpdataPlayerInfo();
 	}
 }

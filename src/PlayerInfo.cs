@@ -955,11 +955,12 @@ public class PlayerInfo
         int increasedStrengthValue = (int)(ts.TotalMinutes / 10);
         Debug.LogError("increasedStrengthValue =" + increasedStrengthValue);
         p.PowerValue += increasedStrengthValue;
-		PlayerPrefs.SetString(POWER, p.SaveJson());
+        p.lastTime = DateTime.Parse(p.lastTime).AddMinutes(increasedStrengthValue * 10).ToString();
         if (p.PowerValue > Power.MaxPower)
         {
             p.PowerValue = Power.MaxPower;
         }
+		PlayerPrefs.SetString(POWER, p.SaveJson());
         double reTime = ts.TotalMinutes % 10;
         reTime = 10 - reTime;
 

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using ZendeLix;
 
@@ -9,13 +10,19 @@ public class PowerFree : MonoBehaviour
 	public static PowerFree instance;
 
 	/// <summary>
+	/// 免费体力结束的时间（毫秒，服务器时间）的存档键
+	/// </summary>
+	public const string FREE_END = "PowerFreeEnd";
+
+	/// <summary>
 	/// 剩余的免费时间（秒）
 	/// </summary>
 	public int GetFreeNum
 	{
 		get
 		{
-			return 0; // TODO issue 8
+			long left = long.Parse(PlayerPrefs.GetString(FREE_END, "0")) - DateTimeOffset.Now.ToUnixTimeMilliseconds();
+			return left <= 0 ? 0 : (int)((left + 999) / 1000);
 		}
 	}
 
@@ -26,7 +33,7 @@ public class PowerFree : MonoBehaviour
 	{
 		get
 		{
-			return ""; // TODO issue 8
+			return TimeSpan.FromSeconds(GetFreeNum).ToString(@"hh\:mm\:ss");
 		}
 	}
 
@@ -35,8 +42,12 @@ public class PowerFree : MonoBehaviour
 		instance = this;
 	}
 
+	/// <summary>
+	/// 新手引导完成：向服务器要时间，免费体力从服务器时间开始（1027 到 PowerManager）
+	/// </summary>
 	public void Finshi()
 	{
-		// TODO issue 8
+		NorberoHTTPMsgManager client = TcpMsgManager.Instance.gameclient;
+		client.SendMessage(client.CreateClientMessage(NetMsgDefine.REQUEST_POWERFREE, client.UserID), null, null, false);
 	}
 }

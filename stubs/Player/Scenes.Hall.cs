@@ -35,9 +35,18 @@ namespace Player
 				for (int i = 0; i < 3; i++) power.Gold[i] = Child(root, "Gold" + i).AddComponent<UISprite>();
 				for (int i = 0; i < 6; i++) power.PropLabel[i] = Child(root, "Prop" + i).AddComponent<UILabel>();
 				Button(root, "CloseButton", power, "Close_Btn_Click");
+				Button(root, "Bottle1", power, "PropLittle");
+				Button(root, "Bottle5", power, "PropMiddle");
+				Button(root, "Bottle30", power, "PropLow");
+				power.BuyStrength = Button(root, "BuyStrength", power, "GoldBuyStrength").gameObject.AddComponent<UILabel>();
 			});
 
-			Engine.RegisterPrefab("Prefabs/GameHall/LevelLock", root => root.AddComponent<LevelLockManger>());
+			Engine.RegisterPrefab("Prefabs/GameHall/LevelLock", root =>
+			{
+				root.AddComponent<LevelLockManger>();
+				Child(root, "BuyBtn").AddComponent<LockButton>();
+				Child(root, "LockCloseBtn").AddComponent<LockButton>();
+			});
 			Engine.RegisterPrefab("Prefabs/GameHall/WordTip", root => Button(root, "Tip", root.AddComponent<WordTipCtrl>(), "ClickTip"));
 			Engine.RegisterPrefab("Prefabs/GameHall/PowerBG", root => root.AddComponent<UISprite>());
 
@@ -49,6 +58,8 @@ namespace Player
 				FuzzyScript fuzzy = ui.AddComponent<FuzzyScript>();
 				ui.AddComponent<AndroidBackKey>();
 				ui.AddComponent<PowerFree>();
+				ui.AddComponent<PowerManager>();
+				ui.AddComponent<BuyCtrl>();
 				GameObject cam = Camera(ui);
 				cam.AddComponent<AddEffect>();
 
@@ -77,7 +88,9 @@ namespace Player
 				GameObject icon = Child(top.strengthIcon, "Icon");
 				icon.AddComponent<UISprite>();
 				Child(icon, "Value").AddComponent<UILabel>();
-				top.strengthIcon.AddComponent<StrengIcon>().StrengthTime = top.strengthIcon.transform.GetChild(0).GetComponent<UILabel>();
+				StrengIcon strengIcon = top.strengthIcon.AddComponent<StrengIcon>();
+				strengIcon.StrengthTime = top.strengthIcon.transform.GetChild(0).GetComponent<UILabel>();
+				strengIcon.StrengthValue = icon.transform.GetChild(0).GetComponent<UILabel>();
 				top.diamondIcon = Child(header, "Diamond").AddComponent<UILabel>();
 				hall.m_lGold = Child(header, "Gold").AddComponent<UILabel>();
 				Button(header, "SetButton", top, "ClickSettingBtn");
