@@ -67,13 +67,24 @@ namespace Player
 					Engine.Step();
 					break;
 				}
+				case "message":
+				{
+					// message PATH METHOD [ARG]: what the Android side's UnitySendMessage delivers
+					string[] parts = arg.Split(new[] { ' ' }, 3);
+					GameObject go = GameObject.Find(parts[0]);
+					if (go == null || parts.Length < 2) { output.WriteLine("nothing to message at " + parts[0]); break; }
+					if (parts.Length > 2) go.SendMessage(parts[1], parts[2]);
+					else go.SendMessage(parts[1]);
+					Engine.Step();
+					break;
+				}
 				case "show":
 					output.Write(Show(arg));
 					break;
 				case "quit":
 					return false;
 				default:
-					output.WriteLine("commands: wait SECONDS | click PATH | press PATH | release PATH | drag PATH DX DY | key NAME | show [PATH] | quit");
+					output.WriteLine("commands: wait SECONDS | click PATH | press PATH | release PATH | drag PATH DX DY | key NAME | message PATH METHOD [ARG] | show [PATH] | quit");
 					break;
 			}
 			return true;
@@ -123,7 +134,8 @@ namespace Player
 			if (c is UIToggle) return ((UIToggle)c).value ? "[on]" : "[off]";
 			if (c is UIButton) return ((UIButton)c).isEnabled ? "[button]" : "[button disabled]";
 			if (c is Camera) return "y=" + c.transform.position.y.ToString("F0", CultureInfo.InvariantCulture);
-			if (c is UITweener || c is UIWidget || c is UIPanel || c is UICamera || c is AudioSource || c is UIEventListener) return null;
+			if (c is AudioSource) return ((AudioSource)c).isPlaying ? "[playing " + ((AudioSource)c).clip.name + "]" : null;
+			if (c is UITweener || c is UIWidget || c is UIPanel || c is UICamera || c is UIEventListener) return null;
 			return "[" + c.GetType().Name + "]";
 		}
 	}
