@@ -90,6 +90,8 @@ namespace Game.Tests
 						game.Do("click Levels/1", "click StartButton", "wait 0.1");
 						Assert.Equal("Loading", game.Scene);
 						Assert.Equal(30, PlayerInfo.GetInstence().GetPower());
+						PlayerPrefs.SetString(PowerFree.FREE_END, (DateTimeOffset.Now.ToUnixTimeMilliseconds() - 1).ToString());
+						Assert.Equal(0, PowerFree.instance.GetFreeNum);
 					}
 				}
 				finally { Environment.SetEnvironmentVariable("GAME_SERVER", null); }
@@ -121,6 +123,25 @@ namespace Game.Tests
 				game.Do("click Levels/4", "wait 0.1");
 				Assert.NotNull(GameObject.Find("Panel-levelReadyDialog(Clone)"));
 			}
+		}
+
+		[Fact]
+		public void APaidUnlockOpensTheStarLockedLevel()
+		{
+			CmBillingAndroid.Status = "1";
+			try
+			{
+				using (Game game = Hall())
+				{
+					PlayerInfo.GetInstence().SetLevelStatus(4, eLevelStatus.opening_unlocking);
+					game.Find<LevelPointController>("Levels/4").UpdataSpecialUI();
+					Assert.True(game.Find<LevelPointController>("Levels/4").m_gLock.activeSelf);
+					game.Do("click Levels/4", "click LevelLock(Clone)/BuyBtn", "wait 0.5");
+					Assert.Equal((int)eLevelStatus.opening, PlayerInfo.GetInstence().GetPlayerLevelInfo(4).PlayLevelStatus);
+					Assert.False(game.Find<LevelPointController>("Levels/4").m_gLock.activeSelf);
+				}
+			}
+			finally { CmBillingAndroid.Status = "2"; }
 		}
 
 		[Fact]
