@@ -23,14 +23,6 @@ public class GameHallAgain : MonoBehaviour
 	void UpdatePower()
 	{
 		IDictionary<string, object> dic = PlayerInfo.GetInstence().GetPowerAbout();
-		GameScencePower = TimeText((TimeSpan)dic["remainingTime"]);
-	}
-
-	/// <summary>
-	/// 倒计时文字（分:秒）
-	/// </summary>
-	public static string TimeText(TimeSpan span)
-	{
-		return span.ToString(@"mm\:ss");
+		GameScencePower = ((TimeSpan)dic["remainingTime"]).ToString(@"mm\:ss");
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using ZendeLix;
 
@@ -8,33 +6,16 @@ using ZendeLix;
 /// </summary>
 public class StrengIcon : MonoBehaviour
 {
+	/// <summary>
+	/// 倒计时文字（UIGameHallInterface 倒计时，免费体力时显示剩余的免费时间）
+	/// </summary>
 	public UILabel StrengthTime;
 
-	/// <summary>
-	/// 体力个数
-	/// </summary>
-	public UILabel StrengthValue;
-
-	void Start()
+	void LateUpdate()
 	{
-		InvokeRepeating("UpdatePower", 0, 1);
-	}
-
-	/// <summary>
-	/// 每秒按时间恢复体力，刷新体力个数和下一点的倒计时
-	/// </summary>
-	void UpdatePower()
-	{
-		IDictionary<string, object> dic = PlayerInfo.GetInstence().GetPowerAbout();
-		int power = (int)dic["strengthValue"];
-		StrengthValue.text = power.ToString();
-		if (PowerFree.instance != null && PowerFree.instance.GetFreeNum > 0)
+		if (PowerFree.instance.GetFreeNum > 0)
 		{
 			StrengthTime.text = PowerFree.instance.TimeLabel;
-		}
-		else
-		{
-			StrengthTime.text = power >= Power.MaxPower ? "体力已满" : GameHallAgain.TimeText((TimeSpan)dic["remainingTime"]);
 		}
 	}
 }

@@ -88,9 +88,7 @@ namespace Player
 				GameObject icon = Child(top.strengthIcon, "Icon");
 				icon.AddComponent<UISprite>();
 				Child(icon, "Value").AddComponent<UILabel>();
-				StrengIcon strengIcon = top.strengthIcon.AddComponent<StrengIcon>();
-				strengIcon.StrengthTime = top.strengthIcon.transform.GetChild(0).GetComponent<UILabel>();
-				strengIcon.StrengthValue = icon.transform.GetChild(0).GetComponent<UILabel>();
+				top.strengthIcon.AddComponent<StrengIcon>().StrengthTime = top.strengthIcon.transform.GetChild(0).GetComponent<UILabel>();
 				top.diamondIcon = Child(header, "Diamond").AddComponent<UILabel>();
 				hall.m_lGold = Child(header, "Gold").AddComponent<UILabel>();
 				Button(header, "SetButton", top, "ClickSettingBtn");
