@@ -23,7 +23,10 @@ public class GameHallSceneCtrl : MonoBehaviour
 	/// </summary>
 	[System.NonSerialized]
 	public GameObject m_gLevelRead;
-	public GameObject m_gLevels; // TODO issue 8
+	/// <summary>
+	/// 地图上所有关卡的父物体
+	/// </summary>
+	public GameObject m_gLevels;
 	/// <summary>
 	/// 商店界面
 	/// </summary>
@@ -156,9 +159,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return null; // TODO issue 11
 	}
 
+	/// <summary>
+	/// 体力已满的提示
+	/// </summary>
 	public void LoadStrengFull()
 	{
-		// TODO issue 8
+		LoadIsJoinNet(2580);
 	}
 
 	public void LoadTipCJ(int wordId)

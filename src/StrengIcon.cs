@@ -6,6 +6,16 @@ using ZendeLix;
 /// </summary>
 public class StrengIcon : MonoBehaviour
 {
+	/// <summary>
+	/// 倒计时文字（UIGameHallInterface 倒计时，免费体力时显示剩余的免费时间）
+	/// </summary>
 	public UILabel StrengthTime;
-	// TODO issue 8
+
+	void LateUpdate()
+	{
+		if (PowerFree.instance.GetFreeNum > 0)
+		{
+			StrengthTime.text = PowerFree.instance.TimeLabel;
+		}
+	}
 }

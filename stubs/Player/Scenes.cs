@@ -70,6 +70,7 @@ namespace Player
 			RegisterMisc();
 			RegisterRoles();
 			RegisterShop();
+			RegisterPower();
 		}
 
 		/// <summary>NGUI's root with its camera (tagged MainCamera, with UICamera); the UI hangs under the camera.</summary>
