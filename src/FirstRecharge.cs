@@ -1,12 +1,13 @@
-using UnityEngine;
-using ZendeLix;
-
 /// <summary>
 /// 首充活动
 /// </summary>
-public class FirstRecharge : MonoBehaviour
+public class FirstRecharge : Activities
 {
 	public static int FRFetchCount = 0;
 	public static bool HasFirstRecharge = false;
-	// TODO issue 11
+
+	protected override void Counted(int fetch)
+	{
+		FRFetchCount = fetch;
+	}
 }

@@ -61,14 +61,25 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 8
 	}
 
+	/// <summary>
+	/// 兑换码界面
+	/// </summary>
 	public void Prize()
 	{
-		// TODO issue 11
+		Singleton<CreateObj>.Instance.CreateObjByString(Camera.main.transform, "Prefabs/Prize/Prize");
 	}
 
+	/// <summary>
+	/// 签到界面（带模糊背景）
+	/// </summary>
 	public void SignUIFuzzyBg()
 	{
-		// TODO issue 11
+		if (UISign.uiSign != null)
+		{
+			return;
+		}
+		obj.SetActive(true);
+		Singleton<CreateObj>.Instance.CreateObjByString(GameHallSceneCtrl.Instance.uiRoot, "Prefabs/SignPrefabs/SignUI");
 	}
 
 	public void SystemSetBg()

@@ -10,7 +10,10 @@ public class GameHallSceneCtrl : MonoBehaviour
 
 	public GameObject BuySuitUIObj; // TODO issue 10
 	public GameObject BuySuitUIObjTow; // TODO issue 10
-	public GameObject GamblingUI; // TODO issue 11
+	/// <summary>
+	/// 抽奖转盘界面
+	/// </summary>
+	public GameObject GamblingUI;
 	/// <summary>
 	/// 关卡界面
 	/// </summary>
@@ -18,8 +21,18 @@ public class GameHallSceneCtrl : MonoBehaviour
 	public GameObject m_gLevelRead;
 	public GameObject m_gLevels; // TODO issue 8
 	public GameObject m_shopList; // TODO issue 9
-	public GameObject silverEff; // TODO issue 11
-	public GameObject singBut; // TODO issue 11
+	/// <summary>
+	/// 签到得银币的特效
+	/// </summary>
+	public GameObject silverEff;
+	/// <summary>
+	/// 大厅的签到按钮
+	/// </summary>
+	public GameObject singBut;
+	/// <summary>
+	/// 大厅顶部的银币面板
+	/// </summary>
+	public SilverPanel m_silver;
 	/// <summary>
 	/// 界面和提示的父物体
 	/// </summary>
@@ -66,7 +79,7 @@ public class GameHallSceneCtrl : MonoBehaviour
 
 	public GameObject GetSilverObj()
 	{
-		return null; // TODO issue 11
+		return m_silver.gameObject;
 	}
 
 	public GameObject GetStarObj()
@@ -79,9 +92,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 12
 	}
 
+	/// <summary>
+	/// 签到按钮上的提示动画（今天还没签到）
+	/// </summary>
 	public GameObject LoadActivityButton()
 	{
-		return null; // TODO issue 11
+		return Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/SignPrefabs/SignAnimation");
 	}
 
 	public GameObject LoadBuySuitUITow()
@@ -95,36 +111,53 @@ public class GameHallSceneCtrl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 需要联网等文字提示
+	/// 需要联网等文字提示（JoinNetTip，一秒后自毁；兑换码的错误提示改写它的文字）
 	/// </summary>
 	public void LoadIsJoinNet(int wordId)
 	{
-		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/WordTip").GetComponent<WordTipCtrl>().WordId = wordId;
+		GameObject tip = Singleton<CreateObj>.Instance.CreateObjByString(Camera.main.transform, "Prefabs/GameHall/JoinNetTip");
+		tip.transform.Find("LabelTip").GetComponent<UILabel>().text = Singleton<WordTool>.Instance.GetWord(wordId);
 	}
 
+	/// <summary>
+	/// 今天已经签过到
+	/// </summary>
 	public void LoadRepeatSign()
 	{
-		// TODO issue 11
+		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/SignPrefabs/RepeatSign");
 	}
 
+	/// <summary>
+	/// 补签金币不足
+	/// </summary>
 	public void LoadReplevinNoMoney()
 	{
-		// TODO issue 11
+		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/SignPrefabs/ReplevinNoMoney");
 	}
 
+	/// <summary>
+	/// 没有可以补签的日子（或联网失败）
+	/// </summary>
 	public void LoadReplevinRepeaUI()
 	{
-		// TODO issue 11
+		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/SignPrefabs/ReplevinRepeat");
 	}
 
+	/// <summary>
+	/// 签到成功
+	/// </summary>
 	public void LoadSignSuccessUI()
 	{
-		// TODO issue 11
+		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/SignPrefabs/SignSuccess");
 	}
 
+	/// <summary>
+	/// 签到得银币的特效，飞向银币面板
+	/// </summary>
 	public GameObject LoadSilverEffUI()
 	{
-		return null; // TODO issue 11
+		silverEff = Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/SignPrefabs/SilverEff");
+		return silverEff;
 	}
 
 	public void LoadStrengFull()
@@ -132,9 +165,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 8
 	}
 
+	/// <summary>
+	/// 抽奖的文字提示
+	/// </summary>
 	public void LoadTipCJ(int wordId)
 	{
-		// TODO issue 11
+		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/WordTip").GetComponent<WordTipCtrl>().WordId = wordId;
 	}
 
 	public void LoadWinCondition()

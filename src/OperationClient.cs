@@ -16,11 +16,24 @@ public class OperationClient : Singleton<OperationClient>
 	}
 
 	/// <summary>
-	/// 签到得到的奖励
+	/// 签到得到的道具奖励
 	/// </summary>
 	public void SigninProduce(ModelSignRewards model)
 	{
-		// TODO issue 11
+		List<TalviNia.GameItem> items = new List<TalviNia.GameItem>();
+		int[] ids = { model.Refresh, model.Hammer, model.Change, model.MagicWand, model.AddFive, model.SmallPower, model.MiddlePower };
+		int[] nums = { model.RefreshNum, model.HammerNum, model.ChangeNum, model.MagicWandNum, model.AddFiveNum, model.SmallPowerNum, model.MiddlePowerNum };
+		for (int i = 0; i < ids.Length; i++)
+		{
+			if (ids[i] != 0)
+			{
+				TalviNia.GameItem item = new TalviNia.GameItem();
+				item.itemId = ids[i];
+				item.itemCount = nums[i];
+				items.Add(item);
+			}
+		}
+		UpdatePlayerItems("signin", items);
 	}
 
 	/// <summary>

@@ -1,11 +1,12 @@
-using UnityEngine;
-using ZendeLix;
-
 /// <summary>
 /// 累计充值活动
 /// </summary>
-public class RechargeCumulative : MonoBehaviour
+public class RechargeCumulative : Activities
 {
 	public static int RCFetchCount = 0;
-	// TODO issue 11
+
+	protected override void Counted(int fetch)
+	{
+		RCFetchCount = fetch;
+	}
 }

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// 公告
 /// </summary>
@@ -5,6 +7,6 @@ public class ServerNoticeMessage : BaseServerMessage
 {
 	public override void Parse(TalviNia.ServerResponse response)
 	{
-		// TODO issue 11
+		Debug.Log("deal with server response : " + response.cmdid);
 	}
 }

@@ -1,11 +1,12 @@
-using UnityEngine;
-using ZendeLix;
-
 /// <summary>
 /// 七日活动
 /// </summary>
-public class SevenDays : MonoBehaviour
+public class SevenDays : Activities
 {
 	public static int SDFetchCount = 0;
-	// TODO issue 11
+
+	protected override void Counted(int fetch)
+	{
+		SDFetchCount = fetch;
+	}
 }

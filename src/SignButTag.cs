@@ -145,7 +145,6 @@ public class SignButTag : MonoBehaviour
     Num += GetNumber(model.SilverMoney);
     Num += GetNumber(model.Refresh);
     Num += GetNumber(model.Hammer);
-    Num += GetNumber(model.LastStep);
     Num += GetNumber(model.Change);
     Num += GetNumber(model.MagicWand);
     Num += GetNumber(model.AddFive);

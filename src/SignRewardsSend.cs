@@ -60,7 +60,7 @@ public class SignRewardsSend {
 			Singleton<PlayerPropMgr>.Instance.AddPropItem(model.Hammer,model.HammerNum,PlayerPropMgr.EPropType.GAME);
 		}
 		if(model.Change != 0){
-			Singleton<PlayerPropMgr>.Instance.AddPropItem(model.Change,model.HammerNum,PlayerPropMgr.EPropType.GAME);
+			Singleton<PlayerPropMgr>.Instance.AddPropItem(model.Change,model.ChangeNum,PlayerPropMgr.EPropType.GAME);
 		}
 		if(model.MagicWand != 0){
 			Singleton<PlayerPropMgr>.Instance.AddPropItem(model.MagicWand,model.MagicWandNum,PlayerPropMgr.EPropType.GAME);

@@ -22,6 +22,7 @@ namespace TalviNia
         private GameConsumeInfo _consumeInfo;
         private GamePaidInfo _paidInfo;
         private GameLevelInfo _levelInfo;
+        private int _activityIndex;
         private IExtension extensionObject;
 
         public PlayerRequest()
@@ -198,6 +199,19 @@ namespace TalviNia
             set
             {
                 this._levelInfo = value;
+            }
+        }
+
+        [ProtoMember(14, IsRequired=false, Name="activityIndex", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
+        public int activityIndex
+        {
+            get
+            {
+                return this._activityIndex;
+            }
+            set
+            {
+                this._activityIndex = value;
             }
         }
 

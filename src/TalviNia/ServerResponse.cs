@@ -23,6 +23,7 @@ namespace TalviNia
         private GameActivityCountInfo _activityCountInfo;
         private GameUpdate _updateCheck;
         private string _versionNo;
+        private GameActivityInfo _activityInfo;
         private IExtension extensionObject;
 
         public ServerResponse()
@@ -206,6 +207,19 @@ namespace TalviNia
             set
             {
                 this._versionNo = value;
+            }
+        }
+
+        [ProtoMember(15, IsRequired=false, Name="activityInfo", DataFormat=DataFormat.Default), DefaultValue(null)]
+        public GameActivityInfo activityInfo
+        {
+            get
+            {
+                return this._activityInfo;
+            }
+            set
+            {
+                this._activityInfo = value;
             }
         }
 
