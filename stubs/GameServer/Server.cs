@@ -1,7 +1,8 @@
 // Stand-in for the game's server: HTTP on the address of the game's setting (127.0.0.1), a TalviNia.PlayerRequest in each POST body, a
 // TalviNia.ServerResponse back whose cmdid is the response id of the request id (NetMsgDefine:
 // "0001" -> "1001", "1111" -> "1111"), computed from the request and the little it keeps: days
-// signed per user this cycle, exchange codes used, draws; GET /res/NAME serves the update files.
+// signed per user this cycle, exchange codes used, the wheel's next prize and draws, money paid
+// and spent and activity items fetched; GET /res/NAME serves the update files.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,11 +27,21 @@ namespace GameServer
 			{ "SPRING2014", (new DateTime(2014, 3, 31), new[] { 75, 20 }) },
 		};
 
+		/// <summary>The activities (request id of the page): what each item needs of the player's progress, and its reward (item id, count).</summary>
+		static readonly Dictionary<string, (int[] Need, int[][] Rewards)> Activities = new Dictionary<string, (int[], int[][])>
+		{
+			{ "0019", (new[] { 1 }, new[] { new[] { 75, 20, 6, 2 } }) },
+			{ "0021", (new[] { 1, 2, 3, 4, 5, 6, 7 }, new[] { new[] { 74, 100 }, new[] { 6, 1 }, new[] { 74, 200 }, new[] { 8, 1 }, new[] { 74, 300 }, new[] { 10, 1 }, new[] { 75, 10 } }) },
+			{ "0023", (new[] { 50, 200 }, new[] { new[] { 74, 200 }, new[] { 75, 5 } }) },
+			{ "0025", (new[] { 10, 50, 100 }, new[] { new[] { 75, 10 }, new[] { 75, 60 }, new[] { 75, 150 } }) },
+		};
+
 		class User
 		{
 			public DateTime CycleStart, LastSigned;
-			public int Signed, Draws;
+			public int Signed, Draws, Paid, Consumed, Prize = -1;
 			public HashSet<DateTime> Seen = new HashSet<DateTime>();
+			public HashSet<string> Fetched = new HashSet<string>();
 		}
 
 		public readonly int Port;
@@ -131,20 +142,80 @@ namespace GameServer
 								fileMD5 = Convert.ToHexStringLower(MD5.HashData(File.ReadAllBytes(f))),
 							});
 					break;
-				case "0017": // a draw of the wheel's eight prizes
-					res.lotteryInfo = new GameLotteryInfo { type = req.lotteryReqType, lotteryTime = ++u.Draws, lotteryResult = m_Random.Next(8), cmdCode = req.cmdid };
+				case "0017": // the wheel: the prize (of eight) of the next draw, kept until drawn, and the draws made
+					if (u.Prize < 0) u.Prize = m_Random.Next(8);
+					res.lotteryInfo = new GameLotteryInfo { type = req.lotteryReqType, lotteryTime = u.Draws, lotteryResult = u.Prize, cmdCode = req.cmdid };
+					break;
+				case "0018": // the wheel stopped: the draw is made
+					res.resultcode = u.Prize < 0 ? -1 : 0;
+					if (u.Prize >= 0) { u.Draws++; u.Prize = -1; }
+					break;
+				case "0015":
+					if (req.consumeInfo != null && req.consumeInfo.paidType == 0) u.Consumed += req.consumeInfo.price;
+					break;
+				case "0016":
+					if (req.paidInfo != null && req.paidInfo.orderStatus == 1) u.Paid += req.paidInfo.money;
+					break;
+				case "0019": case "0021": case "0023": case "0025": // an activity page
+					res.activityInfo = Activity(u, req.cmdid);
+					break;
+				case "0020": case "0022": case "0024": case "0026": // fetch an item of an activity
+					string page = "00" + (int.Parse(req.cmdid) - 1).ToString("00");
+					int i = req.activityIndex - 1;
+					bool can = i >= 0 && i < Activities[page].Need.Length && Progress(u, page) >= Activities[page].Need[i] && u.Fetched.Add(page + ":" + i);
+					res.resultcode = can ? 0 : -1;
+					if (can) res.itemList.AddRange(Items(Activities[page].Rewards[i]));
+					res.activityInfo = Activity(u, page);
 					break;
 				case "0027":
 					res.strengthInfo = new GameStrengthInfo { serverTime = DateTimeOffset.Now.ToUnixTimeMilliseconds() };
 					break;
-				case "0028": // rewards to fetch: one for each day played, up to seven
-					res.activityCountInfo = new GameActivityCountInfo { sevenDay = Math.Min(7, u.Seen.Count) };
+				case "0028": // items to fetch on the activity pages
+					res.activityCountInfo = new GameActivityCountInfo { firstCharge = Fetchable(u, "0019"), sevenDay = Fetchable(u, "0021"), totalCharge = Fetchable(u, "0025") };
 					break;
 				case "0032":
 					res.signInfo = new GameSignInfo { signResult = signedToday };
 					break;
 			}
 			return res;
+		}
+
+		/// <summary>The player's progress in an activity: money paid (first and total recharge), days played, gold spent.</summary>
+		static int Progress(User u, string page)
+		{
+			return page == "0021" ? u.Seen.Count : page == "0023" ? u.Consumed : u.Paid;
+		}
+
+		/// <summary>An activity's page: progress and each item (0 not reached, 1 to fetch, 2 fetched).</summary>
+		static GameActivityInfo Activity(User u, string page)
+		{
+			GameActivityInfo info = new GameActivityInfo { nowNum = Progress(u, page) };
+			for (int i = 0; i < Activities[page].Need.Length; i++)
+			{
+				GameActivityItemInfo item = new GameActivityItemInfo { showNum = Activities[page].Need[i], fetchFlag = u.Fetched.Contains(page + ":" + i) ? 2 : info.nowNum >= Activities[page].Need[i] ? 1 : 0 };
+				item.rewardList.AddRange(Items(Activities[page].Rewards[i]));
+				info.activityItems.Add(item);
+			}
+			return info;
+		}
+
+		static int Fetchable(User u, string page) { return Activity(u, page).activityItems.FindAll(i => i.fetchFlag == 1).Count; }
+
+		static IEnumerable<GameItem> Items(int[] pairs)
+		{
+			for (int i = 0; i < pairs.Length; i += 2) yield return new GameItem { itemId = pairs[i], itemCount = pairs[i + 1] };
+		}
+
+		/// <summary>Puts on record that the user signed in on a past day of this cycle (the cycle then began at the latest that day).</summary>
+		public void SignedOn(string userId, DateTime day)
+		{
+			lock (m_Users)
+			{
+				if (!m_Users.TryGetValue(userId, out User u)) m_Users[userId] = u = new User { CycleStart = day };
+				if (day < u.CycleStart) u.CycleStart = day;
+				u.Signed++;
+				if (day > u.LastSigned) u.LastSigned = day;
+			}
 		}
 
 		/// <summary>An exchange code: unknown or expired -3, already used -2 (ServerBaseMessageExpiry's codes).</summary>
@@ -156,8 +227,7 @@ namespace GameServer
 			if (m_UsedCodes.ContainsKey(code)) { res.resultcode = -2; return; }
 			m_UsedCodes[code] = req.userId;
 			res.exchangeInfo.exchangeResult = 1;
-			for (int i = 0; i < known.Items.Length; i += 2)
-				res.exchangeInfo.exchangeList.Add(new GameItem { itemId = known.Items[i], itemCount = known.Items[i + 1] });
+			res.exchangeInfo.exchangeList.AddRange(Items(known.Items));
 		}
 
 		/// <summary>True when version a (A.B.C.D) is older than b.</summary>

@@ -67,13 +67,24 @@ namespace Player
 					Engine.Step();
 					break;
 				}
+				case "type":
+				{
+					// type PATH TEXT: the keyboard writes TEXT into the input's label (as NGUI's UIInput does)
+					int cut = arg.IndexOf(' ');
+					GameObject go = cut < 0 ? null : GameObject.Find(arg.Substring(0, cut));
+					UILabel label = go == null ? null : go.GetComponent<UILabel>();
+					if (label == null) { output.WriteLine("no input at " + arg); break; }
+					label.text = arg.Substring(cut + 1);
+					Engine.Step();
+					break;
+				}
 				case "show":
 					output.Write(Show(arg));
 					break;
 				case "quit":
 					return false;
 				default:
-					output.WriteLine("commands: wait SECONDS | click PATH | press PATH | release PATH | drag PATH DX DY | key NAME | show [PATH] | quit");
+					output.WriteLine("commands: wait SECONDS | click PATH | press PATH | release PATH | drag PATH DX DY | key NAME | type PATH TEXT | show [PATH] | quit");
 					break;
 			}
 			return true;

@@ -94,6 +94,7 @@ namespace Player
 				hall.uiRoot = Child(cam, "Panels").transform;
 				fuzzy.obj = Child(hall.uiRoot.gameObject, "FuzzyBg");
 				fuzzy.obj.SetActive(false);
+				SignHall(ui, hall);
 			});
 		}
 	}

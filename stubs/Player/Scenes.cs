@@ -66,6 +66,7 @@ namespace Player
 			Engine.RegisterScene("Scene_2", () => UIRoot().AddComponent<ScreenTest_2>());
 			Engine.RegisterScene("LoadingSceneTest", () => UIRoot().AddComponent<LoadingScreenTest>());
 			RegisterHall();
+			RegisterSign();
 		}
 
 		/// <summary>NGUI's root with its camera (tagged MainCamera, with UICamera); the UI hangs under the camera.</summary>
