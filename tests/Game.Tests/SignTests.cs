@@ -1,0 +1,176 @@
+extern alias server;
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+using Server = server::GameServer.Server;
+
+namespace Game.Tests
+{
+	/// <summary>Issue 11: sign-in, make-up sign-in, the day tooltip, exchange codes, the lottery wheel, activities (through the server stand-in).</summary>
+	public class SignTests : IDisposable
+	{
+		readonly Server m_Server;
+
+		public SignTests()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			m_Server = new Server("127.0.0.1", port, "1.0.0.0", null);
+			Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + port);
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("GAME_SERVER", null);
+			m_Server.Dispose();
+		}
+
+		/// <summary>The hall of player "p1"; signedDaysAgo: past sign-ins on record (client save and server).</summary>
+		Game Hall(params int[] signedDaysAgo)
+		{
+			Game game = new Game(null, g =>
+			{
+				PlayerPrefs.SetString("UserID", "p1");
+				if (signedDaysAgo.Length > 0) PlayerPrefs.SetInt("signedNum", signedDaysAgo.Length);
+			});
+			foreach (int d in signedDaysAgo) m_Server.SignedOn("p1", DateTime.Today.AddDays(-d));
+			game.Do("wait 4", "click LoginButton");
+			game.Until(() => game.Scene == "GameHall");
+			game.Do("wait 0.5", "click SignButton", "wait 0.2");
+			return game;
+		}
+
+		static bool Shown(string path) { return GameObject.Find(path) != null; }
+
+		[Fact]
+		public void SigningTicksTodayGivesDayOneAndASecondClickIsAlreadySigned()
+		{
+			using (Game game = Hall())
+			{
+				game.Do("click Dialog/SignButton");
+				game.Until(() => Shown("SignSuccess(Clone)"));
+				Assert.Equal("qd_icon_01", game.Find<UISprite>("Days/Day1").spriteName);
+				Assert.Equal("qd_icon_02", game.Find<UISprite>("Days/Day2").spriteName);
+				Assert.Equal("已签到", game.Find<UILabel>("SignButton/Label").text);
+				Assert.Equal(100, PlayerPropMgr.Instance.Silver);
+				game.Do("click Dialog/SignButton");
+				game.Until(() => Shown("RepeatSign(Clone)"));
+				game.Do("wait 0.5");
+				Assert.Equal(100, PlayerPropMgr.Instance.Silver);
+			}
+		}
+
+		[Fact]
+		public void WithYesterdaySignedTodayGivesDayTwosSilverAndHammer()
+		{
+			using (Game game = Hall(1))
+			{
+				Assert.Equal("qd_icon_01", game.Find<UISprite>("Days/Day1").spriteName);
+				game.Do("click Dialog/SignButton");
+				game.Until(() => PlayerPropMgr.Instance.Silver == 120);
+				Assert.Equal("qd_icon_01", game.Find<UISprite>("Days/Day2").spriteName);
+				Assert.Equal(1, PlayerPropMgr.Instance.GetPropTypeCount(PlayerPropMgr.EItemType.HAMMER, PlayerPropMgr.EPropType.GAME, 1));
+			}
+		}
+
+		[Fact]
+		public void MakeUpSignInNeedsTenGoldAndThenSignsAMissedDay()
+		{
+			using (Game game = Hall(2))
+			{
+				game.Do("click Dialog/SignButton");
+				game.Until(() => Shown("SignSuccess(Clone)"));
+				game.Do("click AddSign");
+				Assert.True(Shown("ReplevinNoMoney(Clone)"));
+				PlayerPropMgr.Instance.Gold = 15;
+				game.Do("click AddSign");
+				game.Until(() => PlayerPropMgr.Instance.Gold == 5);
+				Assert.Equal("qd_icon_01", game.Find<UISprite>("Days/Day3").spriteName);
+				Assert.Equal(120 + 140, PlayerPropMgr.Instance.Silver);
+			}
+		}
+
+		[Fact]
+		public void ADayCellsTooltipListsThatDaysRewards()
+		{
+			using (Game game = Hall())
+			{
+				game.Do("click Days/Day6");
+				Assert.Equal("再签到6天可以领取", game.Find<UILabel>("RewardsTip(Clone)/TipLabel").text);
+				Assert.Equal(new[] { "zjm_icon_01 X5", "zjm_icon_03 X200", "dj_icon_04 X1" }, new[] { 1, 2, 3 }.Select(i =>
+					game.Find<UISprite>("RewardsTip(Clone)/SignRewardsSmallLogo" + i).spriteName + " " + game.Find<UILabel>("RewardsTip(Clone)/Label_RewardNumber" + i).text));
+				Assert.True(Shown("RewardsTip(Clone)/Label_RewardNumber4"));
+				Assert.False(Shown("RewardsTip(Clone)/Label_RewardNumber5"));
+			}
+		}
+
+		[Fact]
+		public void AnExchangeCodeGivesItsItemsOnceAndUnknownCodesNothing()
+		{
+			using (Game game = Hall())
+			{
+				game.Do("click PrizeButton", "type Prize(Clone)/Input WELCOME", "click Prize(Clone)/SendButton");
+				game.Until(() => Shown("PrizeOk(Clone)"));
+				game.Do("wait 0.1");
+				Assert.Equal(new[] { "银币 x 100", "金币 x 10" }, new[] { 0, 1 }.Select(i => game.Find<UILabel>("PrizeOk(Clone)/Grid").transform.GetChild(i).Find("label").GetComponent<UILabel>().text));
+				Assert.Equal(10, PlayerPropMgr.Instance.Gold);
+				Assert.Equal(100, PlayerPropMgr.Instance.Silver);
+				game.Do("click PrizeOk(Clone)/OkButton", "wait 2");
+				foreach (var (code, error) in new[] { ("WELCOME", "您不能重复领取此类奖励！"), ("NOSUCHCODE", "您的兑换码无效！") })
+				{
+					game.Do("click PrizeButton", "type Prize(Clone)/Input " + code, "click Prize(Clone)/SendButton");
+					game.Until(() => Shown("Camera/JoinNetTip(Clone)/LabelTip"));
+					Assert.Equal(error, game.Find<UILabel>("Camera/JoinNetTip(Clone)/LabelTip").text);
+					game.Do("click Prize(Clone)/CloseButton", "wait 2");
+				}
+				Assert.Equal(10, PlayerPropMgr.Instance.Gold);
+				Assert.Equal(100, PlayerPropMgr.Instance.Silver);
+			}
+		}
+
+		[Fact]
+		public void TheWheelOpensAfterFifteenLevelsAndGivesTheServersPrize()
+		{
+			using (Game game = Hall())
+			{
+				game.Do("click LotteryButton");
+				Assert.Equal("通过第15关后才能抽奖", game.Find<UILabel>("WordTip(Clone)/TipLbl").text);
+				for (int level = 1; level <= 16; level++) PlayerInfo.GetInstence().SetLevelStatus(level, eLevelStatus.cleared);
+				game.Do("click LotteryButton");
+				game.Until(() => Shown("Panel(Clone)/Times"));
+				Assert.Equal("0", game.Find<UILabel>("Panel(Clone)/Times").text);
+				game.Do("click Panel(Clone)/StartButton");
+				game.Until(() => game.Find<UILabel>("Panel(Clone)/Times").text == "1");
+				RunControl run = RunControl.Instance;
+				int prize = (int)Math.Round((360 - run.wheel.localRotation.eulerAngles.z) % 360 / 45) % 8;
+				Assert.Equal(ZendeLix.DataManager.Instance.GetModel<ModelShopItem>(123, run.prizeIds[prize]).Name + " x " + run.prizeCounts[prize], run.rewardLabel.text);
+				Assert.Equal(PlayerPropMgr.Instance.Gold + PlayerPropMgr.Instance.Silver, run.prizeIds[prize] == 74 || run.prizeIds[prize] == 75 ? run.prizeCounts[prize] : 0);
+			}
+		}
+
+		[Fact]
+		public void TheActivityTabsShowTheServersCountsAndAPageItsItems()
+		{
+			using (Game game = Hall())
+			{
+				game.Do("click SignUI(Clone)/Dialog/CloseButton", "click ActivityButton");
+				game.Until(() => game.Find<UILabel>("Tag4/Buddle/Num").text == "1");
+				Assert.Equal("", game.Find<UILabel>("Tag1/Buddle/Num").text);
+				game.Do("click Tag4");
+				game.Until(() => Shown("Pages/SevenDays/Item1"));
+				Assert.Equal("1", game.Find<UILabel>("SevenDays/NowNum").text);
+				Assert.Equal("1 : 银币 x 100 可领取", game.Find<UILabel>("SevenDays/Item1").text);
+				Assert.Equal("2 : 榔头 x 1 未达成", game.Find<UILabel>("SevenDays/Item2").text);
+				Assert.Equal(1, SevenDays.SDFetchCount);
+				game.Do("click SevenDays/Item1/FetchButton");
+				game.Until(() => PlayerPropMgr.Instance.Silver == 100);
+				Assert.Equal("1 : 银币 x 100 已领取", game.Find<UILabel>("SevenDays/Item1").text);
+			}
+		}
+	}
+}
