@@ -13,6 +13,7 @@ public class GameHallSceneCtrl : MonoBehaviour
 	/// <summary>
 	/// 抽奖转盘界面
 	/// </summary>
+	[System.NonSerialized]
 	public GameObject GamblingUI;
 	/// <summary>
 	/// 关卡界面
@@ -24,6 +25,7 @@ public class GameHallSceneCtrl : MonoBehaviour
 	/// <summary>
 	/// 签到得银币的特效
 	/// </summary>
+	[System.NonSerialized]
 	public GameObject silverEff;
 	/// <summary>
 	/// 大厅的签到按钮

@@ -117,7 +117,7 @@ namespace Game.Tests
 				game.Do("click PrizeButton", "type Prize(Clone)/Input WELCOME", "click Prize(Clone)/SendButton");
 				game.Until(() => Shown("PrizeOk(Clone)"));
 				game.Do("wait 0.1");
-				Assert.Equal(new[] { "银币 x 100", "金币 x 10" }, new[] { 0, 1 }.Select(i => game.Find<UILabel>("PrizeOk(Clone)/Grid").transform.GetChild(i).Find("label").GetComponent<UILabel>().text));
+				Assert.Equal(new[] { "银币 x 100", "金币 x 10" }, new[] { 0, 1 }.Select(i => GameObject.Find("PrizeOk(Clone)/Grid").transform.GetChild(i).Find("label").GetComponent<UILabel>().text));
 				Assert.Equal(10, PlayerPropMgr.Instance.Gold);
 				Assert.Equal(100, PlayerPropMgr.Instance.Silver);
 				game.Do("click PrizeOk(Clone)/OkButton", "wait 2");
