@@ -70,15 +70,10 @@ public class FuzzyScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 签到界面（带模糊背景）
+	/// 签到界面（界面自带模糊背景）
 	/// </summary>
 	public void SignUIFuzzyBg()
 	{
-		if (UISign.uiSign != null)
-		{
-			return;
-		}
-		obj.SetActive(true);
 		Singleton<CreateObj>.Instance.CreateObjByString(GameHallSceneCtrl.Instance.uiRoot, "Prefabs/SignPrefabs/SignUI");
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for the game's server (start): dotnet run --project stubs/GameServer [-- --port N]
-// [--version A.B.C.D] [--files DIR]. It listens at the address of src/Resources/ServerAddress.txt,
+// [--version A.B.C.D] [--files DIR] [--signed USERID:DAYSAGO,...] (past sign-ins on record). It listens at the address of src/Resources/ServerAddress.txt,
 // the setting the game reads (127.0.0.1); --port overrides its port.
 using System;
 using System.IO;
@@ -13,7 +13,7 @@ namespace GameServer
 			string address = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ServerAddress.txt")).Trim();
 			string host = address.Substring(0, address.LastIndexOf(':'));
 			int port = int.Parse(address.Substring(address.LastIndexOf(':') + 1));
-			string version = "1.0.0.0", files = null;
+			string version = "1.0.0.0", files = null, signed = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				switch (args[i])
@@ -21,11 +21,15 @@ namespace GameServer
 					case "--port": port = int.Parse(args[i + 1]); break;
 					case "--version": version = args[i + 1]; break;
 					case "--files": files = Path.GetFullPath(args[i + 1]); break;
-					default: Console.Error.WriteLine("usage: GameServer [--port N] [--version A.B.C.D] [--files DIR]"); return 2;
+					case "--signed": signed = args[i + 1]; break;
+					default: Console.Error.WriteLine("usage: GameServer [--port N] [--version A.B.C.D] [--files DIR] [--signed USERID:DAYSAGO,...]"); return 2;
 				}
 			}
 			using (Server server = new Server(host, port, version, files))
 			{
+				if (signed != null)
+					foreach (string d in signed.Substring(signed.IndexOf(':') + 1).Split(','))
+						server.SignedOn(signed.Substring(0, signed.IndexOf(':')), DateTime.Today.AddDays(-int.Parse(d)));
 				Console.WriteLine("game server on " + host + ":" + port + ", version " + version + (files != null ? ", files from " + files : ""));
 				Console.WriteLine("press Ctrl+C to stop");
 				System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);

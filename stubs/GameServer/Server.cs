@@ -19,12 +19,12 @@ namespace GameServer
 		/// <summary>Days of a sign-in cycle.</summary>
 		const int Cycle = 30;
 
-		/// <summary>The exchange codes it knows: items given and the last day it can be used.</summary>
-		static readonly Dictionary<string, (DateTime Until, int[] Items)> Codes = new Dictionary<string, (DateTime, int[])>
+		/// <summary>The exchange codes it knows: items given, an outfit (item id, 0 none) and the last day it can be used.</summary>
+		static readonly Dictionary<string, (DateTime Until, int[] Items, int Dress)> Codes = new Dictionary<string, (DateTime, int[], int)>
 		{
-			{ "WELCOME", (DateTime.MaxValue, new[] { 74, 100, 75, 10 }) },
-			{ "NEWYEAR", (DateTime.MaxValue, new[] { 75, 50 }) },
-			{ "SPRING2014", (new DateTime(2014, 3, 31), new[] { 75, 20 }) },
+			{ "WELCOME", (DateTime.MaxValue, new[] { 74, 100, 75, 10 }, 0) },
+			{ "NEWYEAR", (DateTime.MaxValue, new[] { 75, 50 }, 80) },
+			{ "SPRING2014", (new DateTime(2014, 3, 31), new[] { 75, 20 }, 0) },
 		};
 
 		/// <summary>The activities (request id of the page): what each item needs of the player's progress, and its reward (item id, count).</summary>
@@ -226,7 +226,8 @@ namespace GameServer
 			if (!Codes.TryGetValue(code, out var known) || known.Until < DateTime.Today) { res.resultcode = -3; return; }
 			if (m_UsedCodes.ContainsKey(code)) { res.resultcode = -2; return; }
 			m_UsedCodes[code] = req.userId;
-			res.exchangeInfo.exchangeResult = 1;
+			res.exchangeInfo.exchangeResult = known.Dress == 0 ? 1 : 3;
+			res.exchangeInfo.dressInfo = known.Dress;
 			res.exchangeInfo.exchangeList.AddRange(Items(known.Items));
 		}
 

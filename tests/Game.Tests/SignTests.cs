@@ -79,6 +79,32 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void DayFourGivesItsChangePropWithItsOwnCount()
+		{
+			using (Game game = Hall(1, 2, 3))
+			{
+				game.Do("click Dialog/SignButton");
+				game.Until(() => PlayerPropMgr.Instance.Silver == 160);
+				Assert.Equal(1, PlayerPropMgr.Instance.GetPropTypeCount(PlayerPropMgr.EItemType.CHANGE, PlayerPropMgr.EPropType.GAME, 1));
+			}
+		}
+
+		[Fact]
+		public void MakeUpSignInWithNoMissedDayCostsNothing()
+		{
+			using (Game game = Hall())
+			{
+				game.Do("click Dialog/SignButton");
+				game.Until(() => Shown("SignSuccess(Clone)"));
+				PlayerPropMgr.Instance.Gold = 15;
+				game.Do("click AddSign");
+				game.Until(() => Shown("ReplevinRepeat(Clone)"));
+				Assert.Equal(15, PlayerPropMgr.Instance.Gold);
+				Assert.Equal("qd_icon_02", game.Find<UISprite>("Days/Day2").spriteName);
+			}
+		}
+
+		[Fact]
 		public void MakeUpSignInNeedsTenGoldAndThenSignsAMissedDay()
 		{
 			using (Game game = Hall(2))
@@ -130,6 +156,20 @@ namespace Game.Tests
 				}
 				Assert.Equal(10, PlayerPropMgr.Instance.Gold);
 				Assert.Equal(100, PlayerPropMgr.Instance.Silver);
+			}
+		}
+
+		[Fact]
+		public void ACodeWithAnOutfitListsTheOutfitFirstThenItsItems()
+		{
+			using (Game game = Hall())
+			{
+				game.Do("click PrizeButton", "type Prize(Clone)/Input newyear", "click Prize(Clone)/SendButton");
+				game.Until(() => Shown("PrizeOk(Clone)"));
+				game.Do("wait 0.1");
+				Transform grid = GameObject.Find("PrizeOk(Clone)/Grid").transform;
+				Assert.Equal(new[] { "草莓套装 x 1", "金币 x 50" }, new[] { 0, 1 }.Select(i => grid.GetChild(i).Find("label").GetComponent<UILabel>().text));
+				Assert.Equal(50, PlayerPropMgr.Instance.Gold);
 			}
 		}
 
