@@ -128,9 +128,8 @@ namespace Game.Tests
 			{
 				game.Do("click Days/Day6");
 				Assert.Equal("再签到6天可以领取", game.Find<UILabel>("RewardsTip(Clone)/TipLabel").text);
-				Assert.Equal(new[] { "zjm_icon_01 X5", "zjm_icon_03 X200", "dj_icon_04 X1" }, new[] { 1, 2, 3 }.Select(i =>
+				Assert.Equal(new[] { "zjm_icon_01 X5", "zjm_icon_03 X200", "dj_icon_04 X1", "djml_icon_12 X1" }, new[] { 1, 2, 3, 4 }.Select(i =>
 					game.Find<UISprite>("RewardsTip(Clone)/SignRewardsSmallLogo" + i).spriteName + " " + game.Find<UILabel>("RewardsTip(Clone)/Label_RewardNumber" + i).text));
-				Assert.True(Shown("RewardsTip(Clone)/Label_RewardNumber4"));
 				Assert.False(Shown("RewardsTip(Clone)/Label_RewardNumber5"));
 			}
 		}
