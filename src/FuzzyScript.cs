@@ -80,14 +80,20 @@ public class FuzzyScript : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// 兑换码界面
+	/// </summary>
 	public void Prize()
 	{
-		// TODO issue 11
+		Singleton<CreateObj>.Instance.CreateObjByString(Camera.main.transform, "Prefabs/Prize/Prize");
 	}
 
+	/// <summary>
+	/// 签到界面（界面自带模糊背景）
+	/// </summary>
 	public void SignUIFuzzyBg()
 	{
-		// TODO issue 11
+		Singleton<CreateObj>.Instance.CreateObjByString(GameHallSceneCtrl.Instance.uiRoot, "Prefabs/SignPrefabs/SignUI");
 	}
 
 	/// <summary>

@@ -110,6 +110,7 @@ namespace Player
 				fuzzy.obj.SetActive(false);
 				RoleHallPanels(hall);
 				Shop(hall, top);
+				SignHall(ui, hall);
 			});
 		}
 	}

@@ -71,6 +71,7 @@ namespace Player
 			RegisterRoles();
 			RegisterShop();
 			RegisterPower();
+			RegisterSign();
 		}
 
 		/// <summary>NGUI's root with its camera (tagged MainCamera, with UICamera); the UI hangs under the camera.</summary>
