@@ -33,9 +33,13 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 10
 	}
 
+	/// <summary>
+	/// 步数用完：模糊背景，打开续命（买步数）界面
+	/// </summary>
 	public void DefeatFuzzy()
 	{
-		// TODO issue 4
+		obj.SetActive(true);
+		CreateObj.Instance.CreateObjByString(obj.transform, "Prefabs/Widgets/Prop");
 	}
 
 	public void DefeatUIFuzzyBg()

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// 棋盘上的一个格子（baseGrid 预设）
+/// 棋盘上的一个格子（baseGrid 预设），也是棋盘接收点击和拖动的地方
 /// </summary>
 public class GameGrid : MonoBehaviour
 {
@@ -14,10 +14,22 @@ public class GameGrid : MonoBehaviour
 	public bool mItemArrive = true;
 	public Dictionary<eSpecailItem, BaseSpecialItem> m_dSpecialItems = new Dictionary<eSpecailItem, BaseSpecialItem>();
 	public GameObject GridEffect;
+	/// <summary>
+	/// 格子上的文字：棋子的颜色和种类、图块
+	/// </summary>
+	public UILabel mLabel;
+
+	private float m_fFreezeTime;
+	private bool m_bDragged;
 
 	public void Init(int row, int col, eGameGridKind kind)
 	{
-		// TODO issue 4
+		mPosx = row;
+		mPosy = col;
+		mGridKind = kind;
+		mGridStatus = eGameGridStatus.normal;
+		mItemArrive = true;
+		gameObject.name = row + "_" + col;
 	}
 
 	public bool haveSpecial(eSpecailItem kind)
@@ -26,24 +38,57 @@ public class GameGrid : MonoBehaviour
 		return m_dSpecialItems.TryGetValue(kind, out item) && item != null;
 	}
 
+	/// <summary>
+	/// 雪块、毒占着格子，藤蔓缠住棋子：都不能掉落和填充
+	/// </summary>
 	public bool HaveObstancle()
 	{
-		return false; // TODO issue 4
+		return haveSpecial(eSpecailItem.snowBlock) || haveSpecial(eSpecailItem.poison) || haveSpecial(eSpecailItem.cirrus);
 	}
 
+	/// <summary>
+	/// 格子能否放棋子（不管上面现在有没有棋子）
+	/// </summary>
 	public bool CanSetItem()
 	{
-		return false; // TODO issue 4
+		return mGridKind == eGameGridKind.canuse && !HaveObstancle();
 	}
 
+	/// <summary>
+	/// 立即在格子上生成棋子（替换原有的）
+	/// </summary>
 	public GameItem CreatOneItemImmid(GameObject prefab, eItemKind kind)
 	{
-		return null; // TODO issue 4
+		if (mItem != null)
+		{
+			Destroy(mItem.gameObject);
+		}
+		mItem = NewItem(prefab, kind, transform.localPosition + Vector3.back);
+		mItemArrive = true;
+		return mItem;
 	}
 
+	/// <summary>
+	/// 从上方落入一个新棋子
+	/// </summary>
 	public GameItem CreatOneItem(GameObject prefab, eItemKind kind)
 	{
-		return null; // TODO issue 4
+		mItem = NewItem(prefab, kind, transform.localPosition + Vector3.up * MainGameManager.instance.MatchManager.GridPosDistancs + Vector3.back);
+		SetGridStatus(eGameGridStatus.waiting);
+		SetItemArrive(false);
+		mItem.MoveCtl.DoMove(Vector3.zero, transform.localPosition + Vector3.back, 0.8f, MoveFunction.fixSpeed, null);
+		return mItem;
+	}
+
+	GameItem NewItem(GameObject prefab, eItemKind kind, Vector3 localPos)
+	{
+		GameObject go = (GameObject)Instantiate(prefab);
+		go.transform.parent = transform.parent;
+		go.transform.localPosition = localPos;
+		go.transform.localScale = Vector3.one;
+		GameItem gi = go.GetComponent<GameItem>();
+		gi.Init(kind, this);
+		return gi;
 	}
 
 	public void SetGridStatus(eGameGridStatus status)
@@ -56,13 +101,96 @@ public class GameGrid : MonoBehaviour
 		mItemArrive = arrive;
 	}
 
+	/// <summary>
+	/// 冻结格子，time 秒后进入 ready 重新计算
+	/// </summary>
 	public void SetGridFreeze(float time)
 	{
-		// TODO issue 4
+		mGridStatus = eGameGridStatus.freeze;
+		m_fFreezeTime = time;
 	}
 
 	public void SetChooseEffect(bool show)
 	{
-		// TODO issue 4
+		if (mItem != null)
+		{
+			mItem.transform.localScale = show ? Vector3.one * 1.2f : Vector3.one;
+		}
+	}
+
+	void Update()
+	{
+		if (mGridStatus == eGameGridStatus.freeze)
+		{
+			m_fFreezeTime -= Time.deltaTime;
+			if (m_fFreezeTime <= 0)
+			{
+				SetGridStatus(eGameGridStatus.ready);
+			}
+		}
+		if (mLabel != null)
+		{
+			mLabel.text = Describe();
+		}
+	}
+
+	/// <summary>
+	/// 格子内容：c1..c6 颜色，H/V/TL 横竖十字，five 同色，gold 金豆；后面是图块
+	/// </summary>
+	string Describe()
+	{
+		if (mGridKind == eGameGridKind.nouse) return "x";
+		string s = mItem == null ? "-" : mItem.mItemStatus == eItemStatus.ColorClear ? "five" : mItem.mItemStatus == eItemStatus.Gold ? "gold" : "c" + (int)mItem.mKind;
+		if (mItem != null && mItem.mItemStatus == eItemStatus.HorizontalClear) s += " H";
+		if (mItem != null && mItem.mItemStatus == eItemStatus.VerticalClear) s += " V";
+		if (mItem != null && mItem.mItemStatus == eItemStatus.TLClear) s += " TL";
+		foreach (KeyValuePair<eSpecailItem, BaseSpecialItem> p in m_dSpecialItems)
+		{
+			if (p.Value != null) s += " " + p.Key + (p.Value.mValue > 1 ? p.Value.mValue.ToString() : "");
+		}
+		return s;
+	}
+
+	/// <summary>
+	/// NGUI：点击选中棋子（道具可选空格子）
+	/// </summary>
+	void OnClick()
+	{
+		if (mItem != null)
+		{
+			MainGameManager.instance.MatchManager.ChooseItem(mPosx, mPosy);
+		}
+		else
+		{
+			MainGameManager.instance.MatchManager.OnChooseGrid(mPosx, mPosy);
+		}
+	}
+
+	void OnPress(bool pressed)
+	{
+		if (pressed)
+		{
+			m_bDragged = false;
+		}
+	}
+
+	/// <summary>
+	/// NGUI：拖向相邻格子，一次按下只交换一次
+	/// </summary>
+	void OnDrag(Vector2 delta)
+	{
+		if (m_bDragged || delta.magnitude < 10)
+		{
+			return;
+		}
+		m_bDragged = true;
+		if (Mathf.Abs(delta.x) > Mathf.Abs(delta.y))
+		{
+			MainGameManager.instance.MatchManager.DragItem(mPosx, mPosy, 0, delta.x > 0 ? 1 : -1);
+		}
+		else
+		{
+			MainGameManager.instance.MatchManager.DragItem(mPosx, mPosy, delta.y > 0 ? 1 : -1, 0);
+		}
 	}
 }

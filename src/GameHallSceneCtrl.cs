@@ -61,9 +61,19 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return null; // TODO issue 10
 	}
 
+	/// <summary>
+	/// 棋盘无可消除：提示后大随机重排
+	/// </summary>
 	public void LoadFreshBigRandomTipUI()
 	{
-		// TODO issue 4
+		CreateObj.Instance.CreateObjByString(uiRoot, "Prefabs/Widgets/FreshBigRandomTip");
+		StartCoroutine(FreshBigRandom());
+	}
+
+	private System.Collections.IEnumerator FreshBigRandom()
+	{
+		yield return new WaitForSeconds(2f);
+		MainGameManager.instance.MatchManager.BigRandom();
 	}
 
 	public void LoadIsJoinNet(int wordId)
@@ -106,9 +116,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 11
 	}
 
+	/// <summary>
+	/// 关卡开始的过关条件提示（WinCondition 预设，自己销毁后开始游戏）
+	/// </summary>
 	public void LoadWinCondition()
 	{
-		// TODO issue 4
+		CreateObj.Instance.CreateObjByString(uiRoot, "Prefabs/Widgets/WinCondition");
 	}
 
 	public void LoadWx(Tips tip)

@@ -1,8 +1,9 @@
 using UnityEngine;
+using System.Collections;
 using ZendeLix;
 
 /// <summary>
-/// 游戏中加步数的效果
+/// 游戏中加步数的效果：ctrlTime 置上后，步数从 currentStepNum 一步步加上 addStepNum
 /// </summary>
 public class GameIngEffect : MonoBehaviour
 {
@@ -16,5 +17,23 @@ public class GameIngEffect : MonoBehaviour
 	{
 		instance = this;
 	}
-	// TODO issue 4
+
+	void Update()
+	{
+		if (ctrlTime)
+		{
+			ctrlTime = false;
+			StartCoroutine(AddSteps(currentStepNum, addStepNum));
+		}
+	}
+
+	IEnumerator AddSteps(int from, int add)
+	{
+		for (int i = 1; i <= add; i++)
+		{
+			yield return new WaitForSeconds(0.1f);
+			GameBgUI.Instance.StepNum.text = (from + i).ToString();
+		}
+		MainGameManager.instance.ChangeStepNum();
+	}
 }

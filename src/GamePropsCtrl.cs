@@ -36,5 +36,11 @@ public class GamePropsCtrl : MonoBehaviour
 	public void ShowEffectNumInitialize() { } // TODO issue 5
 	public void ShowPropsBgInitialize() { } // TODO issue 5
 	public void ShowSpriteInitialize() { } // TODO issue 5
-	public void TempPropsMangger() { } // TODO issue 5
+	/// <summary>
+	/// 开局道具：用完后开始游戏（没选开局道具时直接用完）
+	/// </summary>
+	public void TempPropsMangger()
+	{
+		temPropsAllUsed = true; // TODO issue 5: 选了的开局道具（clothPorpArray）在这里生效
+	}
 }

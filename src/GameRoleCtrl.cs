@@ -15,7 +15,7 @@ public class GameRoleCtrl : MonoBehaviour
 
 	public int GetScore(int score)
 	{
-		return 0; // TODO issue 10
+		return score; // TODO issue 10: 当前套装的得分加成
 	}
 
 	public int GetSilverCoin(int silver)
@@ -43,13 +43,28 @@ public class GameRoleCtrl : MonoBehaviour
 		return null; // TODO issue 10
 	}
 
+	/// <summary>
+	/// 连消时角色的语音：当前套装的第 index 个声音（没有就不播）
+	/// </summary>
 	public void PlayComboSound(int index)
 	{
-		// TODO issue 4
+		RoleSuit role = RoleManager.Instance.CurGameRole;
+		ModelSuitProperty property = role == null ? null : role.CurProperty;
+		if (property != null && property.Sound != null && index < property.Sound.Length)
+		{
+			PlaySoundManager.Instance.PlaySound(gameObject, property.Sound[index]);
+		}
 	}
 
+	/// <summary>
+	/// 角色（本物体下的模型）播放动画
+	/// </summary>
 	public void Play(RoleManager.AniType type)
 	{
-		// TODO issue 4
+		RoleSuit role = RoleManager.Instance.CurGameRole;
+		if (role != null)
+		{
+			role.PlayAnim(gameObject, type);
+		}
 	}
 }

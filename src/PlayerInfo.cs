@@ -54,6 +54,7 @@ public class PlayerInfo
 		if(_pinfo == null)
 		{
 			_pinfo = new PlayerInfo();
+			_pinfo.InitPlayerInfo();
 		}
 		return _pinfo;
 	}

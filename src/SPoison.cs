@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// 毒图块
+/// 毒图块：吞掉格子上的棋子占住格子；旁边消除时被清掉，没清掉毒的回合毒会蔓延（DoPoisonMove）
 /// </summary>
 public class SPoison : BaseSpecialItem
 {
@@ -13,17 +13,26 @@ public class SPoison : BaseSpecialItem
 
 	public override void Init(GameGrid fgrid, eSpecailItem king, int value)
 	{
-		// TODO issue 4
+		SetOnGrid(fgrid, king, value, Vector3.zero);
+		if (fgrid.mItem != null)
+		{
+			Destroy(fgrid.mItem.gameObject);
+			fgrid.mItem = null;
+		}
 	}
 
 	public override void OnIndirictClear(int level, eItemDesKind edeskind)
 	{
-		// TODO issue 4
+		OnClear(level, edeskind);
 	}
 
 	public override void OnClear(int level, eItemDesKind edeskind)
 	{
-		// TODO issue 4
+		if (Hit(edeskind))
+		{
+			BestroyPosionThisRound = true;
+			fatherGrid.SetGridFreeze(0.2f);
+		}
 	}
 
 	public override void OnEveryTurn()

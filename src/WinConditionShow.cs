@@ -28,6 +28,7 @@ public class WinConditionShow : MonoBehaviour {
 
     void Start() {
         instance = this;
+        MainGameManager.OnCheckDesItem += new MainGameManager.dCheckDesItem(TN1);
         int conditionNum = MainGameManager.instance.curLevelinfo.m_lWinconditions.Count;
         if (conditionNum > 0) {
             obj = this.gameObject;
@@ -65,6 +66,7 @@ public class WinConditionShow : MonoBehaviour {
                 TG.Add(curType, arrow[count].gameObject);
                 count++;
             }
+            TipDownNum();
         }
     }
 

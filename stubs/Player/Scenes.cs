@@ -69,6 +69,7 @@ namespace Player
 			Engine.RegisterScene("Scene_1", () => UIRoot().AddComponent<ScreenTest_1>());
 			Engine.RegisterScene("Scene_2", () => UIRoot().AddComponent<ScreenTest_2>());
 			Engine.RegisterScene("LoadingSceneTest", () => UIRoot().AddComponent<LoadingScreenTest>());
+			RegisterGameScene();
 		}
 
 		/// <summary>NGUI's root with its camera (tagged MainCamera, with UICamera); the UI hangs under the camera.</summary>

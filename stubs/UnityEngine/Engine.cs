@@ -167,6 +167,8 @@ namespace UnityEngine
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 				{
 					Type t = f.FieldType;
+					// a [Serializable] plain class field is never null after Unity's deserialization
+					if (PlainSerializable(t) && f.GetValue(c) == null) { f.SetValue(c, Activator.CreateInstance(t, true)); continue; }
 					bool engineType = t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && t.Assembly != own && !t.IsAbstract);
 					if (!engineType || f.GetValue(c) as Object != null) continue;
 					GameObject child = new GameObject(f.Name);
@@ -225,7 +227,7 @@ namespace UnityEngine
 				{
 					if (p.Key is Behaviour) ((Behaviour)p.Value).m_Enabled = ((Behaviour)p.Key).m_Enabled;
 					foreach (FieldInfo f in SerializedFields(p.Key.GetType()))
-						f.SetValue(p.Value, CopyValue(f.GetValue(p.Key), map));
+						if (Serialized(f.FieldType)) f.SetValue(p.Value, CopyValue(f.GetValue(p.Key), map));
 				}
 			}
 			finally { s_Deferred = outer; }
@@ -255,7 +257,29 @@ namespace UnityEngine
 				foreach (object e in list) copy.Add(CopyValue(e, map));
 				return copy;
 			}
+			if (PlainSerializable(v.GetType()))
+			{
+				// a [Serializable] plain class is data of its component: the clone gets its own copy
+				object copy = Activator.CreateInstance(v.GetType(), true);
+				foreach (FieldInfo f in SerializedFields(v.GetType()))
+					if (Serialized(f.FieldType)) f.SetValue(copy, CopyValue(f.GetValue(v), map));
+				return copy;
+			}
 			return v;
+		}
+
+		/// <summary>What Unity serializes (and so copies on Instantiate): no dictionaries, delegates or plain classes without [Serializable].</summary>
+		static bool Serialized(Type t)
+		{
+			if (typeof(Delegate).IsAssignableFrom(t)) return false;
+			if (t.IsArray) return Serialized(t.GetElementType());
+			if (t.IsGenericType) return t.GetGenericTypeDefinition() == typeof(List<>) && Serialized(t.GetGenericArguments()[0]);
+			return !t.IsClass || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || PlainSerializable(t);
+		}
+
+		static bool PlainSerializable(Type t)
+		{
+			return t.IsClass && !typeof(Object).IsAssignableFrom(t) && t != typeof(string) && !t.IsArray && !t.IsGenericType && t.IsDefined(typeof(SerializableAttribute), false);
 		}
 
 		// ---------------------------------------------------------------- lifecycle

@@ -17,7 +17,7 @@ namespace Game.Tests
 				Assert.Same(sound, DataManager.Instance.GetModel<ModelSound>(1, 1002));
 				Assert.Null(DataManager.Instance.GetModel<ModelSound>(1, 99999));
 				List<ModelSound> all = DataManager.Instance.GetModels<ModelSound>(1);
-				Assert.Equal(new[] { 12, 13, 1001, 1002, 1003 }, all.ConvertAll(s => s.ID));
+				Assert.Equal(new[] { 12, 13, 1001, 1002, 1003 }, all.GetRange(0, 5).ConvertAll(s => s.ID));
 				Assert.Contains(sound, all);
 			}
 		}

@@ -1,0 +1,94 @@
+// The scene table's GameScene (a level: MainGameManager and MatchGameManager on one object with the
+// board Root, the HUD, goals, prop bar) and the board's prefabs (grid, piece, blocks, effects, tips).
+using System.Reflection;
+using UnityEngine;
+
+namespace Player
+{
+	public static partial class Scenes
+	{
+		static void RegisterGameScene()
+		{
+			Engine.RegisterScene("GameScene", () =>
+			{
+				// the level boards' bundle, as the loading scene (LoadAssets) leaves it when the game gets here
+				ItemTempDataManager.Instance.LoadTemp(ItemTempDataManager.ITEM_TEMP_DATA, AssetBundle.CreateFromFile(Application.dataPath + "/" + ItemTempDataManager.ITEM_TEMP_DATA));
+				GameObject ui = UIRoot();
+				GameObject cam = Camera(ui);
+				ui.AddComponent<GameSceneCtrl>().TopObj = Child(cam, "Top");
+				ui.AddComponent<GameHallSceneCtrl>().uiRoot = cam.transform;
+
+				GameObject game = Child(ui, "MainGame");
+				MatchGameManager match = game.AddComponent<MatchGameManager>();
+				match.Root = Child(game, "Root");
+				// the prefabs the inspector held (LoadAssets loads them again)
+				foreach (FieldInfo f in typeof(MatchGameManager).GetFields())
+					if (f.FieldType == typeof(GameObject) && f.GetValue(match) == null) f.SetValue(match, Resources.Load(f.Name));
+				game.AddComponent<MainGameManager>();
+
+				GameObject hud = Child(cam, "Hud");
+				GameBgUI bg = hud.AddComponent<GameBgUI>();
+				bg.StepNum = Child(hud, "Steps").AddComponent<UILabel>();
+				bg.ScoreNum = Child(hud, "Score").AddComponent<UILabel>();
+				hud.AddComponent<GameUICtl>();
+				hud.AddComponent<GameIngEffect>();
+				WinConditionShow goals = Child(hud, "Goals").AddComponent<WinConditionShow>();
+				goals.offsets = new Vector3[4];
+				goals.showDownNumValue = new UILabel[4];
+				for (int i = 0; i < 4; i++)
+				{
+					GameObject goal = Child(goals.gameObject, "Goal" + i);
+					goal.AddComponent<UITexture>();
+					goals.showDownNumValue[i] = Child(goal, "Left").AddComponent<UILabel>();
+				}
+				Child(cam, "Props").AddComponent<GamePropsCtrl>();
+				Child(cam, "Role").AddComponent<GameRoleCtrl>();
+				FuzzyScript fuzzy = Child(cam, "Fuzzy").AddComponent<FuzzyScript>();
+				fuzzy.obj = Child(fuzzy.gameObject, "Bg");
+				fuzzy.obj.SetActive(false);
+			});
+
+			Engine.RegisterPrefab("baseGrid", go =>
+			{
+				go.AddComponent<GameGrid>().mLabel = go.AddComponent<UILabel>();
+			});
+			Engine.RegisterPrefab("baseItem", go =>
+			{
+				GameItem item = go.AddComponent<GameItem>();
+				go.AddComponent<ItemMoveCtl>();
+				GameObject render = Child(go, "render");
+				item.mrender = render.AddComponent<MeshRenderer>();
+				item.mAnim = render.AddComponent<Animation>();
+			});
+			Engine.RegisterPrefab("CreatPoint", go => go.AddComponent<SCreatePoint>());
+			Engine.RegisterPrefab("Ice", go => go.AddComponent<SIce>());
+			Engine.RegisterPrefab("Snow", go => go.AddComponent<SSnow>());
+			Engine.RegisterPrefab("Rope", go => go.AddComponent<SRope>());
+			Engine.RegisterPrefab("GoldOut", go => go.AddComponent<SGoldOut>());
+			Engine.RegisterPrefab("Cirrus", go => go.AddComponent<SCirrus>());
+			Engine.RegisterPrefab("TelDoor", go => go.AddComponent<STelDoor>());
+			Engine.RegisterPrefab("poison", go => go.AddComponent<SPoison>());
+			foreach (string p in new[] { "MagicBall", "Monster", "Coin" })
+				Engine.RegisterPrefab(p, go => go.AddComponent<BaseItemProperty>());
+			Engine.RegisterPrefab("ItemForEffect", go =>
+			{
+				ItemForEffect ife = go.AddComponent<ItemForEffect>();
+				ife.render = go.AddComponent<MeshRenderer>();
+				ife.moveCtl = go.AddComponent<EffctItemMoveCtl>();
+			});
+			// effects (table 116's Path): a renderer with its animation, as the special pieces' looks need
+			foreach (ModelEffect me in ZendeLix.DataManager.Instance.GetModels<ModelEffect>(116))
+				Engine.RegisterPrefab(me.Path, go =>
+				{
+					go.AddComponent<MeshRenderer>();
+					go.AddComponent<Animation>();
+				});
+			foreach (string tip in new[] { "WinCondition", "FreshBigRandomTip", "CombosText" })
+				Engine.RegisterPrefab("Prefabs/Widgets/" + tip, go =>
+				{
+					go.AddComponent<SelfDestroy>();
+					Child(go, "Text").AddComponent<UISprite>();
+				});
+		}
+	}
+}
