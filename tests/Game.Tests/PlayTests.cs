@@ -167,5 +167,89 @@ namespace Game.Tests
 				Assert.Equal(19, l.Steps);
 			}
 		}
+
+		[Fact]
+		public void ClearsNextToPoisonSnowAndOnIceHitThemAndCountTheirGoals()
+		{
+			using (Level l = new Level(2))
+			{
+				l.Set("3,0=4 3,1=4 4,2=4");
+				l.Drag(4, 2, -1, 0);
+				Assert.False(l.Match.m_aGrids[2][0].haveSpecial(eSpecailItem.poison));
+				Assert.NotNull(l.Match.GetItemByPos(2, 0));
+				l.Set("1,0=1 1,1=1 2,2=1");
+				l.Drag(2, 2, -1, 0);
+				Assert.Equal(1, l.Goal(eLevelWinCondition.collect_ice));
+				Assert.Equal(1, l.Goal(eLevelWinCondition.collect_snow));
+				Assert.NotNull(l.Match.GetItemByPos(0, 0));
+				l.Set("1,3=4 1,4=4 2,5=4");
+				l.Drag(2, 5, -1, 0);
+				Assert.Equal(4, l.Goal(eLevelWinCondition.collect_ice));
+				Assert.Equal(1, l.Match.m_aGrids[0][4].m_dSpecialItems[eSpecailItem.snowBlock].mValue);
+				Assert.True(l.Match.m_aGrids[0][4].haveSpecial(eSpecailItem.snowBlock));
+				Assert.Equal(2, l.Match.m_aGrids[2][4].m_dSpecialItems[eSpecailItem.iceBlock].mValue);
+				l.Game.Do("wait 1");
+				string screen = l.Game.Do("show Camera/Hud/Goals");
+				Assert.Contains("Left \"2\"", screen);
+				Assert.Contains("Left \"2\"", screen.Substring(screen.IndexOf("Goal1")));
+			}
+		}
+
+		[Fact]
+		public void PoisonNotClearedInATurnSpreadsToANeighbour()
+		{
+			using (Level l = new Level(2))
+			{
+				l.Set("6,0=4 6,1=4 7,2=4");
+				l.Drag(7, 2, -1, 0);
+				Assert.Equal(2, UnityEngine.Object.FindObjectsOfType(typeof(SPoison)).Length);
+				Assert.Contains(new[] { l.Match.m_aGrids[1][0], l.Match.m_aGrids[3][0], l.Match.m_aGrids[2][1] }, g => g.haveSpecial(eSpecailItem.poison) && g.mItem == null);
+			}
+		}
+
+		[Fact]
+		public void PiecesPassThroughTheTeleportDoorAndARopeStopsASwap()
+		{
+			using (Level l = new Level(3))
+			{
+				l.Set("2,0=1 2,1=1 2,3=1");
+				l.Drag(2, 3, 0, -1);
+				Assert.Equal(20, l.Steps);
+				Assert.Equal(eItemKind.kcolor1, l.Kind(2, 3));
+				Assert.Equal(0, l.Destroyed);
+
+				l.Set("2,3=1 2,5=1 1,4=1");
+				GameItem above = l.Match.GetItemByPos(5, 4);
+				l.Drag(1, 4, 1, 0);
+				Assert.True(above.mGrid.mPosx < 4, "at row " + above.mGrid.mPosx);
+				Assert.Equal(19, l.Steps);
+			}
+		}
+
+		[Fact]
+		public void AVineHoldsItsPieceUntilAClearBreaksIt()
+		{
+			using (Level l = new Level(1))
+			{
+				l.Match.CreateSpecialItemBypos(0, 0, 1, eSpecailItem.cirrus);
+				l.Set("0,0=1 0,1=1 1,2=1");
+				l.Drag(0, 0, 1, 0);
+				Assert.Equal(20, l.Steps);
+				l.Drag(1, 2, -1, 0);
+				Assert.False(l.Match.m_aGrids[0][0].haveSpecial(eSpecailItem.cirrus));
+				Assert.Equal(eItemKind.kcolor1, l.Kind(0, 0));
+				Assert.Equal(2, l.Goal(eLevelWinCondition.collect_c1));
+			}
+		}
+
+		[Fact]
+		public void ACreatePointDropsOnlyItsOwnColours()
+		{
+			using (Level l = new Level(3))
+			{
+				SCreatePoint cp = (SCreatePoint)l.Match.m_aGrids[8][4].m_dSpecialItems[eSpecailItem.createpoint];
+				Assert.Equal(new[] { eItemKind.kcolor2, eItemKind.kcolor4 }, Enumerable.Range(0, 200).Select(i => cp.GetRandomItem()).Distinct().OrderBy(k => k));
+			}
+		}
 	}
 }
