@@ -251,5 +251,65 @@ namespace Game.Tests
 				Assert.Equal(new[] { eItemKind.kcolor2, eItemKind.kcolor4 }, Enumerable.Range(0, 200).Select(i => cp.GetRandomItem()).Distinct().OrderBy(k => k));
 			}
 		}
+
+		[Theory]
+		[InlineData(1, 1200, 2)]
+		[InlineData(3, 600, 3)]
+		public void WithGoalsMetAndScoreOverTheFirstStarLeftStepsTurnIntoSpecialsAndTheLevelIsWon(int steps, int score, int stars)
+		{
+			using (Level l = new Level(1))
+			{
+				l.Main.curLevelinfo.m_lWinconditions[eLevelWinCondition.collect_c1].mCurVelue = 15;
+				l.Main.curLevelinfo.m_CountScore = score;
+				l.Main.curLevelinfo.m_countLevelLosevalue = steps;
+				l.Set("0,0=4 0,1=4 1,2=4");
+				l.Game.Do("drag MainGame/Root/1_2 0 -40");
+				l.Game.Until(() => l.Match.mGameStatus == eGameStatus.wined, 30);
+				Assert.Equal(0, l.Steps);
+				Assert.True(l.Main.curLevelinfo.m_CountScore >= score + (steps - 1) * 2500); // each step left: a special worth 2500
+				l.Game.Do("wait 3");
+				Assert.Contains("game finishiTrue", l.Game.Log.ToString());
+				Assert.Equal(stars, PlayerInfo.GetInstence().GetPlayerLevelInfo(1).StarNumbers);
+				// after the stars are kept, the next-level step needs the hall's map (MainPaperController): issue 7
+				Engine.Exceptions.RemoveAll(e => e.StackTrace.Contains("PlayerInfo.OnFinishOneLevel"));
+			}
+		}
+
+		[Fact]
+		public void WithNoStepsLeftAndGoalsUnmetTheLevelFails()
+		{
+			using (Level l = new Level(1))
+			{
+				l.Main.curLevelinfo.m_countLevelLosevalue = 1;
+				l.Set("0,0=4 0,1=4 1,2=4");
+				l.Game.Do("drag MainGame/Root/1_2 0 -40");
+				l.Game.Until(() => l.Match.mGameStatus == eGameStatus.fail);
+				Assert.Equal(0, l.Steps);
+				Assert.True(l.Game.Find<Transform>("Camera/Fuzzy/Bg") != null);
+			}
+		}
+
+		[Fact]
+		public void AfterFiveIdleSecondsAMoveIsHintedAndABoardWithoutMoveIsReshuffled()
+		{
+			using (Level l = new Level(1))
+			{
+				l.Set("0,0=1 0,1=1 1,2=1");
+				l.Game.Do("wait 4.5");
+				Assert.Empty(l.Match.GetItemByPos(0, 0).mAnim.Requests);
+				l.Game.Do("wait 1");
+				Assert.All(new[] { l.Match.GetItemByPos(0, 0), l.Match.GetItemByPos(0, 1), l.Match.GetItemByPos(1, 2) }, gi => Assert.NotEmpty(gi.mAnim.Requests));
+
+				l.Set();
+				Assert.False(l.Match.HavePotentialClear());
+				l.Match.AllGridNormal = false;
+				l.Game.Do("wait 1");
+				Assert.False(l.Match.HavePotentialClear());
+				l.Game.Do("wait 4");
+				Assert.True(l.Match.HavePotentialClear());
+				Assert.False(l.Match.CountMatch3ByStatus().Any());
+				Assert.Equal(20, l.Steps);
+			}
+		}
 	}
 }
