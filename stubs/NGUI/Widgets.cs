@@ -44,7 +44,9 @@ public class UISprite : UIWidget
 
 public class UITexture : UIWidget
 {
-	public Texture mainTexture;
+	[SerializeField] Texture mTexture;
+	/// <summary>As NGUI: the texture set, else the material's.</summary>
+	public Texture mainTexture { get { return mTexture ?? (material != null ? material.mainTexture : null); } set { mTexture = value; } }
 	public Material material;
 	public Shader shader;
 }
