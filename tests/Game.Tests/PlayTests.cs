@@ -311,5 +311,22 @@ namespace Game.Tests
 				Assert.Equal(20, l.Steps);
 			}
 		}
+
+		[Fact]
+		public void AGoldPieceLandingOnTheGoldExitIsTakenAway()
+		{
+			using (Level l = new Level(1))
+			{
+				l.Match.CreateSpecialItemBypos(0, 0, 1, eSpecailItem.glodout);
+				l.Set("0,0=1 0,1=1 1,2=1");
+				GameItem gold = l.Match.GetItemByPos(1, 0);
+				gold.Init(eItemKind.kNone, gold.mGrid);
+				gold.SetStatus(eItemStatus.Gold);
+				l.Drag(1, 2, -1, 0);
+				l.Game.Do("wait 1");
+				Assert.True(gold == null);
+				Assert.Equal(1, l.Main.d_DestroyItems[eItemKind.kNone]);
+			}
+		}
 	}
 }
