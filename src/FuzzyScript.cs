@@ -16,7 +16,7 @@ public class FuzzyScript : MonoBehaviour
 	/// <summary>
 	/// 再来一次的界面
 	/// </summary>
-	public GameObject Again; // TODO issue 10
+	public GameObject Again;
 
 	void Awake()
 	{
@@ -28,9 +28,12 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 9
 	}
 
+	/// <summary>
+	/// 购买服装或角色：打开模糊背景
+	/// </summary>
 	public void BuySuit()
 	{
-		// TODO issue 10
+		obj.SetActive(true);
 	}
 
 	/// <summary>
@@ -52,9 +55,12 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 8
 	}
 
+	/// <summary>
+	/// 大厅体力不足：打开体力界面（界面自带模糊背景）
+	/// </summary>
 	public void PowerGameFuzy()
 	{
-		// TODO issue 8
+		GameHallSceneCtrl.Instance.OpenStreng();
 	}
 
 	public void PowerReady()
@@ -72,9 +78,13 @@ public class FuzzyScript : MonoBehaviour
 		// TODO issue 11
 	}
 
+	/// <summary>
+	/// 系统设置：模糊背景，旁边打开设置界面
+	/// </summary>
 	public void SystemSetBg()
 	{
-		// TODO issue 12
+		obj.SetActive(true);
+		NGUITools.AddChild(obj.transform.parent.gameObject, Resources.Load("Prefabs/GameHall/SystemSetUI") as GameObject);
 	}
 
 	public void WinUIFuzzyBg()

@@ -6,10 +6,23 @@ using ZendeLix;
 /// </summary>
 public class GameHallAgain : MonoBehaviour
 {
-	public static GameObject BuySuitUIObj; // TODO issue 10
+	/// <summary>
+	/// 游戏场景中的购买服装界面
+	/// </summary>
+	public static GameObject BuySuitUIObj;
+
+	/// <summary>
+	/// 本场景的购买服装界面
+	/// </summary>
+	public GameObject BuySuitUI;
 
 	/// <summary>
 	/// 游戏场景中体力恢复的倒计时文字
 	/// </summary>
 	public static string GameScencePower = ""; // TODO issue 8
+
+	void Awake()
+	{
+		BuySuitUIObj = BuySuitUI;
+	}
 }

@@ -8,19 +8,52 @@ public class GameHallSceneCtrl : MonoBehaviour
 {
 	public static GameHallSceneCtrl Instance;
 
-	public GameObject BuySuitUIObj; // TODO issue 10
-	public GameObject BuySuitUIObjTow; // TODO issue 10
+	/// <summary>
+	/// 购买服装界面
+	/// </summary>
+	public GameObject BuySuitUIObj;
+	/// <summary>
+	/// 购买角色界面
+	/// </summary>
+	[System.NonSerialized]
+	public GameObject BuySuitUIObjTow;
 	public GameObject GamblingUI; // TODO issue 11
-	public GameObject m_gLevelRead; // TODO issue 6
+	/// <summary>
+	/// 关卡界面
+	/// </summary>
+	[System.NonSerialized]
+	public GameObject m_gLevelRead;
 	public GameObject m_gLevels; // TODO issue 8
 	public GameObject m_shopList; // TODO issue 9
 	public GameObject silverEff; // TODO issue 11
 	public GameObject singBut; // TODO issue 11
-	public Transform uiRoot; // TODO issue 6
+	/// <summary>
+	/// 界面和提示的父物体
+	/// </summary>
+	public Transform uiRoot;
+
+	/// <summary>
+	/// 大厅顶部的金币数
+	/// </summary>
+	public UILabel m_lGold;
+
+	/// <summary>
+	/// 关卡界面后面的暗色背景
+	/// </summary>
+	[System.NonSerialized]
+	public GameObject m_gPowerBG;
+
+	private GameObject m_gStreng;
 
 	void Awake()
 	{
 		Instance = this;
+	}
+
+	void Start()
+	{
+		MainPaperController.instance.Init();
+		RefreshUIMoney();
 	}
 
 	/// <summary>
@@ -28,7 +61,9 @@ public class GameHallSceneCtrl : MonoBehaviour
 	/// </summary>
 	public static void IsFuzz(GameObject fuzz1, GameObject fuzz2)
 	{
-		// TODO issue 6
+		bool hall = Application.loadedLevelName == "GameHall";
+		fuzz1.SetActive(hall);
+		fuzz2.SetActive(!hall);
 	}
 
 	public GameObject GetGoldObj()
@@ -46,9 +81,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return null; // TODO issue 7
 	}
 
+	/// <summary>
+	/// 打开邀请好友/分享界面
+	/// </summary>
 	public void IsShare()
 	{
-		// TODO issue 12
+		NGUITools.AddChild(Camera.main.gameObject, Resources.Load("Prefabs/GameHall/InviteFriendsView") as GameObject);
 	}
 
 	public GameObject LoadActivityButton()
@@ -56,9 +94,16 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return null; // TODO issue 11
 	}
 
+	/// <summary>
+	/// 购买角色界面（没有时创建）
+	/// </summary>
 	public GameObject LoadBuySuitUITow()
 	{
-		return null; // TODO issue 10
+		if (BuySuitUIObjTow == null)
+		{
+			BuySuitUIObjTow = Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/suit/BuyRole");
+		}
+		return BuySuitUIObjTow;
 	}
 
 	/// <summary>
@@ -76,9 +121,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		MainGameManager.instance.MatchManager.BigRandom();
 	}
 
+	/// <summary>
+	/// 需要联网等文字提示
+	/// </summary>
 	public void LoadIsJoinNet(int wordId)
 	{
-		// TODO issue 6
+		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/WordTip").GetComponent<WordTipCtrl>().WordId = wordId;
 	}
 
 	public void LoadRepeatSign()
@@ -124,14 +172,20 @@ public class GameHallSceneCtrl : MonoBehaviour
 		CreateObj.Instance.CreateObjByString(uiRoot, "Prefabs/Widgets/WinCondition");
 	}
 
+	/// <summary>
+	/// 分享的提示（预设名同提示名）
+	/// </summary>
 	public void LoadWx(Tips tip)
 	{
-		// TODO issue 12
+		NGUITools.AddChild(uiRoot.gameObject, Resources.Load("Prefabs/GameHall/" + tip) as GameObject);
 	}
 
+	/// <summary>
+	/// 模糊背景
+	/// </summary>
 	public GameObject MainQuad()
 	{
-		return null; // TODO issue 6
+		return FuzzyScript.instance.obj;
 	}
 
 	public void OpenBuyGold()
@@ -139,24 +193,38 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 9
 	}
 
+	/// <summary>
+	/// 金币不足
+	/// </summary>
 	public void OpenLackGold()
 	{
-		// TODO issue 6
+		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/LackGold");
 	}
 
+	/// <summary>
+	/// 体力界面
+	/// </summary>
 	public void OpenStreng()
 	{
-		// TODO issue 6
+		if (m_gStreng == null)
+		{
+			m_gStreng = Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/PowerPanel");
+		}
+		m_gStreng.SetActive(true);
 	}
 
+	/// <summary>
+	/// 购买成功：刷新金币，提示成功
+	/// </summary>
 	public void PaySuccess()
 	{
-		// TODO issue 10
+		RefreshUIMoney();
+		BuyResultCtrl.Instacne.OpenSuccess();
 	}
 
 	public GameObject PowerBGsprite()
 	{
-		return null; // TODO issue 6
+		return m_gPowerBG;
 	}
 
 	public void PropLimit()
@@ -164,8 +232,15 @@ public class GameHallSceneCtrl : MonoBehaviour
 		// TODO issue 5
 	}
 
+	/// <summary>
+	/// 刷新金币和钻石
+	/// </summary>
 	public void RefreshUIMoney()
 	{
-		// TODO issue 6
+		m_lGold.text = Singleton<PlayerPropMgr>.Instance.Gold.ToString();
+		if (UIGameHallInterface.instance != null)
+		{
+			UIGameHallInterface.instance.UpdatePlayerCurrency();
+		}
 	}
 }

@@ -16,7 +16,10 @@ namespace Player
 				GameObject ui = UIRoot();
 				GameObject cam = Camera(ui);
 				ui.AddComponent<GameSceneCtrl>().TopObj = Child(cam, "Top");
-				ui.AddComponent<GameHallSceneCtrl>().uiRoot = cam.transform;
+				// the hub's Load* members open the level's tips; its hall part (Start: the map) is switched off here
+				GameHallSceneCtrl hub = ui.AddComponent<GameHallSceneCtrl>();
+				hub.uiRoot = cam.transform;
+				hub.enabled = false;
 
 				GameObject game = Child(ui, "MainGame");
 				MatchGameManager match = game.AddComponent<MatchGameManager>();
@@ -76,9 +79,9 @@ namespace Player
 				ife.render = go.AddComponent<MeshRenderer>();
 				ife.moveCtl = go.AddComponent<EffctItemMoveCtl>();
 			});
-			// effects (table 116's Path): a renderer with its animation, as the special pieces' looks need
-			foreach (ModelEffect me in ZendeLix.DataManager.Instance.GetModels<ModelEffect>(116))
-				Engine.RegisterPrefab(me.Path, go =>
+			// the effects a level plays (table 116's Path): a renderer with its animation, as the special pieces' looks need
+			foreach (int id in new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 27, 28, 37, 38, 40, 41, 44, 45, 46, 47 })
+				Engine.RegisterPrefab(ZendeLix.DataManager.Instance.GetModel<ModelEffect>(116, id).Path, go =>
 				{
 					go.AddComponent<MeshRenderer>();
 					go.AddComponent<Animation>();

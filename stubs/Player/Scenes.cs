@@ -17,6 +17,7 @@ namespace Player
 			{
 				GameObject ui = UIRoot();
 				ui.AddComponent<LogoScene>();
+				new GameObject("NetTipsUI").AddComponent<NetTipsUIHelper>(); // the net waiting tip, kept across scenes
 			});
 
 			Engine.RegisterScene("StartGame", () =>
@@ -26,6 +27,8 @@ namespace Player
 				GameObject panel = Child(Camera(ui), "StartPanel");
 				Button(panel, "StartButton", panel.AddComponent<StartGame>(), "GameStart");
 				Button(panel, "LoginButton", panel.AddComponent<LoginControll>(), "Start_Btn_OnClick");
+				UILabel version = Child(panel, "VersionLbl").AddComponent<UILabel>();
+				new GameObject("DynamicNetManager").AddComponent<DynamicNetManager>().VersionLbl = version;
 			});
 
 			Engine.RegisterScene("LoadingAssets", () =>
@@ -60,15 +63,12 @@ namespace Player
 				}
 			});
 
-			Engine.RegisterScene("GameHall", () =>
-			{
-				GameObject ui = UIRoot();
-				ui.AddComponent<GameHallScene>();
-			});
-
 			Engine.RegisterScene("Scene_1", () => UIRoot().AddComponent<ScreenTest_1>());
 			Engine.RegisterScene("Scene_2", () => UIRoot().AddComponent<ScreenTest_2>());
 			Engine.RegisterScene("LoadingSceneTest", () => UIRoot().AddComponent<LoadingScreenTest>());
+			RegisterHall();
+			RegisterMisc();
+			RegisterRoles();
 			RegisterGameScene();
 		}
 

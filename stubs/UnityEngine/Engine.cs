@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -257,24 +258,21 @@ namespace UnityEngine
 				foreach (object e in list) copy.Add(CopyValue(e, map));
 				return copy;
 			}
-			if (PlainSerializable(v.GetType()))
+			Type t = v.GetType();
+			if (t.IsClass && t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t) && t.Assembly != typeof(object).Assembly)
 			{
-				// a [Serializable] plain class is data of its component: the clone gets its own copy
-				object copy = Activator.CreateInstance(v.GetType(), true);
-				foreach (FieldInfo f in SerializedFields(v.GetType()))
-					if (Serialized(f.FieldType)) f.SetValue(copy, CopyValue(f.GetValue(v), map));
+				object copy = RuntimeHelpers.GetUninitializedObject(t);
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					f.SetValue(copy, CopyValue(f.GetValue(v), map));
 				return copy;
 			}
 			return v;
 		}
 
-		/// <summary>What Unity serializes (and so copies on Instantiate): no dictionaries, delegates or plain classes without [Serializable].</summary>
+		/// <summary>Unity serializes no dictionaries or other generic collections than List: a clone keeps its own new one.</summary>
 		static bool Serialized(Type t)
 		{
-			if (typeof(Delegate).IsAssignableFrom(t)) return false;
-			if (t.IsArray) return Serialized(t.GetElementType());
-			if (t.IsGenericType) return t.GetGenericTypeDefinition() == typeof(List<>) && Serialized(t.GetGenericArguments()[0]);
-			return !t.IsClass || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || PlainSerializable(t);
+			return !t.IsGenericType || t.GetGenericTypeDefinition() == typeof(List<>);
 		}
 
 		static bool PlainSerializable(Type t)

@@ -253,8 +253,8 @@ namespace Game.Tests
 		}
 
 		[Theory]
-		[InlineData(1, 1200, 2)]
-		[InlineData(3, 600, 3)]
+		[InlineData(1, 2000, 2)]
+		[InlineData(3, 1000, 3)]
 		public void WithGoalsMetAndScoreOverTheFirstStarLeftStepsTurnIntoSpecialsAndTheLevelIsWon(int steps, int score, int stars)
 		{
 			using (Level l = new Level(1))
