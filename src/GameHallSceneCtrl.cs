@@ -139,9 +139,19 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return BuySuitUIObjTow;
 	}
 
+	/// <summary>
+	/// 棋盘无可消除：提示后大随机重排
+	/// </summary>
 	public void LoadFreshBigRandomTipUI()
 	{
-		// TODO issue 4
+		CreateObj.Instance.CreateObjByString(uiRoot, "Prefabs/Widgets/FreshBigRandomTip");
+		StartCoroutine(FreshBigRandom());
+	}
+
+	private System.Collections.IEnumerator FreshBigRandom()
+	{
+		yield return new WaitForSeconds(2f);
+		MainGameManager.instance.MatchManager.BigRandom();
 	}
 
 	/// <summary>
@@ -210,9 +220,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		Singleton<CreateObj>.Instance.CreateObjByString(uiRoot, "Prefabs/GameHall/WordTip").GetComponent<WordTipCtrl>().WordId = wordId;
 	}
 
+	/// <summary>
+	/// 关卡开始的过关条件提示（WinCondition 预设，自己销毁后开始游戏）
+	/// </summary>
 	public void LoadWinCondition()
 	{
-		// TODO issue 4
+		CreateObj.Instance.CreateObjByString(uiRoot, "Prefabs/Widgets/WinCondition");
 	}
 
 	/// <summary>

@@ -71,13 +71,23 @@ public class GameRoleCtrl : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// 连消时角色的语音：当前套装的第 index 个声音（没有就不播）
+	/// </summary>
 	public void PlayComboSound(int index)
 	{
-		// TODO issue 4
+		int[] sounds = Property.Sound;
+		if (sounds != null && index < sounds.Length)
+		{
+			PlaySoundManager.Instance.PlaySound(gameObject, sounds[index]);
+		}
 	}
 
+	/// <summary>
+	/// 角色（本物体下的模型）播放动画
+	/// </summary>
 	public void Play(RoleManager.AniType type)
 	{
-		// TODO issue 4
+		RoleManager.Instance.CurGameRole.PlayAnim(gameObject, type);
 	}
 }

@@ -72,6 +72,7 @@ namespace Player
 			RegisterShop();
 			RegisterPower();
 			RegisterSign();
+			RegisterGameScene();
 		}
 
 		/// <summary>NGUI's root with its camera (tagged MainCamera, with UICamera); the UI hangs under the camera.</summary>

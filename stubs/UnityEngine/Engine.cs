@@ -168,6 +168,8 @@ namespace UnityEngine
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 				{
 					Type t = f.FieldType;
+					// a [Serializable] plain class field is never null after Unity's deserialization
+					if (PlainSerializable(t) && f.GetValue(c) == null) { f.SetValue(c, Activator.CreateInstance(t, true)); continue; }
 					bool engineType = t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && t.Assembly != own && !t.IsAbstract);
 					if (!engineType || f.GetValue(c) as Object != null) continue;
 					GameObject child = new GameObject(f.Name);
@@ -226,7 +228,7 @@ namespace UnityEngine
 				{
 					if (p.Key is Behaviour) ((Behaviour)p.Value).m_Enabled = ((Behaviour)p.Key).m_Enabled;
 					foreach (FieldInfo f in SerializedFields(p.Key.GetType()))
-						f.SetValue(p.Value, CopyValue(f.GetValue(p.Key), map));
+						if (Serialized(f.FieldType)) f.SetValue(p.Value, CopyValue(f.GetValue(p.Key), map));
 				}
 			}
 			finally { s_Deferred = outer; }
@@ -265,6 +267,17 @@ namespace UnityEngine
 				return copy;
 			}
 			return v;
+		}
+
+		/// <summary>Unity serializes no dictionaries or other generic collections than List: a clone keeps its own new one.</summary>
+		static bool Serialized(Type t)
+		{
+			return !t.IsGenericType || t.GetGenericTypeDefinition() == typeof(List<>);
+		}
+
+		static bool PlainSerializable(Type t)
+		{
+			return t.IsClass && !typeof(Object).IsAssignableFrom(t) && t != typeof(string) && !t.IsArray && !t.IsGenericType && t.IsDefined(typeof(SerializableAttribute), false);
 		}
 
 		// ---------------------------------------------------------------- lifecycle

@@ -53,7 +53,7 @@ namespace Game.Tests
 				Assert.Equal("Loading", game.Scene);
 				Assert.Equal(25, PlayerInfo.GetInstence().GetPower());
 				Assert.Equal(1, PlayerInfo.GetInstence().CurLevelInfo.LevelID);
-				game.Until(() => game.Log.ToString().Contains("Level 'GameScene'"));
+				game.Until(() => game.Scene == "GameScene");
 			}
 		}
 
@@ -63,12 +63,12 @@ namespace Game.Tests
 			using (Game game = Hall())
 			{
 				game.Do("click Levels/1", "click StartButton");
-				game.Until(() => game.Log.ToString().Contains("Level 'GameScene'"));
+				game.Until(() => game.Scene == "GameScene");
 				game.Do("wait 0.1");
 				ScreenManager.Instance.ChangeScreen(null, "GAMEHALL", "LOADING");
 				game.Until(() => game.Scene == "GameHall");
 				game.Do("wait 0.1", "click Levels/1", "click StartButton", "wait 0.1");
-				Assert.Equal("Loading", game.Scene);
+				Assert.Contains(game.Scene, new[] { "Loading", "GameScene" });
 				Assert.Equal(20, PlayerInfo.GetInstence().GetPower());
 			}
 		}
