@@ -51,9 +51,13 @@ public class FuzzyScript : MonoBehaviour
 		CreateObj.Instance.CreateObjByString(obj.transform, "Prefabs/Widgets/Prop");
 	}
 
+	/// <summary>
+	/// 失败：模糊背景，模糊完成后打开失败界面
+	/// </summary>
 	public void DefeatUIFuzzyBg()
 	{
-		// TODO issue 7
+		obj.SetActive(true);
+		PlayerInfo.GetInstence().OnFuzzySuccess(null);
 	}
 
 	/// <summary>
@@ -109,8 +113,16 @@ public class FuzzyScript : MonoBehaviour
 		NGUITools.AddChild(obj.transform.parent.gameObject, Resources.Load("Prefabs/GameHall/SystemSetUI") as GameObject);
 	}
 
+	/// <summary>
+	/// 胜利：模糊背景，打开胜利界面（关数、分数、这一局的星星）
+	/// </summary>
 	public void WinUIFuzzyBg()
 	{
-		// TODO issue 7
+		obj.SetActive(true);
+		Succeed succeed = CreateObj.Instance.CreateObjByString(obj.transform, "Prefabs/Widgets/Win").GetComponentInChildren<Succeed>();
+		succeed.SetLevel(PlayerInfo.GetInstence().CurLevelInfo.LevelID.ToString());
+		succeed.SetScore(MainGameManager.instance.curLevelinfo.m_CountScore);
+		succeed.XingxingLevel(GameBgUI.starLevel);
+		succeed.dialog.GetComponent<TweenPosTool>().StartTween(false);
 	}
 }

@@ -59,6 +59,11 @@ public class GameHallSceneCtrl : MonoBehaviour
 	public UILabel m_lGold;
 
 	/// <summary>
+	/// 大厅顶部的总星数（GetStar）
+	/// </summary>
+	public GameObject m_gStar;
+
+	/// <summary>
 	/// 关卡界面后面的暗色背景
 	/// </summary>
 	[System.NonSerialized]
@@ -108,7 +113,7 @@ public class GameHallSceneCtrl : MonoBehaviour
 
 	public GameObject GetStarObj()
 	{
-		return null; // TODO issue 7
+		return m_gStar;
 	}
 
 	/// <summary>

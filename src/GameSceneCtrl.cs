@@ -20,6 +20,6 @@ public class GameSceneCtrl : MonoBehaviour
 	/// </summary>
 	public void LoadDefeat()
 	{
-		// TODO issue 7
+		FuzzyScript.instance.Again = CreateObj.Instance.CreateObjByString(TopObj.transform, "Prefabs/Widgets/Defeat");
 	}
 }

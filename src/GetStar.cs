@@ -6,8 +6,11 @@ using ZendeLix;
 /// </summary>
 public class GetStar : MonoBehaviour
 {
+	/// <summary>
+	/// 刷新显示玩家的总星数
+	/// </summary>
 	public void UpdatePlayerStarValue()
 	{
-		// TODO issue 7
+		GetComponent<UILabel>().text = PlayerInfo.GetInstence().GetCurStar().ToString();
 	}
 }

@@ -531,9 +531,9 @@ public class PlayerInfo
     // be called when finish current level
     void MoveToNextLevel()
     {
-        if (MainPaperController.instance.GetCurLevelDetial().mIsSpecialContition)
+        if (ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelLevelInfo>((int)tableID.TAB_LEVEL, CurLevelInfo.LevelID).LevenOpenCondition > 0) // LevelDetail.mIsSpecialContition, from the table
         {
-            Debug.Log("level" + MainPaperController.instance.GetCurLevelDetial().LevelID + "have special");
+            Debug.Log("level" + CurLevelInfo.LevelID + "have special");
             info.MoveToNextStatus = (int)MoveLevelStatus.wait_specialevel_complete_to_nextlevel;
         }
         else
@@ -690,7 +690,7 @@ public class PlayerInfo
                 case eLevelStatus.completing_unlocking:
                     break;
                 case eLevelStatus.opening:
-				    if(MainPaperController.instance.IsLastLevel(CurLevelInfo.LevelID) == false)
+				    if(CurLevelInfo.LevelID < ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModels<ModelLevelInfo>((int)tableID.TAB_LEVEL).Count) // the map's levels are the table's rows (no map in GameScene)
 				    {
 					    MoveToNextLevel();
 				    }

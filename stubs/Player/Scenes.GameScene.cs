@@ -44,7 +44,9 @@ namespace Player
 					goal.AddComponent<UITexture>();
 					goals.showDownNumValue[i] = Child(goal, "Left").AddComponent<UILabel>();
 				}
-				Child(cam, "Props").AddComponent<GamePropsCtrl>();
+				GameObject props = Child(cam, "Props");
+				props.AddComponent<GamePropsCtrl>();
+				props.AddComponent<TempPropsUse>(); // moves the win rewards' icons
 				Child(cam, "Role").AddComponent<GameRoleCtrl>();
 				FuzzyScript fuzzy = Child(cam, "Fuzzy").AddComponent<FuzzyScript>();
 				fuzzy.obj = Child(fuzzy.gameObject, "Bg");

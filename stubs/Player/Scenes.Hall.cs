@@ -70,6 +70,9 @@ namespace Player
 				paper.LevelPrefab = Resources.Load<GameObject>("Prefabs/GameHall/LevelPrefab");
 				paper.LevelsRoot = Child(map, "Levels");
 				paper.PlayerHeadObj = Child(map, "PlayerHead");
+				paper.MaskPaper = Child(map, "Mask").AddComponent<UISprite>();
+				paper.MaskPaper.gameObject.AddComponent<BoxCollider>();
+				map.AddComponent<GuideCompassBtn>();
 				UIGameHall uiHall = map.AddComponent<UIGameHall>();
 				uiHall.objsRoot = paper.LevelsRoot.transform;
 				uiHall.MainPaper = paper;
@@ -92,6 +95,9 @@ namespace Player
 				top.strengthIcon.AddComponent<StrengIcon>().StrengthTime = top.strengthIcon.transform.GetChild(0).GetComponent<UILabel>();
 				top.diamondIcon = Child(header, "Diamond").AddComponent<UILabel>();
 				hall.m_lGold = Child(header, "Gold").AddComponent<UILabel>();
+				hall.m_gStar = Child(header, "Star");
+				hall.m_gStar.AddComponent<UILabel>();
+				hall.m_gStar.AddComponent<GetStar>();
 				Button(header, "SetButton", top, "ClickSettingBtn");
 				top.settingBtnDir = header.transform.Find("SetButton").gameObject.AddComponent<UISprite>();
 				GameObject drawer = Child(header, "SettingDrawer");

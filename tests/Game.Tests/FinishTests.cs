@@ -1,0 +1,95 @@
+extern alias server;
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+using Server = server::GameServer.Server;
+
+namespace Game.Tests
+{
+	public class FinishTests : IDisposable
+	{
+		/// <summary>From the hall, level 1 started and ended with the goal met (a won board) or not (lost), the given score and one step.</summary>
+		static void Play(Game game, bool win, int score)
+		{
+			game.Do("click Levels/1", "click StartButton");
+			game.Until(() => game.Scene == "GameScene" && MainGameManager.instance != null && MainGameManager.instance.GameInitOk && MainGameManager.instance.MatchManager.AllGridNormal, 20);
+			MainGameManager main = MainGameManager.instance;
+			main.curLevelinfo.m_lWinconditions[eLevelWinCondition.collect_c1].mCurVelue = win ? 15 : 0;
+			main.curLevelinfo.m_CountScore = score;
+			main.curLevelinfo.m_countLevelLosevalue = 1;
+			int[] pattern = { 2, 3, 5, 6 };
+			MatchGameManager m = main.MatchManager;
+			for (int i = 0; i < m.tableRow; i++)
+				for (int j = 0; j < m.tableCol; j++)
+				{
+					GameItem gi = m.GetItemByPos(i, j);
+					if (gi != null && gi.mItemStatus == eItemStatus.Normal) gi.Init((eItemKind)(i == 0 && j < 2 || i == 1 && j == 2 ? 4 : pattern[i % 2 * 2 + j % 2]), gi.mGrid);
+				}
+			game.Do("drag MainGame/Root/1_2 0 -40");
+			game.Until(() => m.mGameStatus == (win ? eGameStatus.wined : eGameStatus.fail), 30);
+		}
+
+		static Game Hall(Server s)
+		{
+			Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + s.Port);
+			Game game = new Game();
+			game.Do("wait 4", "click LoginButton");
+			game.Until(() => game.Scene == "GameHall");
+			game.Do("wait 0.1");
+			return game;
+		}
+
+		public void Dispose() { Environment.SetEnvironmentVariable("GAME_SERVER", null); }
+
+		static int FreePort()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+
+		[Fact]
+		public void AWonLevelShowsItsPanelAddsTheRewardsSavesItAndNextMovesTheHeadToTheOpenedNextLevel()
+		{
+			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
+			using (Game game = Hall(s))
+			{
+				PlayerPropMgr props = PlayerPropMgr.Instance;
+				int silver = props.Silver, gold = props.Gold, power = PlayerInfo.GetInstence().GetPower();
+				Play(game, true, 2000);
+				game.Do("wait 3");
+				Assert.Equal("1", game.Find<UILabel>("Succeed_Panel/Dialog/Level").text);
+				Assert.True(int.Parse(game.Find<UILabel>("Succeed_Panel/Dialog/Score").text) >= 2000);
+				int stars = GameBgUI.starLevel;
+				Assert.InRange(stars, 2, 3);
+				Assert.Equal(stars, game.Find<Succeed>("Succeed_Panel").xingxing.Count(x => x.activeSelf));
+				// a first win: silver twice the table's base (100) per star, power 3 or 5 (GameRoleCtrl's suit adds its own)
+				PlayerPlayLevelInfo saved = PlayerInfo.GetInstence().GetPlayerLevelInfo(1);
+				Assert.Equal((int)eLevelStatus.cleared, saved.PlayLevelStatus);
+				Assert.Equal(stars, saved.StarNumbers);
+				Assert.Equal(MainGameManager.instance.curLevelinfo.m_CountScore, saved.Score);
+				int reward = stars == 3 ? 1200 : 600;
+				Assert.Equal(silver + reward + GameRoleCtrl.Instance.GetSilverCoin(reward), props.Silver);
+				Assert.Equal(gold + GameRoleCtrl.Instance.GetWinGold(), props.Gold);
+				Assert.Equal(Math.Min(power - 5 + (stars == 3 ? 5 : 3) + GameRoleCtrl.Instance.GetRecoverBody(), 30), PlayerInfo.GetInstence().GetPower());
+				game.Until(() => game.Log.ToString().Contains("cmd id is : 1033"));
+				Assert.Contains("level info (win) : 1 star", game.Log.ToString());
+				Assert.Contains("cmd id is : " + NetMsgDefine.RESPONSE_SERVER_PRODUCE, game.Log.ToString());
+
+				game.Do("click Succeed_Panel/Dialog/Next");
+				game.Until(() => game.Scene == "GameHall", 15);
+				game.Do("wait 3");
+				Assert.Equal((int)eLevelStatus.opening, PlayerInfo.GetInstence().GetPlayerLevelInfo(2).PlayLevelStatus);
+				Assert.Equal(MainPaperController.instance.GetOneLevelDetial(2).mPlayerMovepos, MainPaperController.instance.PlayerHeadObj.transform.localPosition);
+				Assert.Equal("dt_guanka_kai", game.Find<UISprite>("Levels/2/spIcon").spriteName);
+				Assert.True(GameHallSceneCtrl.Instance.m_gLevelRead.activeSelf);
+				Assert.Equal(stars.ToString(), game.Find<UILabel>("Header/Star").text);
+			}
+		}
+	}
+}
