@@ -91,5 +91,81 @@ namespace Game.Tests
 				Assert.Equal(stars.ToString(), game.Find<UILabel>("Header/Star").text);
 			}
 		}
+
+		[Fact]
+		public void WinningALevelAgainWithFewerStarsKeepsTheBestAndGivesTheSmallerReward()
+		{
+			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
+			using (Game game = Hall(s))
+			{
+				PlayerPlayLevelInfo level = PlayerInfo.GetInstence().GetPlayerLevelInfo(1);
+				level.PlayLevelStatus = (int)eLevelStatus.cleared;
+				level.StarNumbers = 3;
+				level.Score = 9000;
+				PlayerInfo.GetInstence().SetLevelStatus(2, eLevelStatus.opening);
+				int silver = PlayerPropMgr.Instance.Silver, power = PlayerInfo.GetInstence().GetPower();
+				Play(game, true, 1000);
+				game.Do("wait 3");
+				Assert.Equal(1, GameBgUI.starLevel);
+				Assert.Equal(3, level.StarNumbers);
+				Assert.Equal(9000, level.Score);
+				Assert.Equal(silver + 600 + GameRoleCtrl.Instance.GetSilverCoin(600), PlayerPropMgr.Instance.Silver);
+				Assert.Equal(power - 5 + GameRoleCtrl.Instance.GetRecoverBody(), PlayerInfo.GetInstence().GetPower());
+			}
+		}
+
+		[Fact]
+		public void ALostLevelShowsTheDefeatPanelKeepsTheSaveAndRetryReopensItsDialogInTheHall()
+		{
+			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
+			using (Game game = Hall(s))
+			{
+				string save = PlayerPrefs.GetString("playerData");
+				int silver = PlayerPropMgr.Instance.Silver;
+				Play(game, false, 0);
+				// the revive panel closed: the level ends lost
+				MainGameManager.instance.StartCoroutine(MainGameManager.instance.GameFinishi(false));
+				game.Do("wait 1");
+				Assert.Equal("1", game.Find<UILabel>("Fail_Panel/Level").text);
+				Assert.Equal(save, PlayerPrefs.GetString("playerData"));
+				Assert.Equal(25, PlayerInfo.GetInstence().GetPower());
+				Assert.Equal(silver, PlayerPropMgr.Instance.Silver);
+
+				game.Do("click Fail_Panel/Again");
+				game.Until(() => game.Scene == "GameHall", 15);
+				Assert.Null(GameHallSceneCtrl.Instance.m_gLevelRead);
+				game.Do("wait 1.5");
+				Assert.True(GameHallSceneCtrl.Instance.m_gLevelRead.activeSelf);
+				Assert.Equal(1, PlayerInfo.GetInstence().CurLevelInfo.LevelID);
+				Assert.False(Fail.IsDownAgain);
+			}
+		}
+
+		/// <summary>The win rewards by the level's best stars before and this game's stars (table 161: level 1 gives 100 silver).</summary>
+		[Theory]
+		[InlineData(3, 1, 600, false, 0)]
+		[InlineData(2, 3, 900, true, 2)]
+		[InlineData(2, 2, 300, false, 0)]
+		[InlineData(1, 3, 1100, true, 4)]
+		[InlineData(1, 2, 300, true, 2)]
+		[InlineData(1, 1, 100, false, 0)]
+		[InlineData(0, 3, 1200, true, 5)]
+		[InlineData(0, 2, 600, true, 3)]
+		[InlineData(0, 1, 200, true, 1)]
+		public void TheRewardDependsOnTheBestStarsBeforeAndTheStarsOfThisGame(int best, int got, int silver, bool power, int powerNum)
+		{
+			using (Level l = new Level(1))
+			{
+				PlayerInfo player = PlayerInfo.GetInstence();
+				player.GetPlayerLevelInfo(1).StarNumbers = best;
+				GameBgUI.starLevel = got;
+				player.OnFinishOneLevel(true, got, 100);
+				Assert.Equal(silver, player.rewardsSilverMoneyNum);
+				Assert.Equal(power, player.strengthSend);
+				Assert.Equal(powerNum, player.strengthNum);
+				Assert.Equal(Math.Max(best, got), player.GetPlayerLevelInfo(1).StarNumbers);
+				l.Game.Do("wait 3");
+			}
+		}
 	}
 }

@@ -270,8 +270,6 @@ namespace Game.Tests
 				l.Game.Do("wait 3");
 				Assert.Contains("game finishiTrue", l.Game.Log.ToString());
 				Assert.Equal(stars, PlayerInfo.GetInstence().GetPlayerLevelInfo(1).StarNumbers);
-				// after the stars are kept, the next-level step needs the hall's map (MainPaperController): issue 7
-				Engine.Exceptions.RemoveAll(e => e.StackTrace.Contains("PlayerInfo.OnFinishOneLevel"));
 			}
 		}
 
