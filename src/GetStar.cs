@@ -6,6 +6,11 @@ using ZendeLix;
 /// </summary>
 public class GetStar : MonoBehaviour
 {
+	void Start()
+	{
+		UpdatePlayerStarValue();
+	}
+
 	/// <summary>
 	/// 刷新显示玩家的总星数
 	/// </summary>
