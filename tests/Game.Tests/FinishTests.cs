@@ -103,14 +103,22 @@ namespace Game.Tests
 				level.StarNumbers = 3;
 				level.Score = 9000;
 				PlayerInfo.GetInstence().SetLevelStatus(2, eLevelStatus.opening);
+				// suit 3: 20% more silver and one more power, flown in over the panel
+				RoleManager.Instance.CurGameRole.UnLockSuit(3);
+				RoleManager.Instance.CurGameRole.SeleSuitId = 3;
 				int silver = PlayerPropMgr.Instance.Silver, power = PlayerInfo.GetInstence().GetPower();
 				Play(game, true, 1000);
-				game.Do("wait 3");
+				game.Until(() => PlayerPropMgr.Instance.Silver != silver);
+				game.Do("wait 1");
 				Assert.Equal(1, GameBgUI.starLevel);
 				Assert.Equal(3, level.StarNumbers);
 				Assert.Equal(9000, level.Score);
-				Assert.Equal(silver + 600 + GameRoleCtrl.Instance.GetSilverCoin(600), PlayerPropMgr.Instance.Silver);
-				Assert.Equal(power - 5 + GameRoleCtrl.Instance.GetRecoverBody(), PlayerInfo.GetInstence().GetPower());
+				Assert.Equal(silver + 720, PlayerPropMgr.Instance.Silver);
+				Assert.Equal(power - 5 + 1, PlayerInfo.GetInstence().GetPower());
+				Assert.NotNull(GameObject.Find("WinClothAnimation"));
+				game.Do("wait 2");
+				Assert.Equal("720", game.Find<UILabel>("Rewards/Silver/Value").text);
+				Assert.Equal("1", game.Find<UILabel>("Rewards/Power/Value").text);
 			}
 		}
 
