@@ -34,7 +34,7 @@ namespace Game.Tests
 
 		static Game Hall(Server s)
 		{
-			Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + s.Port);
+			if (s != null) Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + s.Port);
 			Game game = new Game();
 			game.Do("wait 4", "click LoginButton");
 			game.Until(() => game.Scene == "GameHall");
@@ -146,6 +146,26 @@ namespace Game.Tests
 				Assert.True(GameHallSceneCtrl.Instance.m_gLevelRead.activeSelf);
 				Assert.Equal(1, PlayerInfo.GetInstence().CurLevelInfo.LevelID);
 				Assert.False(Fail.IsDownAgain);
+			}
+		}
+
+		[Fact]
+		public void BackInTheHallAStarLockedNextLevelOpensUnlockingWithItsLockPanel()
+		{
+			using (Game game = Hall(null))
+			{
+				PlayerInfo p = PlayerInfo.GetInstence();
+				for (int i = 1; i <= 3; i++) p.SetLevelStatus(i, eLevelStatus.cleared);
+				p.SetCurLevel(3);
+				p.info.MoveToNextStatus = (int)MoveLevelStatus.complete1_to_nextlevel;
+				p.SavePlayerJason();
+				ScreenManager.Instance.ChangeScreen(null, "GAMEHALL", "LOADING");
+				game.Until(() => game.Scene == "GameHall", 15);
+				game.Do("wait 3");
+				Assert.Equal((int)eLevelStatus.opening_unlocking, PlayerInfo.GetInstence().GetPlayerLevelInfo(4).PlayLevelStatus);
+				Assert.Equal(4, PlayerInfo.GetInstence().info.CurentLevel);
+				Assert.Equal((int)MoveLevelStatus.none, PlayerInfo.GetInstence().info.MoveToNextStatus);
+				Assert.NotNull(GameObject.Find("LevelLock(Clone)"));
 			}
 		}
 
