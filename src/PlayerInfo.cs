@@ -708,6 +708,7 @@ public class PlayerInfo
 		else
 		{
             GameRoleCtrl.Instance.Play(RoleManager.AniType.shibai);
+			currentLevel = MainGameManager.instance.curLevelinfo.mLevelID;
 			/***** Fuzzy and Level Send Info Start *****/
 			if(FuzzyScript.instance != null)
 			{

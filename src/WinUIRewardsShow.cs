@@ -274,7 +274,7 @@ public class WinUIRewardsShow : MonoBehaviour
     private void RewardSendSever()
     {
         currentLevel = MainGameManager.instance.curLevelinfo.mLevelID;
-        starNum = PlayerInfo.GetInstence().starNum;
+        starNum = PlayerInfo.GetInstence().GetPlayerLevelInfo(currentLevel).StarNumbers;
         List<TalviNia.GameItem> items = new List<TalviNia.GameItem>();
         //目前只考虑奖励道具是元宝和金币
         //奖励元宝

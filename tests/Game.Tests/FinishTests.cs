@@ -78,7 +78,7 @@ namespace Game.Tests
 				Assert.Equal(gold + GameRoleCtrl.Instance.GetWinGold(), props.Gold);
 				Assert.Equal(Math.Min(power - 5 + (stars == 3 ? 5 : 3) + GameRoleCtrl.Instance.GetRecoverBody(), 30), PlayerInfo.GetInstence().GetPower());
 				game.Until(() => game.Log.ToString().Contains("cmd id is : 1033"));
-				Assert.Contains("level info (win) : 1 star", game.Log.ToString());
+				Assert.Contains("level info (win) : 1 star " + stars, game.Log.ToString());
 				Assert.Contains("cmd id is : " + NetMsgDefine.RESPONSE_SERVER_PRODUCE, game.Log.ToString());
 
 				game.Do("click Succeed_Panel/Dialog/Next");
