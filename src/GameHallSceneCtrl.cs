@@ -290,9 +290,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 		return m_gPowerBG;
 	}
 
+	/// <summary>
+	/// 道具在本关的使用次数已到上限的提示（自己销毁）
+	/// </summary>
 	public void PropLimit()
 	{
-		// TODO issue 5
+		CreateObj.Instance.CreateObjByString(uiRoot, "Prefabs/Widgets/PropLimit");
 	}
 
 	/// <summary>

@@ -78,7 +78,7 @@ public class PropNew : MonoBehaviour
     }
     IEnumerator CloseButton(float a)
     {
-        if (IsOnclick)
+        if (!IsOnclick)
         {
             yield return new WaitForSeconds(a);
         }

@@ -7,7 +7,13 @@ using ZendeLix;
 public class TempPropManager
 {
 	/// <summary>
-	/// 进入关卡前的银币
+	/// 进入关卡前的银币（玩家现有的银币）
 	/// </summary>
-	public static int Money = 0; // TODO issue 5
+	public static int Money
+	{
+		get
+		{
+			return Singleton<PlayerPropMgr>.Instance.Silver;
+		}
+	}
 }

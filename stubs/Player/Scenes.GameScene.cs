@@ -17,6 +17,7 @@ namespace Player
 				GameObject cam = Camera(ui);
 				ui.AddComponent<GameSceneCtrl>().TopObj = Child(cam, "Top");
 				// the hub's Load* members open the level's tips; its hall part (Start: the map) is switched off here
+				ui.AddComponent<PowerFree>(); // the guide's end asks the server for free power
 				GameHallSceneCtrl hub = ui.AddComponent<GameHallSceneCtrl>();
 				hub.uiRoot = cam.transform;
 				hub.enabled = false;
@@ -44,7 +45,7 @@ namespace Player
 					goal.AddComponent<UITexture>();
 					goals.showDownNumValue[i] = Child(goal, "Left").AddComponent<UILabel>();
 				}
-				Child(cam, "Props").AddComponent<GamePropsCtrl>();
+				PropBar(Child(cam, "Props").AddComponent<GamePropsCtrl>());
 				Child(cam, "Role").AddComponent<GameRoleCtrl>();
 				FuzzyScript fuzzy = Child(cam, "Fuzzy").AddComponent<FuzzyScript>();
 				fuzzy.obj = Child(fuzzy.gameObject, "Bg");
@@ -90,6 +91,7 @@ namespace Player
 				Engine.RegisterPrefab("Prefabs/Widgets/" + tip, go =>
 				{
 					go.AddComponent<SelfDestroy>();
+					if (tip == "WinCondition") go.AddComponent<ClickNewGuide>(); // a click on the goals tip starts the level at once
 					Child(go, "Text").AddComponent<UISprite>();
 				});
 		}

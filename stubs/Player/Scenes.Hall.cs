@@ -111,6 +111,7 @@ namespace Player
 				RoleHallPanels(hall);
 				Shop(hall, top);
 				SignHall(ui, hall);
+				Teaching();
 			});
 		}
 	}

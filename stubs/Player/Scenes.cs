@@ -73,6 +73,7 @@ namespace Player
 			RegisterPower();
 			RegisterSign();
 			RegisterGameScene();
+			RegisterProps();
 		}
 
 		/// <summary>NGUI's root with its camera (tagged MainCamera, with UICamera); the UI hangs under the camera.</summary>

@@ -12,9 +12,9 @@ namespace Game.Tests
 		public MainGameManager Main { get { return MainGameManager.instance; } }
 		public MatchGameManager Match { get { return Main.MatchManager; } }
 
-		public Level(int level)
+		public Level(int level, Action save = null)
 		{
-			Game = new Game("GameScene", g => { PlayerInfo.GetInstence().SetCurLevel(level); PlayerInfo.GetInstence().SavePlayerJason(); });
+			Game = new Game("GameScene", g => { save?.Invoke(); PlayerInfo.GetInstence().SetCurLevel(level); PlayerInfo.GetInstence().SavePlayerJason(); });
 			Game.Until(() => Main != null && Main.GameInitOk && Match.AllGridNormal);
 		}
 
