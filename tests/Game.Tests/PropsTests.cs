@@ -130,5 +130,66 @@ namespace Game.Tests
 				Assert.Equal(22, l.Steps);
 			}
 		}
+	
+
+		[Fact]
+		public void APropUsedUpToTheLevelsLimitIsRefusedWithTheLimitTipAndKeptInStock()
+		{
+			using (Level l = new Level(1, () => PlayerPropMgr.Instance.AddPropItem(8, 5, PlayerPropMgr.EPropType.GAME)))
+			{
+				for (int i = 0; i < 3; i++) { l.Game.Do("click Camera/Props/Tool1", "wait 3"); l.Settle(); }
+				Assert.Equal(2, GamePropsCtrl.instance.propsNum[0]);
+				string board = Board(l);
+				l.Game.Do("click Camera/Props/Tool1");
+				Assert.NotNull(GameObject.Find("Camera/PropLimit(Clone)"));
+				Assert.Equal(board, Board(l));
+				Assert.Equal(2, PlayerPropMgr.Instance.GetCount(8));
+			}
+		}
+
+		[Fact]
+		public void ASelectedPropClickedAgainIsPutBackUnused()
+		{
+			using (Level l = Stocked())
+			{
+				l.Game.Do("click Camera/Props/Tool2");
+				Assert.Equal(eMainGamePropStatus.SmartT1, l.Match.mCurGamePropStatus);
+				Assert.Contains("Name \"锤子\"", l.Game.Do("show Camera/Props/Tool2"));
+				l.Game.Do("click Camera/Props/Tool2");
+				Assert.Equal(eMainGamePropStatus.none, l.Match.mCurGamePropStatus);
+				Assert.Equal(2, GamePropsCtrl.instance.propsNum[1]);
+				Assert.DoesNotContain("Name", l.Game.Do("show Camera/Props/Tool2"));
+			}
+		}
+
+		[Fact]
+		public void ClosingTheReviveLosesAtOnceAndAFiveStepsPropInStockContinuesTheLevel()
+		{
+			foreach (string button in new[] { "Close", "BG/CancelSprite" })
+				using (Level l = Stocked())
+				{
+					l.Main.curLevelinfo.m_countLevelLosevalue = 1;
+					l.Set("0,0=4 0,1=4 1,2=4");
+					l.Game.Do("drag MainGame/Root/1_2 0 -40");
+					l.Game.Until(() => GameObject.Find("Camera/Fuzzy/Bg/Prop(Clone)") != null);
+					Assert.Contains("Count \"2\"", l.Game.Do("wait 0.1", "show Camera/Fuzzy/Bg/Prop(Clone)"));
+					l.Game.Do("click Camera/Fuzzy/Bg/Prop(Clone)/" + button, "wait 1");
+					Assert.True(GameObject.Find("Camera/Fuzzy/Bg/Prop(Clone)") == null);
+					Assert.Equal(button == "Close", l.Game.Log.ToString().Contains("game finishiFalse"));
+					Assert.Equal(button == "Close" ? 0 : 5, l.Steps);
+				}
+		}
+
+		[Fact]
+		public void PropsInTheSaveAreKeptAcrossAStart()
+		{
+			using (Level l = Stocked())
+			{
+				l.Game.Do("click Camera/Props/Tool3", "wait 2");
+				l.Game.Restart("GameScene");
+				l.Game.Until(() => GamePropsCtrl.instance != null && MainGameManager.instance.GameInitOk);
+				Assert.Equal(new[] { 2, 2, 1, 2, 2 }, GamePropsCtrl.instance.propsNum);
+			}
+		}
 	}
 }
