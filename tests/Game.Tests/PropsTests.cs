@@ -98,15 +98,27 @@ namespace Game.Tests
 		[Fact]
 		public void StartPropsPickedBeforeTheLevelAreUsedInTheTemppropStatusThenTheGameGoesNormal()
 		{
-			using (Game game = new Game("GameScene", g => { GamePropsCtrl.clothPorpArray[0] = true; GamePropsCtrl.clothPorpArray[2] = true; }))
+			using (Game game = new Game(null, g => PlayerPrefs.SetString("role1", "1#1#1-2-")))
 			{
-				game.Until(() => MainGameManager.instance != null && MainGameManager.instance.MatchManager.mGameStatus == eGameStatus.tempprop);
+				game.Do("wait 4", "click LoginButton");
+				game.Until(() => game.Scene == "GameHall");
+				game.Do("wait 0.1", "click Levels/1", "wait 0.1", "click Suit2", "wait 0.1", "click StartButton");
+				game.Until(() => MainGameManager.instance != null && MainGameManager.instance.MatchManager.mGameStatus == eGameStatus.tempprop, 20);
+				Assert.Equal(20, MainGameManager.instance.curLevelinfo.m_countLevelLosevalue);
 				game.Until(() => MainGameManager.instance.GameInitOk);
-				MatchGameManager match = MainGameManager.instance.MatchManager;
-				Assert.Equal(eGameStatus.normal, match.mGameStatus);
+				Assert.Equal(eGameStatus.normal, MainGameManager.instance.MatchManager.mGameStatus);
 				Assert.Equal(23, MainGameManager.instance.curLevelinfo.m_countLevelLosevalue);
-				Assert.Single(match.m_aGrids.SelectMany(r => r), g => g.mItem.mItemStatus == eItemStatus.HorizontalClear || g.mItem.mItemStatus == eItemStatus.VerticalClear);
 				Assert.Equal(new bool[3], GamePropsCtrl.clothPorpArray);
+			}
+		}
+
+		[Fact]
+		public void TheShoesStartPropMakesOnePieceStriped()
+		{
+			using (Game game = new Game("GameScene", g => GamePropsCtrl.clothPorpArray[2] = true))
+			{
+				game.Until(() => MainGameManager.instance != null && MainGameManager.instance.GameInitOk);
+				Assert.Single(MainGameManager.instance.MatchManager.m_aGrids.SelectMany(r => r), g => g.mItem.mItemStatus == eItemStatus.HorizontalClear || g.mItem.mItemStatus == eItemStatus.VerticalClear);
 			}
 		}
 
