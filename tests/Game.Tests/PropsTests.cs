@@ -127,10 +127,10 @@ namespace Game.Tests
 		{
 			using (Level l = new Level(4, () => { for (int i = 1; i <= 3; i++) PlayerInfo.GetInstence().GetPlayerLevelInfo(i).PlayLevelStatus = (int)eLevelStatus.cleared; }))
 			{
-				l.Set("4,3=4 4,4=4 5,5=4 0,0=1 0,1=1 1,2=1");
+				l.Set("4,3=4 4,4=4 5,5=4 0,3=1 0,5=1 1,4=1");
 				l.Drag(5, 5, -1, 0);
 				Assert.Equal(25, l.Steps);
-				l.Drag(1, 2, -1, 0);
+				l.Drag(1, 4, -1, 0);
 				Assert.Equal(24, l.Steps);
 				Assert.Equal(new[] { new Vector2(4, 4), new Vector2(4, 5) }, GuideManager.Instance.OperableCells);
 				l.Set("3,5=1 2,5=1 4,4=1");
