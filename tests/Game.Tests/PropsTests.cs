@@ -203,5 +203,17 @@ namespace Game.Tests
 				Assert.Equal(new[] { 2, 2, 1, 2, 2 }, GamePropsCtrl.instance.propsNum);
 			}
 		}
+
+		[Fact]
+		public void AClickOnTheGoalsTipStartsTheLevelAtOnce()
+		{
+			using (Game game = new Game("GameScene"))
+			{
+				game.Until(() => GameObject.Find("Camera/WinCondition(Clone)") != null);
+				game.Do("click Camera/WinCondition(Clone)", "wait 0.2");
+				Assert.True(MainGameManager.instance.GameInitOk);
+				Assert.True(GameObject.Find("Camera/WinCondition(Clone)") == null);
+			}
+		}
 	}
 }
