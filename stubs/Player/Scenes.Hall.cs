@@ -117,6 +117,7 @@ namespace Player
 				RoleHallPanels(hall);
 				Shop(hall, top);
 				SignHall(ui, hall);
+				Teaching();
 			});
 		}
 	}

@@ -74,6 +74,7 @@ namespace Player
 			RegisterSign();
 			RegisterGameScene();
 			RegisterFinish();
+			RegisterProps();
 		}
 
 		/// <summary>NGUI's root with its camera (tagged MainCamera, with UICamera); the UI hangs under the camera.</summary>
