@@ -531,7 +531,7 @@ public class PlayerInfo
     // be called when finish current level
     void MoveToNextLevel()
     {
-        if (ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelLevelInfo>((int)tableID.TAB_LEVEL, CurLevelInfo.LevelID).LevenOpenCondition > 0) // LevelDetail.mIsSpecialContition, from the table
+        if (ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelLevelInfo>((int)tableID.TAB_LEVEL, CurLevelInfo.LevelID).LevenOpenCondition > 0) // 关卡表的开启条件（即 LevelDetail.mIsSpecialContition）
         {
             Debug.Log("level" + CurLevelInfo.LevelID + "have special");
             info.MoveToNextStatus = (int)MoveLevelStatus.wait_specialevel_complete_to_nextlevel;
@@ -690,7 +690,7 @@ public class PlayerInfo
                 case eLevelStatus.completing_unlocking:
                     break;
                 case eLevelStatus.opening:
-				    if(CurLevelInfo.LevelID < ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModels<ModelLevelInfo>((int)tableID.TAB_LEVEL).Count) // the map's levels are the table's rows (no map in GameScene)
+				    if(CurLevelInfo.LevelID < ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModels<ModelLevelInfo>((int)tableID.TAB_LEVEL).Count) // 地图上的关卡即关卡表的行（游戏场景里没有地图）
 				    {
 					    MoveToNextLevel();
 				    }
