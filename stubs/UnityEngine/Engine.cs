@@ -38,8 +38,6 @@ namespace UnityEngine
 
 		public static void RegisterScene(string name, Action build) { if (!s_Scenes.ContainsKey(name)) s_SceneOrder.Add(name); s_Scenes[name] = build; }
 		public static void RegisterPrefab(string path, Action<GameObject> build) { s_Prefabs[path] = build; s_PrefabCache.Remove(path); }
-		public static bool HasScene(string name) { return s_Scenes.ContainsKey(name); }
-		public static int SceneIndex(string name) { return s_SceneOrder.IndexOf(name); }
 		public static string SceneName(int index) { return index >= 0 && index < s_SceneOrder.Count ? s_SceneOrder[index] : null; }
 
 		/// <summary>Clears the scene, timers, coroutines and time (a fresh player); keeps the registered tables.</summary>
