@@ -25,6 +25,7 @@ namespace Player
 				GameObject game = Child(ui, "MainGame");
 				MatchGameManager match = game.AddComponent<MatchGameManager>();
 				match.Root = Child(game, "Root");
+				match.Root.AddComponent<GameTable>(); // the board's root
 				// the prefabs the inspector held (LoadAssets loads them again)
 				foreach (FieldInfo f in typeof(MatchGameManager).GetFields())
 					if (f.FieldType == typeof(GameObject) && f.GetValue(match) == null) f.SetValue(match, Resources.Load(f.Name));
@@ -36,6 +37,14 @@ namespace Player
 				bg.ScoreNum = Child(hud, "Score").AddComponent<UILabel>();
 				hud.AddComponent<GameUICtl>();
 				hud.AddComponent<GameIngEffect>();
+				// the star bottles: a click shows the star's score for two seconds
+				foreach (string bottle in new[] { "OneStarGold", "TwoStarGold", "ThreeStarGold" })
+				{
+					GameObject go = Child(hud, bottle);
+					go.AddComponent<UILabel>();
+					go.AddComponent<BoxCollider>();
+					go.AddComponent<BottleStarValue>();
+				}
 				WinConditionShow goals = Child(hud, "Goals").AddComponent<WinConditionShow>();
 				goals.offsets = new Vector3[4];
 				goals.showDownNumValue = new UILabel[4];
@@ -47,6 +56,7 @@ namespace Player
 				}
 				GamePropsCtrl props = Child(cam, "Props").AddComponent<GamePropsCtrl>();
 				props.gameObject.AddComponent<TempPropsUse>(); // moves the win rewards' icons
+				props.gameObject.AddComponent<TemTimeControl>(); // the start props' timer
 				PropBar(props);
 				Child(cam, "Role").AddComponent<GameRoleCtrl>();
 				FuzzyScript fuzzy = Child(cam, "Fuzzy").AddComponent<FuzzyScript>();
@@ -88,12 +98,14 @@ namespace Player
 				{
 					go.AddComponent<MeshRenderer>();
 					go.AddComponent<Animation>();
+					if (id == 13) go.AddComponent<TemPropAnimation>(); // the +5 steps prop's flying effect: nobody else removes it
 				});
 			foreach (string tip in new[] { "WinCondition", "FreshBigRandomTip", "CombosText" })
 				Engine.RegisterPrefab("Prefabs/Widgets/" + tip, go =>
 				{
 					go.AddComponent<SelfDestroy>();
 					if (tip == "WinCondition") go.AddComponent<ClickNewGuide>(); // a click on the goals tip starts the level at once
+					if (tip == "FreshBigRandomTip") go.AddComponent<FreshEffect>(); // falls across the board until the reshuffle
 					Child(go, "Text").AddComponent<UISprite>();
 				});
 		}

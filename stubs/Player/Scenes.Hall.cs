@@ -70,6 +70,11 @@ namespace Player
 				paper.LevelPrefab = Resources.Load<GameObject>("Prefabs/GameHall/LevelPrefab");
 				paper.LevelsRoot = Child(map, "Levels");
 				paper.PlayerHeadObj = Child(map, "PlayerHead");
+				// the player's title: a quad over the head, its texture the saved title
+				GameObject title = Child(paper.PlayerHeadObj, "NameTitle");
+				title.AddComponent<MeshRenderer>();
+				title.AddComponent<SetQuadTexture>();
+				title.AddComponent<NameTitleManager>();
 				paper.MaskPaper = Child(map, "Mask").AddComponent<UISprite>();
 				paper.MaskPaper.gameObject.AddComponent<BoxCollider>();
 				map.AddComponent<GuideCompassBtn>();
@@ -107,7 +112,19 @@ namespace Player
 				SoundButton music = Child(drawer, "Music").AddComponent<SoundButton>();
 				music.gameObject.AddComponent<UIToggle>();
 				music.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(music, "SoundToggle"));
-				Child(Child(drawer, "Menus").AddComponent<MenuBtns>().gameObject, "SystemSet"); // opens SystemSetUI
+				GameObject menus = Child(drawer, "Menus");
+				Child(menus.AddComponent<MenuBtns>().gameObject, "SystemSet"); // opens SystemSetUI
+				// the option group's own fold button; the header's arrow folds it back
+				top.Set_Btn = Child(drawer, "Set_Btn").transform;
+				Set_BtnControll group = top.Set_Btn.gameObject.AddComponent<Set_BtnControll>();
+				group.target = Child(top.Set_Btn.gameObject, "FoldButton");
+				group.target.AddComponent<BoxCollider>();
+				group.Arrow = group.target.AddComponent<UISprite>();
+				group.Arrow.spriteName = "zhujiemian_anniu_07";
+				group.buttons = menus;
+				group.duration = 0.3f;
+				group.endPos = new Vector3(0, -120, 0);
+				group.Sprite = top.settingBtnDir;
 				Button(drawer, "Share", ui.AddComponent<SendMessageToAndroid>(), "CreatShare");
 
 				// panels and tips open here, above the map

@@ -33,9 +33,14 @@ namespace Player
 		/// <summary>The level's prop bar: Tool1..Tool5 (refresh, hammer, +5 steps, swap, wand); BuyCtrl answers the in-level purchases.</summary>
 		static void PropBar(GamePropsCtrl bar)
 		{
+			// the bottom bar is its own scroll panel (BottomTools pins it once the level scores)
+			bar.gameObject.AddComponent<UIPanel>();
+			bar.gameObject.AddComponent<UIScrollView>();
+			BottomTools bottom = bar.gameObject.AddComponent<BottomTools>();
+			bottom.bottomTools = new GameObject[5];
 			for (int i = 0; i < 5; i++)
 			{
-				GameObject tool = Child(bar.gameObject, "Tool" + (i + 1));
+				GameObject tool = bottom.bottomTools[i] = Child(bar.gameObject, "Tool" + (i + 1));
 				tool.AddComponent<PropsButton>().BtnTag = tool.name;
 				tool.AddComponent<BoxCollider>();
 				bar.propsBg[i] = tool.AddComponent<UISprite>();

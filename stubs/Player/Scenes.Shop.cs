@@ -25,6 +25,7 @@ namespace Player
 					item.goldLabel = Child(item.gameObject, "Gold").AddComponent<UILabel>();
 					item.priceLabel = Child(item.gameObject, "Price").AddComponent<UILabel>();
 					recharge.ShopItems[i] = item;
+					item.gameObject.AddComponent<BuyGoldItem>().ID = i + 1; // the pack's gold (table 123); its click pays through RechargeItem, not BuyItem
 				}
 				panel.realPay = Child(root, "BuySuccessPy");
 				panel.realPay.AddComponent<UILabel>().text = "购买成功";

@@ -16,7 +16,12 @@ namespace Player
 				Child(root, "LabelTip").AddComponent<UILabel>();
 			});
 			Engine.RegisterPrefab("Prefabs/SignPrefabs/SignAnimation", root => root.AddComponent<UISprite>().spriteName = "qd_texiao");
-			Engine.RegisterPrefab("Prefabs/SignPrefabs/SilverEff", root => root.AddComponent<EffAnimation>());
+			// the sign's silver: coins that MainHallSilverEff sends one by one (EffAnimation) to the silver panel
+			Engine.RegisterPrefab("Prefabs/SignPrefabs/SilverEff", root =>
+			{
+				root.AddComponent<MainHallSilverEff>();
+				for (int i = 1; i <= 5; i++) Child(root, "Silver" + i).AddComponent<UISprite>().spriteName = "zjm_icon_03";
+			});
 			Tip("Prefabs/SignPrefabs/SignSuccess", "签到成功", false, "NextSay");
 			Tip("Prefabs/SignPrefabs/RepeatSign", "今天已经签到过了", false, "NextSay");
 			Tip("Prefabs/SignPrefabs/ReplevinNoMoney", "金币不足，补签需要10金币", true, "NextSay", "GoBuyGold");

@@ -17,6 +17,7 @@ namespace Player
 			{
 				GameObject ui = UIRoot();
 				ui.AddComponent<LogoScene>();
+				ui.AddComponent<ClientTool>().m_sScreenManager = ScreenManager.Instance;
 				new GameObject("NetTipsUI").AddComponent<NetTipsUIHelper>(); // the net waiting tip, kept across scenes
 			});
 
