@@ -1,15 +1,13 @@
 extern alias server;
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 using Server = server::GameServer.Server;
 
 namespace Game.Tests
 {
-	public class FinishTests : IDisposable
+	public class FinishTests
 	{
 		/// <summary>From the hall, level 1 started and ended with the goal met (a won board) or not (lost), the given score and one step.</summary>
 		static void Play(Game game, bool win, int score)
@@ -34,7 +32,6 @@ namespace Game.Tests
 
 		static Game Hall(Server s)
 		{
-			if (s != null) Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + s.Port);
 			Game game = new Game();
 			game.Do("wait 4", "click LoginButton");
 			game.Until(() => game.Scene == "GameHall");
@@ -42,21 +39,10 @@ namespace Game.Tests
 			return game;
 		}
 
-		public void Dispose() { Environment.SetEnvironmentVariable("GAME_SERVER", null); }
-
-		static int FreePort()
-		{
-			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			return port;
-		}
-
 		[Fact]
 		public void AWonLevelShowsItsPanelAddsTheRewardsSavesItAndNextMovesTheHeadToTheOpenedNextLevel()
 		{
-			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
+			using (Server s = Game.Serve())
 			using (Game game = Hall(s))
 			{
 				PlayerPropMgr props = PlayerPropMgr.Instance;
@@ -95,7 +81,7 @@ namespace Game.Tests
 		[Fact]
 		public void WinningALevelAgainWithFewerStarsKeepsTheBestAndGivesTheSmallerReward()
 		{
-			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
+			using (Server s = Game.Serve())
 			using (Game game = Hall(s))
 			{
 				PlayerPlayLevelInfo level = PlayerInfo.GetInstence().GetPlayerLevelInfo(1);
@@ -125,7 +111,7 @@ namespace Game.Tests
 		[Fact]
 		public void ALostLevelShowsTheDefeatPanelKeepsTheSaveAndRetryReopensItsDialogInTheHall()
 		{
-			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
+			using (Server s = Game.Serve())
 			using (Game game = Hall(s))
 			{
 				string save = PlayerPrefs.GetString("playerData");

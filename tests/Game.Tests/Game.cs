@@ -1,11 +1,15 @@
 // Test helper: a fresh game as the Player starts it (new data folder, static state reset), driven
-// by the Player's own typed commands.
+// by the Player's own typed commands; the server stand-in in-process for the tests that talk to it.
+extern alias server;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using Server = server::GameServer.Server;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -60,8 +64,27 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>A free port on this machine.</summary>
+		public static int FreePort()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+
+		/// <summary>The server stand-in on a free port of 127.0.0.1, the game pointed at it (GAME_SERVER) until the Game is disposed.</summary>
+		public static Server Serve(string version = "1.0.0.0", string files = null)
+		{
+			Server s = new Server("127.0.0.1", FreePort(), version, files);
+			Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + s.Port);
+			return s;
+		}
+
 		public void Dispose()
 		{
+			Environment.SetEnvironmentVariable("GAME_SERVER", null);
 			Assert.Empty(Engine.Exceptions);
 			Debug.Out = Console.Out;
 			try { Directory.Delete(DataPath, true); } catch (IOException) { }

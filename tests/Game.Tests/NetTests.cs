@@ -1,15 +1,13 @@
 extern alias server;
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 using Server = server::GameServer.Server;
 
 namespace Game.Tests
 {
-	public class NetTests : IDisposable
+	public class NetTests
 	{
 		[Fact]
 		public void ANewerServerVersionDownloadsItsFileAndStoresTheVersion()
@@ -17,8 +15,8 @@ namespace Game.Tests
 			string files = Path.Combine(Path.GetTempPath(), "match3-files-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(files);
 			File.WriteAllText(Path.Combine(files, "level9.txt"), "new board");
-			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.2.0", files))
-			using (Game game = WithServer(s.Port))
+			using (Server s = Game.Serve("1.0.2.0", files))
+			using (Game game = new Game())
 			{
 				game.Do("wait 4");
 				game.Until(() => game.Log.ToString().Contains("download update success"));
@@ -34,8 +32,8 @@ namespace Game.Tests
 		[Fact]
 		public void TheSameVersionDownloadsNothing()
 		{
-			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", Path.GetTempPath()))
-			using (Game game = WithServer(s.Port))
+			using (Server s = Game.Serve("1.0.0.0", Path.GetTempPath()))
+			using (Game game = new Game())
 			{
 				game.Do("wait 4");
 				game.Until(() => game.Log.ToString().Contains("check version result : -1"));
@@ -49,7 +47,8 @@ namespace Game.Tests
 		[Fact]
 		public void WithTheServerStoppedTheFailureRunsAndTheGameGoesOn()
 		{
-			using (Game game = WithServer(FreePort()))
+			Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + Game.FreePort());
+			using (Game game = new Game())
 			{
 				game.Do("wait 4");
 				game.Until(() => game.Log.ToString().Contains("check version failed, go on with v1.0.0.0"));
@@ -61,8 +60,8 @@ namespace Game.Tests
 		[Fact]
 		public void ARequestReachesTheServerAndItsAnswerTheHandlerOfItsCmdid()
 		{
-			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
-			using (Game game = WithServer(s.Port))
+			using (Server s = Game.Serve())
+			using (Game game = new Game())
 			{
 				NorberoHTTPMsgManager client = TcpMsgManager.Instance.gameclient;
 				TalviNia.ServerResponse answer = null;
@@ -76,30 +75,12 @@ namespace Game.Tests
 		[Fact]
 		public void AReportsAnswerWithoutAHandlerGoesToTheDefaultMessage()
 		{
-			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
-			using (Game game = WithServer(s.Port))
+			using (Server s = Game.Serve())
+			using (Game game = new Game())
 			{
 				OperationClient.Instance.UpdatePlayerItemInfo("buygold/item", 75, 1);
 				game.Until(() => game.Log.ToString().Contains("default message Resonse_MSG cmd id is : " + NetMsgDefine.RESPONSE_SERVER_PRODUCE));
 			}
-		}
-
-		/// <summary>A game whose server setting points at 127.0.0.1:port (until the test ends).</summary>
-		static Game WithServer(int port)
-		{
-			Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + port);
-			return new Game();
-		}
-
-		public void Dispose() { Environment.SetEnvironmentVariable("GAME_SERVER", null); }
-
-		static int FreePort()
-		{
-			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			return port;
 		}
 	}
 }

@@ -2,8 +2,6 @@ extern alias server;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 using Server = server::GameServer.Server;
@@ -76,25 +74,18 @@ namespace Game.Tests
 		[Fact]
 		public void TheServersTimeGivesFreePowerSoALevelStartCostsNothing()
 		{
-			using (Server s = new Server("127.0.0.1", FreePort(), "1.0.0.0", null))
+			using (Server s = Game.Serve())
+			using (Game game = Hall())
 			{
-				Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + s.Port);
-				try
-				{
-					using (Game game = Hall())
-					{
-						PowerFree.instance.Finshi();
-						game.Until(() => PowerFree.instance.GetFreeNum > 0);
-						game.Do("wait 1");
-						Assert.InRange(TimeSpan.Parse(game.Find<UILabel>("Header/Power/Time").text).TotalMinutes, 29.9, 30);
-						game.Do("click Levels/1", "click StartButton", "wait 0.1");
-						Assert.Equal("Loading", game.Scene);
-						Assert.Equal(30, PlayerInfo.GetInstence().GetPower());
-						PlayerPrefs.SetString(PowerFree.FREE_END, (DateTimeOffset.Now.ToUnixTimeMilliseconds() - 1).ToString());
-						Assert.Equal(0, PowerFree.instance.GetFreeNum);
-					}
-				}
-				finally { Environment.SetEnvironmentVariable("GAME_SERVER", null); }
+				PowerFree.instance.Finshi();
+				game.Until(() => PowerFree.instance.GetFreeNum > 0);
+				game.Do("wait 1");
+				Assert.InRange(TimeSpan.Parse(game.Find<UILabel>("Header/Power/Time").text).TotalMinutes, 29.9, 30);
+				game.Do("click Levels/1", "click StartButton", "wait 0.1");
+				Assert.Equal("Loading", game.Scene);
+				Assert.Equal(30, PlayerInfo.GetInstence().GetPower());
+				PlayerPrefs.SetString(PowerFree.FREE_END, (DateTimeOffset.Now.ToUnixTimeMilliseconds() - 1).ToString());
+				Assert.Equal(0, PowerFree.instance.GetFreeNum);
 			}
 		}
 
@@ -160,13 +151,5 @@ namespace Game.Tests
 			}
 		}
 
-		static int FreePort()
-		{
-			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			return port;
-		}
 	}
 }

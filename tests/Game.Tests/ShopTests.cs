@@ -113,12 +113,7 @@ namespace Game.Tests
 		[Fact]
 		public void APaidGoldPackWithItsCodeGivesTheGoldOnceAndReportsIt()
 		{
-			System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + port);
-			using (Server s = new Server("127.0.0.1", port, "1.0.0.0", null))
+			using (Server s = Game.Serve())
 			using (Game game = Hall(10))
 			{
 				CmBillingAndroid.Status = "1";
@@ -165,7 +160,6 @@ namespace Game.Tests
 		public void Dispose()
 		{
 			CmBillingAndroid.Status = "2";
-			Environment.SetEnvironmentVariable("GAME_SERVER", null);
 		}
 	}
 }

@@ -1,8 +1,6 @@
 extern alias server;
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 using Server = server::GameServer.Server;
@@ -16,17 +14,11 @@ namespace Game.Tests
 
 		public SignTests()
 		{
-			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			m_Server = new Server("127.0.0.1", port, "1.0.0.0", null);
-			Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + port);
+			m_Server = Game.Serve();
 		}
 
 		public void Dispose()
 		{
-			Environment.SetEnvironmentVariable("GAME_SERVER", null);
 			m_Server.Dispose();
 		}
 
