@@ -30,20 +30,11 @@ namespace Game.Tests
 			game.Until(() => m.mGameStatus == (win ? eGameStatus.wined : eGameStatus.fail), 30);
 		}
 
-		static Game Hall(Server s)
-		{
-			Game game = new Game();
-			game.Do("wait 4", "click LoginButton");
-			game.Until(() => game.Scene == "GameHall");
-			game.Do("wait 0.1");
-			return game;
-		}
-
 		[Fact]
 		public void AWonLevelShowsItsPanelAddsTheRewardsSavesItAndNextMovesTheHeadToTheOpenedNextLevel()
 		{
 			using (Server s = Game.Serve())
-			using (Game game = Hall(s))
+			using (Game game = new Game().ToHall())
 			{
 				PlayerPropMgr props = PlayerPropMgr.Instance;
 				int silver = props.Silver, gold = props.Gold, power = PlayerInfo.GetInstence().GetPower();
@@ -82,7 +73,7 @@ namespace Game.Tests
 		public void WinningALevelAgainWithFewerStarsKeepsTheBestAndGivesTheSmallerReward()
 		{
 			using (Server s = Game.Serve())
-			using (Game game = Hall(s))
+			using (Game game = new Game().ToHall())
 			{
 				PlayerPlayLevelInfo level = PlayerInfo.GetInstence().GetPlayerLevelInfo(1);
 				level.PlayLevelStatus = (int)eLevelStatus.cleared;
@@ -112,7 +103,7 @@ namespace Game.Tests
 		public void ALostLevelShowsTheDefeatPanelKeepsTheSaveAndRetryReopensItsDialogInTheHall()
 		{
 			using (Server s = Game.Serve())
-			using (Game game = Hall(s))
+			using (Game game = new Game().ToHall())
 			{
 				string save = PlayerPrefs.GetString("playerData");
 				int silver = PlayerPropMgr.Instance.Silver;
@@ -138,7 +129,7 @@ namespace Game.Tests
 		[Fact]
 		public void BackInTheHallAStarLockedNextLevelOpensUnlockingWithItsLockPanel()
 		{
-			using (Game game = Hall(null))
+			using (Game game = new Game().ToHall())
 			{
 				PlayerInfo p = PlayerInfo.GetInstence();
 				for (int i = 1; i <= 3; i++) p.SetLevelStatus(i, eLevelStatus.cleared);

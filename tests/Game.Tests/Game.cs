@@ -37,6 +37,15 @@ namespace Game.Tests
 			Player.Host.Start(scene, DataPath, 1);
 		}
 
+		/// <summary>From the start screen to the hall, as a player does (the login button).</summary>
+		public Game ToHall()
+		{
+			Do("wait 4", "click LoginButton");
+			Until(() => Scene == "GameHall");
+			Do("wait 0.1");
+			return this;
+		}
+
 		/// <summary>Runs typed commands, as the Player reads them; returns what they printed.</summary>
 		public string Do(params string[] commands)
 		{

@@ -6,14 +6,7 @@ namespace Game.Tests
 {
 	public class HallTests
 	{
-		static Game Hall(System.Action<Game> beforeStart = null)
-		{
-			Game game = new Game(null, beforeStart);
-			game.Do("wait 4", "click LoginButton");
-			game.Until(() => game.Scene == "GameHall");
-			game.Do("wait 0.1");
-			return game;
-		}
+		static Game Hall(System.Action<Game> beforeStart = null) { return new Game(null, beforeStart).ToHall(); }
 
 		static string Icon(Game game, int level) { return game.Find<UISprite>("Levels/" + level + "/spIcon").spriteName; }
 

@@ -11,21 +11,13 @@ namespace Game.Tests
 	{
 		static AudioSource Music { get { return GameObject.Find("PlaySoundManager").GetComponent<AudioSource>(); } }
 
-		/// <summary>From the start to the hall.</summary>
-		static void ToHall(Game game)
-		{
-			game.Do("wait 4", "click LoginButton");
-			game.Until(() => game.Scene == "GameHall");
-			game.Do("wait 0.1");
-		}
-
 		[Fact]
 		public void SettingsTurnMusicAndEffectsOffAcrossARestartAndOnAgain()
 		{
 			using (Game game = new Game())
 			{
 				const string music = "SystemSetUI(Clone)/List/4MusicBtn", effects = "SystemSetUI(Clone)/List/5AudioBtn";
-				ToHall(game);
+				game.ToHall();
 				Assert.True(Music.isPlaying);
 				game.Do("click Header/SetButton", "click SettingDrawer/Menus/SystemSet", "click " + music, "click " + effects);
 				Assert.Equal("音乐关闭", game.Find<UILabel>(music + "/Label").text);
@@ -33,7 +25,7 @@ namespace Game.Tests
 				Assert.False(Music.isPlaying);
 				int played = AudioSource.Played.Count;
 				game.Restart();
-				ToHall(game);
+				game.ToHall();
 				game.Do("click Header/SetButton", "click SettingDrawer/Menus/SystemSet");
 				Assert.Equal("音乐关闭", game.Find<UILabel>(music + "/Label").text);
 				Assert.Equal("音效关闭", game.Find<UILabel>(effects + "/Label").text);
@@ -92,7 +84,7 @@ namespace Game.Tests
 		{
 			using (Game game = new Game())
 			{
-				ToHall(game);
+				game.ToHall();
 				game.Do("click SettingDrawer/Share", "click InviteFriendsView(Clone)/InviteBtn", "click InviteFriendsView(Clone)/ShareBtn");
 				Assert.Contains("Android call java.lang.Object.InviteFriends(UnityEngine.AndroidJavaObject, )", game.Log.ToString());
 				Assert.Contains("Android call java.lang.Object.WXShare(UnityEngine.AndroidJavaObject, " + game.DataPath + "/ShareImage.jpg)", game.Log.ToString());
@@ -116,7 +108,7 @@ namespace Game.Tests
 		{
 			using (Game game = new Game())
 			{
-				ToHall(game);
+				game.ToHall();
 				List<FaceBookUserInfo> friends = new List<FaceBookUserInfo>();
 				foreach (int score in new[] { 3, 0, 7 }) friends.Add(new FaceBookUserInfo { ID = "id" + score, Name = "friend" + score, HighScore = score });
 				friends.Sort(new FaceBookUserCom());

@@ -10,14 +10,7 @@ namespace Game.Tests
 {
 	public class PowerTests
 	{
-		static Game Hall(Action<Game> beforeStart = null)
-		{
-			Game game = new Game(null, beforeStart);
-			game.Do("wait 4", "click LoginButton");
-			game.Until(() => game.Scene == "GameHall");
-			game.Do("wait 0.1");
-			return game;
-		}
+		static Game Hall(Action<Game> beforeStart = null) { return new Game(null, beforeStart).ToHall(); }
 
 		static void SetPower(int power, double minutesAgo)
 		{

@@ -100,9 +100,8 @@ namespace Game.Tests
 		{
 			using (Game game = new Game(null, g => PlayerPrefs.SetString("role1", "1#1#1-2-")))
 			{
-				game.Do("wait 4", "click LoginButton");
-				game.Until(() => game.Scene == "GameHall");
-				game.Do("wait 0.1", "click Levels/1", "wait 0.1", "click Suit2", "wait 0.1", "click StartButton");
+				game.ToHall();
+				game.Do("click Levels/1", "wait 0.1", "click Suit2", "wait 0.1", "click StartButton");
 				game.Until(() => MainGameManager.instance != null && MainGameManager.instance.MatchManager.mGameStatus == eGameStatus.tempprop, 20);
 				Assert.Equal(20, MainGameManager.instance.curLevelinfo.m_countLevelLosevalue);
 				game.Until(() => MainGameManager.instance.GameInitOk);

@@ -14,9 +14,8 @@ namespace Game.Tests
 				PlayerPrefs.SetString("JSMoney", "{\"gold\":" + gold + ",\"silver\":6}");
 				if (role1 != null) PlayerPrefs.SetString("role1", role1);
 			});
-			game.Do("wait 4", "click LoginButton");
-			game.Until(() => game.Scene == "GameHall");
-			game.Do("wait 0.1", "click Levels/1", "wait 0.1");
+			game.ToHall();
+			game.Do("click Levels/1", "wait 0.1");
 			return game;
 		}
 
@@ -58,9 +57,8 @@ namespace Game.Tests
 			}
 			using (Game game = new Game(null, g => File.Copy(saved, Path.Combine(g.DataPath, "PlayerPrefs.json"))))
 			{
-				game.Do("wait 4", "click LoginButton");
-				game.Until(() => game.Scene == "GameHall");
-				game.Do("wait 0.1", "click Levels/1", "wait 0.1");
+				game.ToHall();
+				game.Do("click Levels/1", "wait 0.1");
 				Assert.Equal("已拥有", State(game, 2));
 				Assert.Equal(45, PlayerPropMgr.Instance.Gold);
 			}

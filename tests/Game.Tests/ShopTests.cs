@@ -16,9 +16,7 @@ namespace Game.Tests
 				PlayerPrefs.SetString("JSMoney", "{\"gold\":" + gold + ",\"silver\":0}");
 				PlayerPrefs.SetString("currency", "{\"diamond\":" + diamonds + "}");
 			});
-			game.Do("wait 4", "click LoginButton");
-			game.Until(() => game.Scene == "GameHall");
-			game.Do("wait 0.1");
+			game.ToHall();
 			return game;
 		}
 

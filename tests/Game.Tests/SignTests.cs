@@ -31,9 +31,8 @@ namespace Game.Tests
 				if (signedDaysAgo.Length > 0) PlayerPrefs.SetInt("signedNum", signedDaysAgo.Length);
 			});
 			foreach (int d in signedDaysAgo) m_Server.SignedOn("p1", DateTime.Today.AddDays(-d));
-			game.Do("wait 4", "click LoginButton");
-			game.Until(() => game.Scene == "GameHall");
-			game.Do("wait 0.5", "click SignButton", "wait 0.2");
+			game.ToHall();
+			game.Do("wait 0.4", "click SignButton", "wait 0.2");
 			return game;
 		}
 
