@@ -32,6 +32,13 @@ public class GameScene : BaseScreen {
 	void OnGUI(){
 	}		
 	 
+	void Awake(){
+		//关卡布局的资源包（从登录按钮进大厅或直接打开本场景时还没有加载过）
+		AssetBundle bundle = AssetBundle.CreateFromFile(Application.dataPath + "/" + ItemTempDataManager.ITEM_TEMP_DATA);
+		ItemTempDataManager.Instance.LoadTemp(ItemTempDataManager.ITEM_TEMP_DATA, bundle);
+		bundle.Unload(false);
+	}
+
 	void OnEnable(){
 		//场景音乐
 		Singleton<PlaySoundManager>.Instance.SetSceneSound(Application.loadedLevelName);

@@ -11,9 +11,8 @@ namespace Player
 		{
 			Engine.RegisterScene("GameScene", () =>
 			{
-				// the level boards' bundle, as the loading scene (LoadAssets) leaves it when the game gets here
-				ItemTempDataManager.Instance.LoadTemp(ItemTempDataManager.ITEM_TEMP_DATA, AssetBundle.CreateFromFile(Application.dataPath + "/" + ItemTempDataManager.ITEM_TEMP_DATA));
 				GameObject ui = UIRoot();
+				ui.AddComponent<GameScene>();
 				GameObject cam = Camera(ui);
 				ui.AddComponent<GameSceneCtrl>().TopObj = Child(cam, "Top");
 				// the hub's Load* members open the level's tips; its hall part (Start: the map) is switched off here
