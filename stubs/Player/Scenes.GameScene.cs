@@ -17,6 +17,7 @@ namespace Player
 				ui.AddComponent<GameSceneCtrl>().TopObj = Child(cam, "Top");
 				// the hub's Load* members open the level's tips; its hall part (Start: the map) is switched off here
 				ui.AddComponent<PowerFree>(); // the guide's end asks the server for free power
+				ui.AddComponent<PowerManager>(); // and stores the server's answer
 				GameHallSceneCtrl hub = ui.AddComponent<GameHallSceneCtrl>();
 				hub.uiRoot = cam.transform;
 				hub.enabled = false;

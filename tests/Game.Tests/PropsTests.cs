@@ -124,6 +124,7 @@ namespace Game.Tests
 		[Fact]
 		public void ALevelWithAGuideOnlyLetsTheGuidedCellsBeSwappedUntilTheGuideEnds()
 		{
+			using (Game.Serve())
 			using (Level l = new Level(4, () => { for (int i = 1; i <= 3; i++) PlayerInfo.GetInstence().GetPlayerLevelInfo(i).PlayLevelStatus = (int)eLevelStatus.cleared; }))
 			{
 				l.Set("4,3=4 4,4=4 5,5=4 0,3=1 0,5=1 1,4=1");
@@ -136,6 +137,7 @@ namespace Game.Tests
 				l.Drag(4, 4, 0, 1);
 				Assert.Equal(23, l.Steps);
 				Assert.Null(GuideManager.Instance.OperableCells);
+				l.Game.Until(() => PowerFree.instance.GetFreeNum > 0); // the server's free power, stored in the level
 				l.Set("4,3=4 4,4=4 5,5=4");
 				l.Drag(5, 5, -1, 0);
 				Assert.Equal(22, l.Steps);
