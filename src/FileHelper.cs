@@ -60,7 +60,7 @@ public class FileHelper : Singleton<FileHelper>
 	public string GetMD5(byte[] data)
 	{
 		StringBuilder sb = new StringBuilder();
-		foreach (byte b in MD5.HashData(data))
+		foreach (byte b in MD5.Create().ComputeHash(data))
 		{
 			sb.Append(b.ToString("x2"));
 		}
@@ -82,7 +82,7 @@ public class FileHelper : Singleton<FileHelper>
 	{
 		foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
 		{
-			string target = Path.Combine(to, Path.GetRelativePath(from, file));
+			string target = Path.Combine(to, file.Substring(from.Length).TrimStart(Path.DirectorySeparatorChar));
 			Directory.CreateDirectory(Path.GetDirectoryName(target));
 			File.Copy(file, target, true);
 		}

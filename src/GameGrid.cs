@@ -14,10 +14,6 @@ public class GameGrid : MonoBehaviour
 	public bool mItemArrive = true;
 	public Dictionary<eSpecailItem, BaseSpecialItem> m_dSpecialItems = new Dictionary<eSpecailItem, BaseSpecialItem>();
 	public GameObject GridEffect;
-	/// <summary>
-	/// 格子上的文字：棋子的颜色和种类、图块
-	/// </summary>
-	public UILabel mLabel;
 
 	private float m_fFreezeTime;
 	private bool m_bDragged;
@@ -128,27 +124,6 @@ public class GameGrid : MonoBehaviour
 				SetGridStatus(eGameGridStatus.ready);
 			}
 		}
-		if (mLabel != null)
-		{
-			mLabel.text = Describe();
-		}
-	}
-
-	/// <summary>
-	/// 格子内容：c1..c6 颜色，H/V/TL 横竖十字，five 同色，gold 金豆；后面是图块
-	/// </summary>
-	string Describe()
-	{
-		if (mGridKind == eGameGridKind.nouse) return "x";
-		string s = mItem == null ? "-" : mItem.mItemStatus == eItemStatus.ColorClear ? "five" : mItem.mItemStatus == eItemStatus.Gold ? "gold" : "c" + (int)mItem.mKind;
-		if (mItem != null && mItem.mItemStatus == eItemStatus.HorizontalClear) s += " H";
-		if (mItem != null && mItem.mItemStatus == eItemStatus.VerticalClear) s += " V";
-		if (mItem != null && mItem.mItemStatus == eItemStatus.TLClear) s += " TL";
-		foreach (KeyValuePair<eSpecailItem, BaseSpecialItem> p in m_dSpecialItems)
-		{
-			if (p.Value != null) s += " " + p.Key + (p.Value.mValue > 1 ? p.Value.mValue.ToString() : "");
-		}
-		return s;
 	}
 
 	/// <summary>

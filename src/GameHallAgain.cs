@@ -36,6 +36,6 @@ public class GameHallAgain : MonoBehaviour
 	void UpdatePower()
 	{
 		IDictionary<string, object> dic = PlayerInfo.GetInstence().GetPowerAbout();
-		GameScencePower = ((TimeSpan)dic["remainingTime"]).ToString(@"mm\:ss");
+		GameScencePower = ((TimeSpan)dic["remainingTime"]).ToString().Substring(3, 5);
 	}
 }

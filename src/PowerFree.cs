@@ -21,7 +21,7 @@ public class PowerFree : MonoBehaviour
 	{
 		get
 		{
-			long left = long.Parse(PlayerPrefs.GetString(FREE_END, "0")) - DateTimeOffset.Now.ToUnixTimeMilliseconds();
+			long left = long.Parse(PlayerPrefs.GetString(FREE_END, "0")) - (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
 			return left <= 0 ? 0 : (int)((left + 999) / 1000);
 		}
 	}
@@ -33,7 +33,7 @@ public class PowerFree : MonoBehaviour
 	{
 		get
 		{
-			return TimeSpan.FromSeconds(GetFreeNum).ToString(@"hh\:mm\:ss");
+			return TimeSpan.FromSeconds(GetFreeNum).ToString();
 		}
 	}
 

@@ -206,7 +206,7 @@ namespace GameServer
 			for (int i = 0; i < pairs.Length; i += 2) yield return new GameItem { itemId = pairs[i], itemCount = pairs[i + 1] };
 		}
 
-		/// <summary>Puts on record that the user signed in on a past day of this cycle (the cycle then began at the latest that day).</summary>
+		/// <summary>Puts on record that the user signed in on a past day of this cycle (the cycle then began at the latest that day), a day seen.</summary>
 		public void SignedOn(string userId, DateTime day)
 		{
 			lock (m_Users)
@@ -214,6 +214,7 @@ namespace GameServer
 				if (!m_Users.TryGetValue(userId, out User u)) m_Users[userId] = u = new User { CycleStart = day };
 				if (day < u.CycleStart) u.CycleStart = day;
 				u.Signed++;
+				u.Seen.Add(day);
 				if (day > u.LastSigned) u.LastSigned = day;
 			}
 		}

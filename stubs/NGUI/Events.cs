@@ -104,6 +104,13 @@ public class UICamera : MonoBehaviour
 		go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
 	}
 
+	/// <summary>NGUI's raycast finds no object whose collider is off.</summary>
+	static bool Hit(GameObject go)
+	{
+		Collider c = go.GetComponent<Collider>();
+		return c == null || c.enabled;
+	}
+
 	static void Begin(GameObject go, Vector2 at)
 	{
 		currentTouch = new MouseOrTouch { pos = at, lastPos = at, pressed = go, current = go };
@@ -113,6 +120,7 @@ public class UICamera : MonoBehaviour
 	/// <summary>The host clicks an object: OnPress(true), OnPress(false), OnClick.</summary>
 	public static void Click(GameObject go)
 	{
+		if (!Hit(go)) return;
 		Begin(go, go.transform.position);
 		Notify(go, "OnPress", true);
 		Notify(go, "OnPress", false);
@@ -123,6 +131,7 @@ public class UICamera : MonoBehaviour
 	/// <summary>The host presses (or releases) an object.</summary>
 	public static void Press(GameObject go, bool pressed)
 	{
+		if (!Hit(go)) return;
 		Begin(go, go.transform.position);
 		Notify(go, "OnPress", pressed);
 		currentTouch = null;
@@ -131,6 +140,7 @@ public class UICamera : MonoBehaviour
 	/// <summary>The host drags from an object by a screen delta: press, drag start, drag, drag end, release.</summary>
 	public static void Drag(GameObject go, Vector2 delta)
 	{
+		if (!Hit(go)) return;
 		Vector2 at = go.transform.position;
 		Begin(go, at);
 		Notify(go, "OnPress", true);

@@ -1,5 +1,6 @@
 // The start's commands: wait, click, press, drag, key, show, quit (the Unity player's part).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -13,6 +14,7 @@ namespace Player
 		public static void Start(string scene = null, string dataPath = null, int? seed = null)
 		{
 			Engine.Reset();
+			s_Shown.Clear();
 			if (dataPath != null) Application.persistentDataPath = dataPath;
 			if (seed.HasValue) UnityEngine.Random.seed = seed.Value;
 			Scenes.Register();
@@ -138,6 +140,7 @@ namespace Player
 		{
 			if (c is Transform) return null;
 			if (c is Behaviour && !((Behaviour)c).enabled && !(c is UITweener)) return "[" + c.GetType().Name + " off]";
+			if (c is GameGrid) return "[GameGrid] \"" + Cell((GameGrid)c) + "\"";
 			if (c is UILabel) return "\"" + ((UILabel)c).text.Replace("\n", "\\n") + "\"";
 			if (c is UISprite) return "sprite=" + ((UISprite)c).spriteName;
 			if (c is UITexture) return "texture=" + (((UITexture)c).mainTexture != null ? ((UITexture)c).mainTexture.name : "none");
@@ -145,9 +148,38 @@ namespace Player
 			if (c is UIToggle) return ((UIToggle)c).value ? "[on]" : "[off]";
 			if (c is UIButton) return ((UIButton)c).isEnabled ? "[button]" : "[button disabled]";
 			if (c is Camera) return "y=" + c.transform.position.y.ToString("F0", CultureInfo.InvariantCulture);
-			if (c is AudioSource) return ((AudioSource)c).isPlaying ? "[playing " + ((AudioSource)c).clip.name + "]" : null;
+			if (c is AudioSource)
+			{
+				AudioSource a = (AudioSource)c;
+				int seen = Seen(a, a.OneShots.Count);
+				string shots = seen < a.OneShots.Count ? "[one-shot " + string.Join(", ", a.OneShots.GetRange(seen, a.OneShots.Count - seen)) + "]" : null;
+				return a.isPlaying ? "[playing " + a.clip.name + "]" + shots : shots;
+			}
+			if (c is Animation) return Seen(c, ((Animation)c).Requests.Count) < ((Animation)c).Requests.Count ? "[Animation played]" : "[Animation]";
 			if (c is UITweener || c is UIWidget || c is UIPanel || c is UICamera || c is UIEventListener) return null;
 			return "[" + c.GetType().Name + "]";
+		}
+
+		/// <summary>A board cell: c1..c6 its piece's colour, five, gold, - empty, x hole; H/V/TL striped or cross; then its blocks (with their layers).</summary>
+		static string Cell(GameGrid g)
+		{
+			if (g.mGridKind == eGameGridKind.nouse) return "x";
+			GameItem i = g.mItem;
+			string s = i == null ? "-" : i.mItemStatus == eItemStatus.ColorClear ? "five" : i.mItemStatus == eItemStatus.Gold ? "gold" : "c" + (int)i.mKind;
+			if (i != null) s += i.mItemStatus == eItemStatus.HorizontalClear ? " H" : i.mItemStatus == eItemStatus.VerticalClear ? " V" : i.mItemStatus == eItemStatus.TLClear ? " TL" : "";
+			foreach (KeyValuePair<eSpecailItem, BaseSpecialItem> p in g.m_dSpecialItems)
+				if (p.Value != null) s += " " + p.Key + (p.Value.mValue > 1 ? p.Value.mValue.ToString() : "");
+			return s;
+		}
+
+		static readonly Dictionary<Component, int> s_Shown = new Dictionary<Component, int>();
+
+		/// <summary>How many of a component's plays an earlier show printed; from now on all of them count as shown.</summary>
+		static int Seen(Component c, int count)
+		{
+			s_Shown.TryGetValue(c, out int seen);
+			s_Shown[c] = count;
+			return seen;
 		}
 	}
 }

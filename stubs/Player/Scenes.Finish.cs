@@ -16,19 +16,7 @@ namespace Player
 				win.dialog = dialog.transform;
 				dialog.AddComponent<TweenPosTool>().hidePos = new Vector3(0, 1000, 0);
 				win.faceBook = Child(panel, "FaceBook").transform;
-				TweenPosTool share = Child(win.faceBook.gameObject, "Share").AddComponent<TweenPosTool>();
-				share.hidePos = new Vector3(0, -1000, 0);
-				// the get-diamond window over the dialog (hidden); its close brings the dialog and the share part back
-				GameObject diamond = Child(panel, "GetDiamond");
-				TweenPosTool buy = diamond.AddComponent<TweenPosTool>();
-				buy.hidePos = new Vector3(0, -1000, 0);
-				GameObject close = Child(diamond, "CloseButton");
-				close.AddComponent<BoxCollider>();
-				BuyCloseBtnControl control = close.AddComponent<BuyCloseBtnControl>();
-				control.buyTool = buy;
-				control.dialogTool = dialog.GetComponent<TweenPosTool>();
-				control.facebookTool = share;
-				diamond.SetActive(false);
+				Child(win.faceBook.gameObject, "Share").AddComponent<TweenPosTool>().hidePos = new Vector3(0, -1000, 0);
 				win.level_Script = Child(dialog, "Level").AddComponent<UILabel>();
 				win.score_Script = Child(dialog, "Score").AddComponent<UILabel>();
 				win.xingxing = new GameObject[3];

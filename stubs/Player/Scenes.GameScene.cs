@@ -1,6 +1,5 @@
 // The scene table's GameScene (a level: MainGameManager and MatchGameManager on one object with the
 // board Root, the HUD, goals, prop bar) and the board's prefabs (grid, piece, blocks, effects, tips).
-using System.Reflection;
 using UnityEngine;
 
 namespace Player
@@ -26,9 +25,6 @@ namespace Player
 				MatchGameManager match = game.AddComponent<MatchGameManager>();
 				match.Root = Child(game, "Root");
 				match.Root.AddComponent<GameTable>(); // the board's root
-				// the prefabs the inspector held (LoadAssets loads them again)
-				foreach (FieldInfo f in typeof(MatchGameManager).GetFields())
-					if (f.FieldType == typeof(GameObject) && f.GetValue(match) == null) f.SetValue(match, Resources.Load(f.Name));
 				game.AddComponent<MainGameManager>();
 
 				GameObject hud = Child(cam, "Hud");
@@ -66,7 +62,7 @@ namespace Player
 
 			Engine.RegisterPrefab("baseGrid", go =>
 			{
-				go.AddComponent<GameGrid>().mLabel = go.AddComponent<UILabel>();
+				go.AddComponent<GameGrid>();
 			});
 			Engine.RegisterPrefab("baseItem", go =>
 			{

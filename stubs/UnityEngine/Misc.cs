@@ -95,8 +95,10 @@ namespace UnityEngine
 			isPlaying = clip != null && !mute && volume > 0;
 			if (isPlaying) Played.Add(clip.name);
 		}
-		public void PlayOneShot(AudioClip c) { if (c != null && !mute && volume > 0) Played.Add(c.name); }
-		public void PlayOneShot(AudioClip c, float v) { if (c != null && !mute && v * volume > 0) Played.Add(c.name); }
+		/// <summary>The one-shot clips this source played, in order.</summary>
+		public readonly List<string> OneShots = new List<string>();
+		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
+		public void PlayOneShot(AudioClip c, float v) { if (c != null && !mute && v * volume > 0) { Played.Add(c.name); OneShots.Add(c.name); } }
 		public void Stop() { isPlaying = false; }
 	}
 

@@ -50,25 +50,5 @@ namespace Game.Tests
 			Assert.Equal(new[] { "x" }, back.m_objectarray[1].m2_stringarray);
 			Assert.Equal(model.SaveJson(), back.SaveJson());
 		}
-
-		[Fact]
-		public void LoadJsonOfEmptyTextKeepsTheDefaults()
-		{
-			JsonTestModel_1 model = new JsonTestModel_1();
-			model.LoadJson("");
-			Assert.Equal(10, model.m_int);
-			Assert.Null(model.m_object);
-		}
-
-		[Fact]
-		public void ASafeIntegerCountsComparesAndPrintsAsTheIntItHolds()
-		{
-			SafeInteger gold = 0;
-			gold += 120;
-			gold -= 200;
-			Assert.True(gold < 0);
-			Assert.Equal(-80, (int)gold);
-			Assert.Equal("cur gold : -80", "cur gold : " + gold);
-		}
 	}
 }

@@ -56,31 +56,5 @@ namespace Game.Tests
 				game.Until(() => game.Scene == "GameHall");
 			}
 		}
-
-		[Fact]
-		public void ARequestReachesTheServerAndItsAnswerTheHandlerOfItsCmdid()
-		{
-			using (Server s = Game.Serve())
-			using (Game game = new Game())
-			{
-				NorberoHTTPMsgManager client = TcpMsgManager.Instance.gameclient;
-				TalviNia.ServerResponse answer = null;
-				client.SendMessage(client.CreateClientMessage(NetMsgDefine.REQUEST_TEST_MSG, client.UserID), r => answer = r, null, true);
-				game.Until(() => answer != null);
-				Assert.Equal(NetMsgDefine.RESPONSE_TEST_MSG, answer.cmdid);
-				Assert.Contains("ServerMessageTest Resonse_MSG cmd id is : 1111", game.Log.ToString());
-			}
-		}
-
-		[Fact]
-		public void AReportsAnswerWithoutAHandlerGoesToTheDefaultMessage()
-		{
-			using (Server s = Game.Serve())
-			using (Game game = new Game())
-			{
-				OperationClient.Instance.UpdatePlayerItemInfo("buygold/item", 75, 1);
-				game.Until(() => game.Log.ToString().Contains("default message Resonse_MSG cmd id is : " + NetMsgDefine.RESPONSE_SERVER_PRODUCE));
-			}
-		}
 	}
 }

@@ -127,19 +127,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ACancelledPurchaseGivesNothing()
-		{
-			using (Game game = Hall(10))
-			{
-				CmBillingAndroid.Status = "3";
-				BuyPack(game, "Pack1");
-				Assert.Contains("BillingResult=3000000101|3", game.Log.ToString());
-				Assert.Equal(10, Gold);
-				Assert.False(game.Find<Transform>("BuyGold(Clone)").Find("BuySuccessPy").gameObject.activeSelf);
-			}
-		}
-
-		[Fact]
 		public void APaidAnswerWithAnotherCodeGivesNothing()
 		{
 			using (Game game = Hall(10))

@@ -39,7 +39,7 @@ namespace Game.Tests
 		static bool Shown(string path) { return GameObject.Find(path) != null; }
 
 		[Fact]
-		public void SigningTicksTodayGivesDayOneAndASecondClickIsAlreadySigned()
+		public void SigningTicksTodayGivesDayOneAndTheButtonThenTakesNoClick()
 		{
 			using (Game game = Hall())
 			{
@@ -49,23 +49,21 @@ namespace Game.Tests
 				Assert.Equal("qd_icon_02", game.Find<UISprite>("Days/Day2").spriteName);
 				Assert.Equal("已签到", game.Find<UILabel>("SignButton/Label").text);
 				Assert.Equal(100, PlayerPropMgr.Instance.Silver);
-				game.Do("click Dialog/SignButton");
-				game.Until(() => Shown("RepeatSign(Clone)"));
-				game.Do("wait 0.5");
+				game.Do("click Dialog/SignButton", "wait 0.5");
+				Assert.False(Shown("RepeatSign(Clone)"));
 				Assert.Equal(100, PlayerPropMgr.Instance.Silver);
 			}
 		}
 
 		[Fact]
-		public void WithYesterdaySignedTodayGivesDayTwosSilverAndHammer()
+		public void TodaySignedOnTheServerIsRefusedAndGivesNothing()
 		{
-			using (Game game = Hall(1))
+			using (Game game = Hall(0))
 			{
-				Assert.Equal("qd_icon_01", game.Find<UISprite>("Days/Day1").spriteName);
 				game.Do("click Dialog/SignButton");
-				game.Until(() => PlayerPropMgr.Instance.Silver == 120);
-				Assert.Equal("qd_icon_01", game.Find<UISprite>("Days/Day2").spriteName);
-				Assert.Equal(1, PlayerPropMgr.Instance.GetPropTypeCount(PlayerPropMgr.EItemType.HAMMER, PlayerPropMgr.EPropType.GAME, 1));
+				game.Until(() => Shown("RepeatSign(Clone)"));
+				game.Do("wait 0.5");
+				Assert.Equal(0, PlayerPropMgr.Instance.Silver);
 			}
 		}
 
@@ -186,17 +184,17 @@ namespace Game.Tests
 		[Fact]
 		public void TheActivityTabsShowTheServersCountsAndAPageItsItems()
 		{
-			using (Game game = Hall())
+			using (Game game = Hall(1))
 			{
 				game.Do("click SignUI(Clone)/Dialog/CloseButton", "click ActivityButton");
-				game.Until(() => game.Find<UILabel>("Tag4/Buddle/Num").text == "1");
+				game.Until(() => game.Find<UILabel>("Tag4/Buddle/Num").text == "2");
 				Assert.Equal("", game.Find<UILabel>("Tag1/Buddle/Num").text);
 				game.Do("click Tag4");
 				game.Until(() => Shown("Pages/SevenDays/Item1"));
-				Assert.Equal("1", game.Find<UILabel>("SevenDays/NowNum").text);
+				Assert.Equal("2", game.Find<UILabel>("SevenDays/NowNum").text);
 				Assert.Equal("1 : 银币 x 100 可领取", game.Find<UILabel>("SevenDays/Item1").text);
-				Assert.Equal("2 : 锤子 x 1 未达成", game.Find<UILabel>("SevenDays/Item2").text);
-				Assert.Equal(1, SevenDays.SDFetchCount);
+				Assert.Equal("3 : 银币 x 200 未达成", game.Find<UILabel>("SevenDays/Item3").text);
+				Assert.Equal(2, SevenDays.SDFetchCount);
 				game.Do("click SevenDays/Item1/FetchButton");
 				game.Until(() => PlayerPropMgr.Instance.Silver == 100);
 				Assert.Equal("1 : 银币 x 100 已领取", game.Find<UILabel>("SevenDays/Item1").text);
