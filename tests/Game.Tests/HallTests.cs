@@ -35,7 +35,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void LevelOneDialogShowsItsGoalAndStartSpendsFivePowerForTheGame()
+		public void LevelOneDialogShowsItsGoalAndStartSpendsFivePowerForTheGameWithItsBoardAndMusic()
 		{
 			using (Game game = Hall())
 			{
@@ -46,7 +46,8 @@ namespace Game.Tests
 				Assert.Equal("Loading", game.Scene);
 				Assert.Equal(25, PlayerInfo.GetInstence().GetPower());
 				Assert.Equal(1, PlayerInfo.GetInstence().CurLevelInfo.LevelID);
-				game.Until(() => game.Scene == "GameScene");
+				game.Until(() => MainGameManager.instance != null && MainGameManager.instance.GameInitOk);
+				Assert.Contains("[playing GameScene]", game.Do("show PlaySoundManager"));
 			}
 		}
 

@@ -75,17 +75,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ALevelStartedFromTheHallLoadsItsBoardAndPlaysItsMusic()
-		{
-			using (Game game = new Game().ToHall())
-			{
-				game.Do("click Levels/1", "click StartButton");
-				game.Until(() => MainGameManager.instance != null && MainGameManager.instance.GameInitOk);
-				Assert.Contains("[playing GameScene]", game.Do("show PlaySoundManager"));
-			}
-		}
-
-		[Fact]
 		public void AMatchingSwapClearsRefillsScoresAndCostsAStepAndOneWithoutMatchSwapsBack()
 		{
 			using (Level l = new Level(1))
