@@ -105,12 +105,13 @@ public class FuzzyScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 系统设置：模糊背景，旁边打开设置界面
+	/// 系统设置：模糊背景，旁边打开设置界面；关闭设置界面时关掉模糊背景
 	/// </summary>
 	public void SystemSetBg()
 	{
 		obj.SetActive(true);
-		NGUITools.AddChild(obj.transform.parent.gameObject, Resources.Load("Prefabs/GameHall/SystemSetUI") as GameObject);
+		GameObject ui = NGUITools.AddChild(obj.transform.parent.gameObject, Resources.Load("Prefabs/GameHall/SystemSetUI") as GameObject);
+		UIEventListener.Get(ui.transform.Find("CloseBtn").gameObject).onClick += delegate { obj.SetActive(false); };
 	}
 
 	/// <summary>

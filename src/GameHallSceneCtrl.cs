@@ -85,6 +85,12 @@ public class GameHallSceneCtrl : MonoBehaviour
 	{
 		MainPaperController.instance.Init();
 		RefreshUIMoney();
+		Singleton<PlayerPropMgr>.Instance.OnRefreshMoney += RefreshUIMoney;
+	}
+
+	void OnDestroy()
+	{
+		Singleton<PlayerPropMgr>.Instance.OnRefreshMoney -= RefreshUIMoney;
 	}
 
 	/// <summary>
@@ -160,12 +166,13 @@ public class GameHallSceneCtrl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 需要联网等文字提示（JoinNetTip，一秒后自毁；兑换码的错误提示改写它的文字）
+	/// 需要联网等文字提示（JoinNetTip，一秒后自毁；兑换码的错误提示改写它的文字）：同时只有一个
 	/// </summary>
 	public void LoadIsJoinNet(int wordId)
 	{
-		GameObject tip = Singleton<CreateObj>.Instance.CreateObjByString(Camera.main.transform, "Prefabs/GameHall/JoinNetTip");
-		tip.transform.Find("LabelTip").GetComponent<UILabel>().text = Singleton<WordTool>.Instance.GetWord(wordId);
+		Transform tip = Camera.main.transform.Find("JoinNetTip(Clone)");
+		if (tip == null) tip = Singleton<CreateObj>.Instance.CreateObjByString(Camera.main.transform, "Prefabs/GameHall/JoinNetTip").transform;
+		tip.Find("LabelTip").GetComponent<UILabel>().text = Singleton<WordTool>.Instance.GetWord(wordId);
 	}
 
 	/// <summary>
@@ -304,9 +311,9 @@ public class GameHallSceneCtrl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 刷新金币和钻石
+	/// 刷新金币和钻石（金币、银币变化时 PlayerPropMgr.OnRefreshMoney 也调用）
 	/// </summary>
-	public void RefreshUIMoney()
+	public void RefreshUIMoney(int gold = 0, int silver = 0)
 	{
 		m_lGold.text = Singleton<PlayerPropMgr>.Instance.Gold.ToString();
 		if (UIGameHallInterface.instance != null)

@@ -36,6 +36,10 @@ namespace Game.Tests
 				Assert.True(Music.isPlaying);
 				PlaySoundManager.Instance.PlayButtonSound();
 				Assert.Equal(new[] { "GameHall", "Button" }, AudioSource.Played.GetRange(played, 2));
+				Assert.NotNull(GameObject.Find("Panels/FuzzyBg"));
+				game.Do("click SystemSetUI(Clone)/CloseBtn", "wait 0.1");
+				Assert.Null(GameObject.Find("SystemSetUI(Clone)"));
+				Assert.Null(GameObject.Find("Panels/FuzzyBg"));
 			}
 		}
 

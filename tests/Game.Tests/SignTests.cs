@@ -135,6 +135,7 @@ namespace Game.Tests
 				game.Do("wait 0.1");
 				Assert.Equal(new[] { "银币 x 100", "金币 x 10" }, new[] { 0, 1 }.Select(i => GameObject.Find("PrizeOk(Clone)/Grid").transform.GetChild(i).Find("label").GetComponent<UILabel>().text));
 				Assert.Equal(10, PlayerPropMgr.Instance.Gold);
+				Assert.Equal("10", game.Find<UILabel>("Header/Gold").text);
 				Assert.Equal(100, PlayerPropMgr.Instance.Silver);
 				game.Do("click PrizeOk(Clone)/OkButton", "wait 2");
 				foreach (var (code, error) in new[] { ("WELCOME", "您不能重复领取此类奖励！"), ("NOSUCHCODE", "您的兑换码无效！") })
@@ -142,6 +143,7 @@ namespace Game.Tests
 					game.Do("click PrizeButton", "type Prize(Clone)/Input " + code, "click Prize(Clone)/SendButton");
 					game.Until(() => Shown("Camera/JoinNetTip(Clone)/LabelTip"));
 					Assert.Equal(error, game.Find<UILabel>("Camera/JoinNetTip(Clone)/LabelTip").text);
+					Assert.Single(Camera.main.GetComponentsInChildren<SelfDestroy>());
 					game.Do("click Prize(Clone)/CloseButton", "wait 2");
 				}
 				Assert.Equal(10, PlayerPropMgr.Instance.Gold);
