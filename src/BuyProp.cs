@@ -68,9 +68,10 @@ public class BuyProp : MonoBehaviour {
         package.SavePlayerCurrency(gold);
 
         //2>	如果是游戏中打开的道具背包，则需要在打开的背包界面中把道具增加
+        Singleton<PlayerPropMgr>.Instance.AddPropItem(prop.mProp.ID, 1, PlayerPropMgr.EPropType.GAME);
         IDictionary<int, int> mPropDir = new Dictionary<int, int>();
 
-        int propNum = 0;
+        int propNum = Singleton<PlayerPropMgr>.Instance.GetCount(prop.mProp.ID);
         if (mPropDir != null && mPropDir.Count > 0 && mPropDir.ContainsKey(prop.mProp.ID))
         {
             propNum = mPropDir[prop.mProp.ID];

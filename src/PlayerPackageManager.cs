@@ -13,6 +13,8 @@ public class PlayerPackageManager : MonoBehaviour
 	/// 货币类型：1 金币，0 银币
 	/// </summary>
 	private int m_iType;
+	private int m_iValue;
+	private int m_iItemType;
 
 	public void SetBuyItemInfo(int id, int count, int price, int type, int value, int itemType)
 	{
@@ -20,6 +22,8 @@ public class PlayerPackageManager : MonoBehaviour
 		m_iCount = count;
 		m_iPrice = price;
 		m_iType = type;
+		m_iValue = value;
+		m_iItemType = itemType;
 	}
 
 	public void UpdateBuyItemInfo(int id, int count, int price)
@@ -49,7 +53,9 @@ public class PlayerPackageManager : MonoBehaviour
 		{
 			mgr.Silver = money - cost;
 		}
-		mgr.AddPropItem(m_iId, m_iCount, PlayerPropMgr.EPropType.GAME);
+		// 银币、金币加数值乘个数，道具加个数
+		bool isMoney = m_iItemType == (int)PlayerPropMgr.EItemType.SILVER || m_iItemType == (int)PlayerPropMgr.EItemType.GOLD;
+		mgr.AddPropItem(m_iId, isMoney ? m_iValue * m_iCount : m_iCount, PlayerPropMgr.EPropType.GAME);
 		GameHallSceneCtrl.Instance.RefreshUIMoney();
 		return m_iId.ToString();
 	}

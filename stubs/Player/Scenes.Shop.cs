@@ -155,7 +155,7 @@ namespace Player
 				prop.PropIcon = Child(prop.gameObject, "Icon").AddComponent<UISprite>();
 				prop.Open = Child(prop.gameObject, "Lock").AddComponent<UISprite>();
 				prop.PropNum = Child(Child(prop.gameObject, "NumBg"), "Num").AddComponent<UILabel>();
-				prop.mProp = ZendeLix.DataManager.Instance.GetModel<ModelProp>(113, i + 1);
+				prop.mProp = ZendeLix.DataManager.Instance.GetModels<ModelProp>(113)[i];
 				props.mProps[i] = prop;
 			}
 		}

@@ -9,11 +9,11 @@ namespace Game.Tests
 {
 	public class ShopTests : IDisposable
 	{
-		static Game Hall(int gold = 0, int diamonds = 0)
+		static Game Hall(int gold = 0, int diamonds = 0, int silver = 0)
 		{
 			Game game = new Game(null, g =>
 			{
-				PlayerPrefs.SetString("JSMoney", "{\"gold\":" + gold + ",\"silver\":0}");
+				PlayerPrefs.SetString("JSMoney", "{\"gold\":" + gold + ",\"silver\":" + silver + "}");
 				PlayerPrefs.SetString("currency", "{\"diamond\":" + diamonds + "}");
 			});
 			game.ToHall();
@@ -36,6 +36,18 @@ namespace Game.Tests
 				game.Do("click PackageTab");
 				Assert.Equal("百枚金币", Label(game, "PackagePanel/20/Name"));
 				Assert.False(items.gameObject.activeSelf);
+			}
+		}
+
+		[Fact]
+		public void TheSilverBoughtGoldPackGivesItsHundredGoldAndTheHeaderShowsIt()
+		{
+			using (Game game = Hall(20, 0, 1300))
+			{
+				game.Do("click ShopButton", "wait 0.1", "click PackageTab", "click PackagePanel/20", "click BuyItemDialog/Buy");
+				Assert.Equal(300, PlayerPropMgr.Instance.Silver);
+				Assert.Equal(120, Gold);
+				Assert.Equal("120", Label(game, "Header/Gold"));
 			}
 		}
 
@@ -75,6 +87,8 @@ namespace Game.Tests
 				Assert.Contains("\"diamond\":1", PlayerPrefs.GetString("currency"));
 				Assert.Equal("1", Label(game, "Header/Diamond"));
 				Assert.True(game.Find<Transform>("Prop1/efc_18_ui_goumaidaoju(Clone)") != null);
+				Assert.Equal(1, PlayerPropMgr.Instance.GetPropTypeCount(PlayerPropMgr.EItemType.HAMMER, 1));
+				Assert.Equal("1", Label(game, "Props/Prop1/NumBg/Num"));
 
 				game.Do("click Props/Prop2", "wait 0.5", "click BuyProp/Buy");
 				Assert.True(game.Find<Transform>("Panels/DiamondDeficiency") != null);
