@@ -31,17 +31,7 @@ namespace Player
 				PropBag(dialog.gameObject);
 			});
 
-			Engine.RegisterPrefab("Prefabs/GameHall/PowerPanel", root =>
-			{
-				RestoreStrength power = root.AddComponent<RestoreStrength>();
-				for (int i = 0; i < 3; i++) power.Gold[i] = Child(root, "Gold" + i).AddComponent<UISprite>();
-				for (int i = 0; i < 6; i++) power.PropLabel[i] = Child(root, "Prop" + i).AddComponent<UILabel>();
-				Button(root, "CloseButton", power, "Close_Btn_Click");
-				Button(root, "Bottle1", power, "PropLittle");
-				Button(root, "Bottle5", power, "PropMiddle");
-				Button(root, "Bottle30", power, "PropLow");
-				power.BuyStrength = Button(root, "BuyStrength", power, "GoldBuyStrength").gameObject.AddComponent<UILabel>();
-			});
+			Engine.RegisterPrefab("Prefabs/GameHall/PowerPanel", PowerPanel);
 
 			Engine.RegisterPrefab("Prefabs/GameHall/LevelLock", root =>
 			{
@@ -131,11 +121,44 @@ namespace Player
 				hall.uiRoot = Child(cam, "Panels").transform;
 				fuzzy.obj = Child(hall.uiRoot.gameObject, "FuzzyBg");
 				fuzzy.obj.SetActive(false);
+				HeaderWindows(hall.uiRoot.gameObject, top);
 				RoleHallPanels(hall);
 				Shop(hall, top);
 				SignHall(ui, hall);
 				Teaching();
 			});
+		}
+
+		/// <summary>The power panel: bottles used from stock or bought with gold, refill with gold, close.</summary>
+		static void PowerPanel(GameObject root)
+		{
+			RestoreStrength power = root.AddComponent<RestoreStrength>();
+			for (int i = 0; i < 3; i++) power.Gold[i] = Child(root, "Gold" + i).AddComponent<UISprite>();
+			for (int i = 0; i < 6; i++) power.PropLabel[i] = Child(root, "Prop" + i).AddComponent<UILabel>();
+			Button(root, "CloseButton", power, "Close_Btn_Click");
+			Button(root, "Bottle1", power, "PropLittle");
+			Button(root, "Bottle5", power, "PropMiddle");
+			Button(root, "Bottle30", power, "PropLow");
+			power.BuyStrength = Button(root, "BuyStrength", power, "GoldBuyStrength").gameObject.AddComponent<UILabel>();
+		}
+
+		/// <summary>The header's power and diamond buttons and their windows over the dark background: the power panel
+		/// (its close hides the background with it) and the recharge panel (its close turns the background off).</summary>
+		static void HeaderWindows(GameObject panels, UIGameHallInterface top)
+		{
+			top.strengthIcon.AddComponent<UIButton>().onClick.Add(new EventDelegate(top, "ClickPowerBtn"));
+			top.diamondIcon.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(top, "ClickDiamondBtn"));
+			GameObject power = Child(panels, "PowerWindow");
+			top.BuyPhysicalStrengthWindow = power.AddComponent<UIPanel>();
+			PowerPanel(power);
+			top.BG_DarkWindow = Child(power, "DarkBG").AddComponent<UIPanel>();
+			power.SetActive(false);
+			GameObject window = Child(panels, "RechargeWindow");
+			top.RechargeWindow = window.AddComponent<UIPanel>();
+			Recharge recharge = RechargePanel(window);
+			recharge.BG = top.BG_DarkWindow;
+			Button(window, "CloseButton", recharge, "Close_Btn_Click");
+			window.SetActive(false);
 		}
 	}
 }

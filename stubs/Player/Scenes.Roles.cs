@@ -48,12 +48,8 @@ namespace Player
 		/// <summary>The level dialog's role part: the chosen role with its suits, left/right to switch roles.</summary>
 		static void RolePanel(GameObject dialog)
 		{
-			GameObject panel = Child(dialog, "Role");
-			RoleSuitCtrl ctrl = panel.AddComponent<RoleSuitCtrl>();
-			panel.AddComponent<UIScrollView>();
-			ctrl.Stype = RoleSuitCtrl.SuitType.startGame;
-			ctrl.GridObj = Child(panel, "RoleGrid");
-			ctrl.GridObj.AddComponent<UIGrid>();
+			RoleSuitCtrl ctrl = RoleSuits(dialog, "Role", RoleSuitCtrl.SuitType.startGame);
+			GameObject panel = ctrl.gameObject;
 			Button(panel, "RoleLeft", ctrl, "SeleL");
 			Button(panel, "RoleRight", ctrl, "SeleR");
 			Button(panel, "SuitInfoButton", ctrl, "OpenStartSuitInfo");
@@ -61,6 +57,18 @@ namespace Player
 			StartSuitInfo info = ctrl.StartSuitInfoObj.AddComponent<StartSuitInfo>();
 			Button(info.gameObject, "CloseButton", info, "Close");
 			ctrl.StartSuitInfoObj.SetActive(false);
+		}
+
+		/// <summary>A scrolled grid of roles with their suits: the chosen role (level dialog) or every role (shop).</summary>
+		static RoleSuitCtrl RoleSuits(GameObject parent, string name, RoleSuitCtrl.SuitType type)
+		{
+			GameObject panel = Child(parent, name);
+			RoleSuitCtrl ctrl = panel.AddComponent<RoleSuitCtrl>();
+			panel.AddComponent<UIScrollView>();
+			ctrl.Stype = type;
+			ctrl.GridObj = Child(panel, "RoleGrid");
+			ctrl.GridObj.AddComponent<UIGrid>();
+			return ctrl;
 		}
 
 		/// <summary>The hall's buy-suit window (hidden) and the buy result panel.</summary>

@@ -1,6 +1,6 @@
 // The shop's objects and prefabs: the shop window with its tabs, item entries and buy dialog, the
-// buy-gold panel (real-money gold packs), the "not enough gold" tip, the prop backpack of the level
-// dialog with its diamond purchase window, and BuyCtrl (the billing's answer target) with its handlers.
+// buy-gold panel (real-money gold packs), the prop backpack of the level dialog with its diamond
+// purchase window, and BuyCtrl (the billing's answer target) with its handlers.
 using UnityEngine;
 
 namespace Player
@@ -14,19 +14,7 @@ namespace Player
 			Engine.RegisterPrefab("Prefabs/GameHall/BuyGold", root =>
 			{
 				BuyGoldPanelManager panel = root.AddComponent<BuyGoldPanelManager>();
-				Recharge recharge = root.AddComponent<Recharge>();
-				root.AddComponent<TweenPosTool>();
-				BuyGameGoldRMB pay = root.AddComponent<BuyGameGoldRMB>();
-				recharge.ShopItems = new RechargeItem[3];
-				for (int i = 0; i < 3; i++)
-				{
-					RechargeItem item = Child(root, "Pack" + (i + 1)).AddComponent<RechargeItem>();
-					item.icon = item.gameObject.AddComponent<UISprite>();
-					item.goldLabel = Child(item.gameObject, "Gold").AddComponent<UILabel>();
-					item.priceLabel = Child(item.gameObject, "Price").AddComponent<UILabel>();
-					recharge.ShopItems[i] = item;
-					item.gameObject.AddComponent<BuyGoldItem>().ID = i + 1; // the pack's gold (table 123); its click pays through RechargeItem, not BuyItem
-				}
+				BuyGameGoldRMB pay = RechargePanel(root).GetComponent<BuyGameGoldRMB>();
 				panel.realPay = Child(root, "BuySuccessPy");
 				panel.realPay.AddComponent<UILabel>().text = "购买成功";
 				panel.realPay.AddComponent<CloseShopPhysical>().buy = root;
@@ -34,14 +22,25 @@ namespace Player
 				pay.buySuccessUI = panel.realPay;
 				Button(root, "CloseButton", panel, "ClosePanel");
 			});
+		}
 
-			Engine.RegisterPrefab("Prefabs/GameHall/LackGold", root =>
+		/// <summary>The recharge panel: the real-money gold packs (table 166), each click paid through billing.</summary>
+		static Recharge RechargePanel(GameObject root)
+		{
+			Recharge recharge = root.AddComponent<Recharge>();
+			root.AddComponent<TweenPosTool>();
+			root.AddComponent<BuyGameGoldRMB>();
+			recharge.ShopItems = new RechargeItem[3];
+			for (int i = 0; i < 3; i++)
 			{
-				root.AddComponent<UIPanel>();
-				Child(root, "Tip").AddComponent<UILabel>().text = "金币不足";
-				Child(root, "GoBuyGold").AddComponent<SignGameButton>().btnTag = "GoBuyGold";
-				Child(root, "Close").AddComponent<SignGameButton>().btnTag = "NextSay";
-			});
+				RechargeItem item = Child(root, "Pack" + (i + 1)).AddComponent<RechargeItem>();
+				item.icon = item.gameObject.AddComponent<UISprite>();
+				item.goldLabel = Child(item.gameObject, "Gold").AddComponent<UILabel>();
+				item.priceLabel = Child(item.gameObject, "Price").AddComponent<UILabel>();
+				recharge.ShopItems[i] = item;
+				item.gameObject.AddComponent<BuyGoldItem>().ID = i + 1; // the pack's gold (table 123); its click pays through RechargeItem, not BuyItem
+			}
+			return recharge;
 		}
 
 		/// <summary>A shop item's name, icon, price and count (an entry of the tabs, or the buy dialog's item).</summary>
@@ -55,7 +54,7 @@ namespace Player
 			return item;
 		}
 
-		/// <summary>The hall's shop: the header's shop button, the shop window, the prop purchase windows, the purchase result, BuyCtrl.</summary>
+		/// <summary>The hall's shop: the header's shop button, the shop window, the prop purchase windows, BuyCtrl.</summary>
 		static void Shop(GameHallSceneCtrl hall, UIGameHallInterface top)
 		{
 			Child(top.gameObject, "ShopButton").AddComponent<ShopButton>();
@@ -78,11 +77,6 @@ namespace Player
 			top.DiamondDeficiency.AddComponent<UILabel>().text = "钻石不足";
 			top.DiamondDeficiency.AddComponent<CloseShopPhysical>().buy = window;
 			top.DiamondDeficiency.SetActive(false);
-			BuyResultCtrl result = Child(panels, "BuyResult").AddComponent<BuyResultCtrl>();
-			result.SuccessObj = Child(result.gameObject, "Success");
-			result.FailObj = Child(result.gameObject, "Fail");
-			result.SuccessObj.SetActive(false);
-			result.FailObj.SetActive(false);
 		}
 
 		/// <summary>The billing SDKs' answer target with the real-money handlers (hall and game scene).</summary>
@@ -106,6 +100,7 @@ namespace Player
 			shop.itemPanel.AddComponent<UIGrid>();
 			shop.packagePanel = Child(go, "PackagePanel");
 			shop.packagePanel.AddComponent<UIGrid>();
+			shop.suitPanel = RoleSuits(go, "SuitPanel", RoleSuitCtrl.SuitType.shop).gameObject;
 
 			GameObject dialog = Child(go, "BuyItemDialog");
 			BuyItemManager buy = dialog.AddComponent<BuyItemManager>();

@@ -84,6 +84,26 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheHeadersPowerAndDiamondOpenTheirPanelsOverTheDarkBackgroundAndCloseBack()
+		{
+			using (Game game = Hall(g => SetPower(17)))
+			{
+				game.Do("click Header/Power", "wait 0.1");
+				Assert.Equal("17/30", game.Find<UILabel>("PowerWindow/StrengthValue").text);
+				Assert.NotNull(GameObject.Find("PowerWindow/DarkBG"));
+				game.Do("click PowerWindow/CloseButton", "click Header/Diamond", "wait 0.1");
+				Assert.Null(GameObject.Find("PowerWindow"));
+				Assert.Equal("60", game.Find<UILabel>("RechargeWindow/Pack1/Gold").text);
+				game.Do("click RechargeWindow/Pack1", "wait 0.2");
+				Assert.Contains("BillingResult=3000000101|2", game.Log.ToString());
+				Assert.Equal(0, PlayerPropMgr.Instance.Gold);
+				game.Do("click RechargeWindow/CloseButton", "wait 1");
+				Assert.Null(GameObject.Find("RechargeWindow"));
+				Assert.False(UIGameHallInterface.instance.BG_DarkWindow.gameObject.activeSelf);
+			}
+		}
+
+		[Fact]
 		public void AClosedLevelOpensNothing()
 		{
 			using (Game game = Hall())

@@ -48,7 +48,7 @@ namespace Game.Tests
 				game.Do("click BuySuitUI/BuyObj", "wait 0.1");
 				Assert.Equal(45, PlayerPropMgr.Instance.Gold);
 				Assert.Equal("已拥有", State(game, 2));
-				Assert.NotNull(GameObject.Find("BuyResult/Success"));
+				Assert.Equal("购买成功", game.Find<UILabel>("BuyResult/Success").text);
 				game.Do("click Suit3/suitItemBtn0(Clone)", "wait 0.1", "click BuySuitUI/BuyObj", "wait 0.1");
 				Assert.NotNull(GameObject.Find("BuyResult/Fail"));
 				Assert.Equal(6, PlayerPropMgr.Instance.Silver);

@@ -52,6 +52,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheSuitTabListsEveryRoleWithItsSuitsBuyState()
+		{
+			using (Game game = Hall())
+			{
+				game.Do("click ShopButton", "wait 0.1", "click SuitTab", "wait 0.1");
+				RoleItem[] roles = game.Find<Transform>("ShopList/SuitPanel/RoleGrid").GetComponentsInChildren<RoleItem>();
+				Assert.Equal(new[] { "小厨师", "小女仆" }, roles.Select(r => r.NameLbl.text));
+				Assert.Equal(new[] { "已拥有", "购买", "购买", "已拥有", "非卖品" }, roles.SelectMany(r => r.GetComponentsInChildren<SuitItem>()).Select(s => s.GetComponentInChildren<UILabel>().text));
+			}
+		}
+
+		[Fact]
 		public void BuyingWithGoldTakesPriceTimesCountAndFillsThePackageOrShowsNotEnough()
 		{
 			using (Game game = Hall(100))
