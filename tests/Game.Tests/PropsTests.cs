@@ -126,15 +126,16 @@ namespace Game.Tests
 		{
 			using (Level l = new Level(4, () => { for (int i = 1; i <= 3; i++) PlayerInfo.GetInstence().GetPlayerLevelInfo(i).PlayLevelStatus = (int)eLevelStatus.cleared; }))
 			{
-				l.Set("4,3=4 4,4=4 5,5=4 0,3=1 0,5=1 1,4=1");
-				l.Drag(5, 5, -1, 0);
+				// level 4's own board: each guided swap makes three
+				l.Drag(5, 4, 0, 1);
 				Assert.Equal(25, l.Steps);
 				l.Drag(1, 4, -1, 0);
 				Assert.Equal(24, l.Steps);
+				Assert.Equal(3, l.Goal(eLevelWinCondition.collect_c1));
 				Assert.Equal(new[] { new Vector2(4, 4), new Vector2(4, 5) }, GuideManager.Instance.OperableCells);
-				l.Set("3,5=1 2,5=1 4,4=1");
 				l.Drag(4, 4, 0, 1);
 				Assert.Equal(23, l.Steps);
+				Assert.Equal(3, l.Goal(eLevelWinCondition.collect_c2));
 				Assert.Null(GuideManager.Instance.OperableCells);
 				l.Set("4,3=4 4,4=4 5,5=4");
 				l.Drag(5, 5, -1, 0);
