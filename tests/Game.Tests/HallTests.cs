@@ -35,6 +35,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ASaveWithSixteenLevelsClearedOpensTheHallWithTheHeadOnLevelSixteen()
+		{
+			using (Game game = Hall(g => { for (int i = 1; i <= 16; i++) PlayerInfo.GetInstence().SetLevelStatus(i, eLevelStatus.cleared); PlayerInfo.GetInstence().SetCurLevel(16); PlayerInfo.GetInstence().SavePlayerJason(); }))
+			{
+				Assert.Equal(16, MainPaperController.instance.AllLevels.Length);
+				Assert.Equal("dt_guanka_kai", Icon(game, 16));
+				Assert.Equal(MainPaperController.instance.GetOneLevelDetial(16).mPlayerMovepos, MainPaperController.instance.PlayerHeadObj.transform.localPosition);
+			}
+		}
+
+		[Fact]
 		public void LevelOneDialogShowsItsGoalAndStartSpendsFivePowerForTheGame()
 		{
 			using (Game game = Hall())
@@ -116,7 +127,7 @@ namespace Game.Tests
 				Transform cam = Camera.main.transform;
 				Assert.Equal(-440f, cam.position.y, 1);
 				game.Do("drag MapDrag 0 -3000", "wait 1");
-				Assert.Equal(584f - 200f, cam.position.y, 1);
+				Assert.Equal(MainPaperController.instance.AllLevels[15].mLevelUIpos.y - 200f, cam.position.y, 1);
 				game.Do("drag MapDrag 0 5000", "wait 0.1");
 				Assert.InRange(cam.position.y, -750f, -600f);
 				game.Do("wait 1");
