@@ -34,7 +34,6 @@ public class LevelDetail
 	{
 		LevelID = model.LevelID;
 		UnLockStar = model.LevenOpenCondition;
-		mIsSpecialContition = UnLockStar > 0;
 		mPlayerMovepos = new Vector3(jlevel.jPlayerPosx, jlevel.jPlayerPosy, 0);
 		mLevelUIpos = new Vector3(jlevel.jIconPosx, jlevel.jIconPosy, 0);
 		mCureLevelInfo = new LevelInfo(model);

@@ -531,9 +531,9 @@ public class PlayerInfo
     // be called when finish current level
     void MoveToNextLevel()
     {
-        if (ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelLevelInfo>((int)tableID.TAB_LEVEL, CurLevelInfo.LevelID).LevenOpenCondition > 0) // 关卡表的开启条件（即 LevelDetail.mIsSpecialContition）
+        if (MainPaperController.instance != null && MainPaperController.instance.GetCurLevelDetial().mIsSpecialContition) // 游戏场景里没有地图；星星锁不是特殊关（下一关开启时按 UnLockStar 处理）
         {
-            Debug.Log("level" + CurLevelInfo.LevelID + "have special");
+            Debug.Log("level" + MainPaperController.instance.GetCurLevelDetial().LevelID + "have special");
             info.MoveToNextStatus = (int)MoveLevelStatus.wait_specialevel_complete_to_nextlevel;
         }
         else

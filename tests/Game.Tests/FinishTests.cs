@@ -132,17 +132,36 @@ namespace Game.Tests
 			using (Game game = new Game().ToHall())
 			{
 				PlayerInfo p = PlayerInfo.GetInstence();
-				for (int i = 1; i <= 3; i++) p.SetLevelStatus(i, eLevelStatus.cleared);
-				p.SetCurLevel(3);
+				for (int i = 1; i <= 6; i++) p.SetLevelStatus(i, eLevelStatus.cleared);
+				p.SetCurLevel(6);
 				p.info.MoveToNextStatus = (int)MoveLevelStatus.complete1_to_nextlevel;
 				p.SavePlayerJason();
 				ScreenManager.Instance.ChangeScreen(null, "GAMEHALL", "LOADING");
 				game.Until(() => game.Scene == "GameHall", 15);
 				game.Do("wait 3");
-				Assert.Equal((int)eLevelStatus.opening_unlocking, PlayerInfo.GetInstence().GetPlayerLevelInfo(4).PlayLevelStatus);
-				Assert.Equal(4, PlayerInfo.GetInstence().info.CurentLevel);
+				Assert.Equal((int)eLevelStatus.opening_unlocking, PlayerInfo.GetInstence().GetPlayerLevelInfo(7).PlayLevelStatus);
+				Assert.Equal(7, PlayerInfo.GetInstence().info.CurentLevel);
 				Assert.Equal((int)MoveLevelStatus.none, PlayerInfo.GetInstence().info.MoveToNextStatus);
 				Assert.NotNull(GameObject.Find("LevelLock(Clone)"));
+			}
+		}
+
+		[Fact]
+		public void AWonStarLockedLevelOpensTheNextLevelBackInTheHall()
+		{
+			using (Level l = new Level(7, () => { for (int i = 1; i <= 6; i++) PlayerInfo.GetInstence().SetLevelStatus(i, eLevelStatus.cleared); PlayerInfo.GetInstence().SetLevelStatus(7, eLevelStatus.opening); }))
+			{
+				l.Main.curLevelinfo.m_lWinconditions[eLevelWinCondition.collect_c2].mCurVelue = 30;
+				l.Main.curLevelinfo.m_CountScore = 2000;
+				l.Main.curLevelinfo.m_countLevelLosevalue = 1;
+				l.Set("0,0=4 0,1=4 1,2=4");
+				l.Game.Do("drag MainGame/Root/1_2 0 -40");
+				l.Game.Until(() => l.Match.mGameStatus == eGameStatus.wined, 30);
+				l.Game.Do("wait 3", "click Succeed_Panel/Dialog/Next");
+				l.Game.Until(() => l.Game.Scene == "GameHall", 15);
+				l.Game.Do("wait 3");
+				Assert.Equal((int)eLevelStatus.opening, PlayerInfo.GetInstence().GetPlayerLevelInfo(8).PlayLevelStatus);
+				Assert.Equal(8, PlayerInfo.GetInstence().info.CurentLevel);
 			}
 		}
 

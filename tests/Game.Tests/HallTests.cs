@@ -111,10 +111,10 @@ namespace Game.Tests
 		{
 			using (Game game = Hall())
 			{
-				PlayerInfo.GetInstence().SetLevelStatus(4, eLevelStatus.opening_unlocking);
-				game.Do("click Levels/4");
-				Assert.Equal(6, PlayerPrefs.GetInt("LevenOpenCondition"));
-				Assert.Equal("0 / 6", game.Find<UILabel>("LevelLock(Clone)/uiLabel").text);
+				PlayerInfo.GetInstence().SetLevelStatus(7, eLevelStatus.opening_unlocking);
+				game.Do("click Levels/7");
+				Assert.Equal(18, PlayerPrefs.GetInt("LevenOpenCondition"));
+				Assert.Equal("0 / 18", game.Find<UILabel>("LevelLock(Clone)/uiLabel").text);
 				Assert.Null(GameObject.Find("Panel-levelReadyDialog(Clone)"));
 			}
 		}

@@ -88,23 +88,23 @@ namespace Game.Tests
 			string saved = Path.GetTempFileName();
 			using (Game game = Hall())
 			{
-				for (int i = 1; i <= 3; i++) PlayerInfo.GetInstence().SetLevelStatus(i, eLevelStatus.cleared);
-				PlayerInfo.GetInstence().GetPlayerLevelInfo(1).StarNumbers = 3;
-				PlayerInfo.GetInstence().SetLevelStatus(4, eLevelStatus.opening_unlocking);
-				game.Do("click Levels/4", "wait 0.1");
-				Assert.Equal("3 / 6", game.Find<UILabel>("LevelLock(Clone)/uiLabel").text);
+				for (int i = 1; i <= 6; i++) PlayerInfo.GetInstence().SetLevelStatus(i, eLevelStatus.cleared);
+				for (int i = 1; i <= 3; i++) PlayerInfo.GetInstence().GetPlayerLevelInfo(i).StarNumbers = 3;
+				PlayerInfo.GetInstence().SetLevelStatus(7, eLevelStatus.opening_unlocking);
+				game.Do("click Levels/7", "wait 0.1");
+				Assert.Equal("9 / 18", game.Find<UILabel>("LevelLock(Clone)/uiLabel").text);
 				Assert.Equal(0.5f, game.Find<UISlider>("LevelLock(Clone)/uiSlider").value);
 				game.Do("click LevelLock(Clone)/BuyBtn", "wait 0.5");
 				Assert.Contains("支付 解锁 失败！", game.Log.ToString());
-				Assert.Equal((int)eLevelStatus.opening_unlocking, PlayerInfo.GetInstence().GetPlayerLevelInfo(4).PlayLevelStatus);
-				PlayerInfo.GetInstence().GetPlayerLevelInfo(2).StarNumbers = 3;
+				Assert.Equal((int)eLevelStatus.opening_unlocking, PlayerInfo.GetInstence().GetPlayerLevelInfo(7).PlayLevelStatus);
+				for (int i = 4; i <= 6; i++) PlayerInfo.GetInstence().GetPlayerLevelInfo(i).StarNumbers = 3;
 				PlayerInfo.GetInstence().SavePlayerJason();
 				File.Copy(Path.Combine(game.DataPath, "PlayerPrefs.json"), saved, true);
 			}
 			using (Game game = Hall(g => File.Copy(saved, Path.Combine(g.DataPath, "PlayerPrefs.json"))))
 			{
-				Assert.Equal((int)eLevelStatus.opening, PlayerInfo.GetInstence().GetPlayerLevelInfo(4).PlayLevelStatus);
-				game.Do("click Levels/4", "wait 0.1");
+				Assert.Equal((int)eLevelStatus.opening, PlayerInfo.GetInstence().GetPlayerLevelInfo(7).PlayLevelStatus);
+				game.Do("click Levels/7", "wait 0.1");
 				Assert.NotNull(GameObject.Find("Panel-levelReadyDialog(Clone)"));
 			}
 		}
@@ -117,12 +117,12 @@ namespace Game.Tests
 			{
 				using (Game game = Hall())
 				{
-					PlayerInfo.GetInstence().SetLevelStatus(4, eLevelStatus.opening_unlocking);
-					game.Find<LevelPointController>("Levels/4").UpdataSpecialUI();
-					Assert.True(game.Find<LevelPointController>("Levels/4").m_gLock.activeSelf);
-					game.Do("click Levels/4", "click LevelLock(Clone)/BuyBtn", "wait 0.5");
-					Assert.Equal((int)eLevelStatus.opening, PlayerInfo.GetInstence().GetPlayerLevelInfo(4).PlayLevelStatus);
-					Assert.False(game.Find<LevelPointController>("Levels/4").m_gLock.activeSelf);
+					PlayerInfo.GetInstence().SetLevelStatus(7, eLevelStatus.opening_unlocking);
+					game.Find<LevelPointController>("Levels/7").UpdataSpecialUI();
+					Assert.True(game.Find<LevelPointController>("Levels/7").m_gLock.activeSelf);
+					game.Do("click Levels/7", "click LevelLock(Clone)/BuyBtn", "wait 0.5");
+					Assert.Equal((int)eLevelStatus.opening, PlayerInfo.GetInstence().GetPlayerLevelInfo(7).PlayLevelStatus);
+					Assert.False(game.Find<LevelPointController>("Levels/7").m_gLock.activeSelf);
 				}
 			}
 			finally { CmBillingAndroid.Status = "2"; }
