@@ -35,6 +35,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ASaveWithSixteenLevelsClearedOpensTheHallWithTheHeadOnLevelSixteen()
+		{
+			using (Game game = Hall(g => { for (int i = 1; i <= 16; i++) PlayerInfo.GetInstence().SetLevelStatus(i, eLevelStatus.cleared); PlayerInfo.GetInstence().SetCurLevel(16); PlayerInfo.GetInstence().SavePlayerJason(); }))
+			{
+				Assert.Equal(16, MainPaperController.instance.AllLevels.Length);
+				Assert.Equal("dt_guanka_kai", Icon(game, 16));
+				Assert.Equal(MainPaperController.instance.GetOneLevelDetial(16).mPlayerMovepos, MainPaperController.instance.PlayerHeadObj.transform.localPosition);
+			}
+		}
+
+		[Fact]
 		public void LevelOneDialogShowsItsGoalAndStartSpendsFivePowerForTheGameWithItsBoardAndMusic()
 		{
 			using (Game game = Hall())
@@ -121,10 +132,10 @@ namespace Game.Tests
 		{
 			using (Game game = Hall())
 			{
-				PlayerInfo.GetInstence().SetLevelStatus(4, eLevelStatus.opening_unlocking);
-				game.Do("click Levels/4");
-				Assert.Equal(6, PlayerPrefs.GetInt("LevenOpenCondition"));
-				Assert.Equal("0 / 6", game.Find<UILabel>("LevelLock(Clone)/uiLabel").text);
+				PlayerInfo.GetInstence().SetLevelStatus(7, eLevelStatus.opening_unlocking);
+				game.Do("click Levels/7");
+				Assert.Equal(18, PlayerPrefs.GetInt("LevenOpenCondition"));
+				Assert.Equal("0 / 18", game.Find<UILabel>("LevelLock(Clone)/uiLabel").text);
 				Assert.Null(GameObject.Find("Panel-levelReadyDialog(Clone)"));
 			}
 		}
@@ -137,7 +148,7 @@ namespace Game.Tests
 				Transform cam = Camera.main.transform;
 				Assert.Equal(-440f, cam.position.y, 1);
 				game.Do("drag MapDrag 0 -3000", "wait 1");
-				Assert.Equal(584f - 200f, cam.position.y, 1);
+				Assert.Equal(MainPaperController.instance.AllLevels[15].mLevelUIpos.y - 200f, cam.position.y, 1);
 				game.Do("drag MapDrag 0 5000", "wait 0.1");
 				Assert.InRange(cam.position.y, -750f, -600f);
 				game.Do("wait 1");
