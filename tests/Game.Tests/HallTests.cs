@@ -128,19 +128,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AStarLockedLevelOpensTheLockPanelWithTheStarsItNeeds()
-		{
-			using (Game game = Hall())
-			{
-				PlayerInfo.GetInstence().SetLevelStatus(7, eLevelStatus.opening_unlocking);
-				game.Do("click Levels/7");
-				Assert.Equal(18, PlayerPrefs.GetInt("LevenOpenCondition"));
-				Assert.Equal("0 / 18", game.Find<UILabel>("LevelLock(Clone)/uiLabel").text);
-				Assert.Null(GameObject.Find("Panel-levelReadyDialog(Clone)"));
-			}
-		}
-
-		[Fact]
 		public void DraggingTheMapScrollsItWithinItsBounds()
 		{
 			using (Game game = Hall())

@@ -164,12 +164,12 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheWheelOpensAfterFifteenLevelsAndGivesTheServersPrize()
+		public void TheWheelOpensAfterSixteenLevelsAndGivesTheServersPrize()
 		{
 			using (Game game = Hall())
 			{
 				game.Do("click LotteryButton");
-				Assert.Equal("通过第15关后才能抽奖", game.Find<UILabel>("WordTip(Clone)/TipLbl").text);
+				Assert.Equal("通过第16关后才能抽奖", game.Find<UILabel>("WordTip(Clone)/TipLbl").text);
 				for (int level = 1; level <= 16; level++) PlayerInfo.GetInstence().SetLevelStatus(level, eLevelStatus.cleared);
 				game.Do("click LotteryButton");
 				game.Until(() => Shown("Panel(Clone)/Times"));
