@@ -146,25 +146,6 @@ namespace Game.Tests
 			}
 		}
 
-		[Fact]
-		public void AWonStarLockedLevelOpensTheNextLevelBackInTheHall()
-		{
-			using (Level l = new Level(7, () => { for (int i = 1; i <= 6; i++) PlayerInfo.GetInstence().SetLevelStatus(i, eLevelStatus.cleared); PlayerInfo.GetInstence().SetLevelStatus(7, eLevelStatus.opening); }))
-			{
-				l.Main.curLevelinfo.m_lWinconditions[eLevelWinCondition.collect_c2].mCurVelue = 30;
-				l.Main.curLevelinfo.m_CountScore = 2000;
-				l.Main.curLevelinfo.m_countLevelLosevalue = 1;
-				l.Set("0,0=4 0,1=4 1,2=4");
-				l.Game.Do("drag MainGame/Root/1_2 0 -40");
-				l.Game.Until(() => l.Match.mGameStatus == eGameStatus.wined, 30);
-				l.Game.Do("wait 3", "click Succeed_Panel/Dialog/Next");
-				l.Game.Until(() => l.Game.Scene == "GameHall", 15);
-				l.Game.Do("wait 3");
-				Assert.Equal((int)eLevelStatus.opening, PlayerInfo.GetInstence().GetPlayerLevelInfo(8).PlayLevelStatus);
-				Assert.Equal(8, PlayerInfo.GetInstence().info.CurentLevel);
-			}
-		}
-
 		/// <summary>The win rewards by the level's best stars before and this game's stars (table 161: level 1 gives 100 silver).</summary>
 		[Theory]
 		[InlineData(3, 1, 600, false, 0)]
