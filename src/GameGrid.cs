@@ -121,9 +121,20 @@ public class GameGrid : MonoBehaviour
 			m_fFreezeTime -= Time.deltaTime;
 			if (m_fFreezeTime <= 0)
 			{
-				SetGridStatus(eGameGridStatus.ready);
+				//冻结结束时下方是空格子：棋子像落地的棋子一样继续掉落
+				SetGridStatus(mItem != null && EmptyBelow() ? eGameGridStatus.waiting : eGameGridStatus.ready);
 			}
 		}
+	}
+
+	bool EmptyBelow()
+	{
+		if (mPosx == 0)
+		{
+			return false;
+		}
+		GameGrid below = MainGameManager.instance.MatchManager.m_aGrids[mPosx - 1][mPosy];
+		return below.CanSetItem() && below.mItem == null;
 	}
 
 	/// <summary>

@@ -125,6 +125,24 @@ namespace Game.Tests
 			}
 		}
 
+		[Fact]
+		public void PiecesOverCellsEmptiedBelowThemFallIntoThemOnceTheirFreezeEnds()
+		{
+			using (Level l = new Level(1))
+			{
+				l.Set("0,2=1 1,2=1 3,2=1 2,3=1");
+				l.Drag(2, 3, 0, -1);
+				GameItem striped = l.Match.m_aGrids.SelectMany(r => r).Select(g => g.mItem).Single(gi => gi.mItemStatus == eItemStatus.HorizontalClear);
+				Assert.Equal(0, striped.mGrid.mPosx);
+				Assert.All(l.Match.m_aGrids.SelectMany(r => r), g => Assert.NotNull(g.mItem));
+				// a five swapped with c1: the striped piece clears row 0 while the pieces over it are still frozen
+				l.Set("4,4=1F 4,5=1");
+				l.Drag(4, 4, 0, 1);
+				Assert.True(striped == null);
+				Assert.All(l.Match.m_aGrids.SelectMany(r => r), g => Assert.NotNull(g.mItem));
+			}
+		}
+
 		[Theory]
 		[InlineData("0,0=1 0,1=1 0,2=1", 0, 1, eItemStatus.Normal, 3)]
 		[InlineData("0,0=1 0,1=1 0,2=1 0,3=1", 0, 1, eItemStatus.HorizontalClear, 4)]
