@@ -261,7 +261,7 @@ public class DynamicNetManager : MonoBehaviour
         string md5 = ZendeLix.Singleton<FileHelper>.Instance.GetMD5(www.bytes);
         if (md5 != gu.fileMD5 || !string.IsNullOrEmpty(www.error))
         {
-            DownloadList.Add(gu);
+            StartCoroutine(Download(gu));
             TimeoutCount--;
             yield break;
         }
@@ -269,7 +269,7 @@ public class DynamicNetManager : MonoBehaviour
         string fileName = DownloadPath + gu.fileUrl.Substring(gu.fileUrl.IndexOf("res/") + 4);
         if (!IsInsideFolder(DownloadPath, fileName))
         {
-            DownloadList.Add(gu);
+            StartCoroutine(Download(gu));
             TimeoutCount--;
             yield break;
         }

@@ -30,6 +30,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AnUpdateFileGoneAfterTheCheckIsTriedAgainThenTheFailureRuns()
+		{
+			string files = Path.Combine(Path.GetTempPath(), "match3-files-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(files);
+			File.WriteAllText(Path.Combine(files, "level9.txt"), "new board");
+			using (Server s = Game.Serve("1.0.2.0", files))
+			using (Game game = new Game())
+			{
+				game.Until(() => game.Log.ToString().Contains("hall screen start"));
+				System.Threading.Thread.Sleep(1000); // the server answers the check, listing the file
+				Directory.Delete(files, true);
+				game.Until(() => game.Log.ToString().Contains("download update failed"));
+				Assert.False(PlayerPrefs.HasKey("VERSION"));
+			}
+		}
+
+		[Fact]
 		public void TheSameVersionDownloadsNothing()
 		{
 			using (Server s = Game.Serve("1.0.0.0", Path.GetTempPath()))
