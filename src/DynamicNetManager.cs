@@ -218,7 +218,8 @@ public class DynamicNetManager : MonoBehaviour
 
         OnDownloadFailedCallback downloadFail = delegate
         {
-            DownloadList.Clear();
+            if (DownloadList != null)
+                DownloadList.Clear();
             StopAllCoroutines();
         };
 
