@@ -58,10 +58,10 @@ public class BaseJsonObject {
                                 fi.SetValue(this, (int)jd[fi.Name]);
                                 break;
                             case "Single":
-                                fi.SetValue(this, (float)(double)jd[fi.Name]);
+                                fi.SetValue(this, (float)(jd[fi.Name].IsInt ? (int)jd[fi.Name] : (double)jd[fi.Name]));
                                 break;
                             case "Double":
-                                fi.SetValue(this, (double)jd[fi.Name]);
+                                fi.SetValue(this, jd[fi.Name].IsInt ? (int)jd[fi.Name] : (double)jd[fi.Name]);
                                 break;
                             case "Boolean":
                                 fi.SetValue(this, (((int)jd[fi.Name]) == 1));
@@ -133,7 +133,7 @@ public class BaseJsonObject {
         float[] array = new float[jd.Count];
         for (int i = 0; i < array.Length; i++)
         {
-            array[i] = (float)(double)jd[i];
+            array[i] = (float)(jd[i].IsInt ? (int)jd[i] : (double)jd[i]);
         }
 		fi.SetValue (this ,array );
     }
@@ -144,7 +144,7 @@ public class BaseJsonObject {
         double[] array = new double[jd.Count];
         for (int i = 0; i < array.Length; i++)
         {
-            array[i] = (double)jd[i];
+            array[i] = jd[i].IsInt ? (int)jd[i] : (double)jd[i];
         }
 		fi.SetValue (this ,array );
 	}

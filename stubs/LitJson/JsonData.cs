@@ -38,6 +38,7 @@ namespace LitJson
 		}
 
 		public bool IsArray { get { return type == JsonType.Array; } }
+		public bool IsInt { get { return type == JsonType.Int; } }
 
 		public int Count
 		{
@@ -95,10 +96,9 @@ namespace LitJson
 			if (d.type != JsonType.Long && d.type != JsonType.Int) throw new InvalidCastException("Instance of JsonData doesn't hold a long");
 			return Convert.ToInt64(d.value);
 		}
-		/// <summary>A double; a whole number reads as one too.</summary>
 		public static explicit operator double(JsonData d)
 		{
-			if (d.type != JsonType.Double && d.type != JsonType.Int && d.type != JsonType.Long) throw new InvalidCastException("Instance of JsonData doesn't hold a double");
+			if (d.type != JsonType.Double) throw new InvalidCastException("Instance of JsonData doesn't hold a double");
 			return Convert.ToDouble(d.value, CultureInfo.InvariantCulture);
 		}
 		public static explicit operator string(JsonData d)
