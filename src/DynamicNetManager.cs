@@ -196,6 +196,8 @@ public class DynamicNetManager : MonoBehaviour
                 result = i;
                 break;
             }
+            else if (x < y)
+                break;
         }
         CheckVersion(result);
     }
@@ -262,6 +264,7 @@ public class DynamicNetManager : MonoBehaviour
         string md5 = ZendeLix.Singleton<FileHelper>.Instance.GetMD5(www.bytes);
         if (md5 != gu.fileMD5 || !string.IsNullOrEmpty(www.error))
         {
+            www.Dispose();
             StartCoroutine(Download(gu));
             TimeoutCount--;
             yield break;
@@ -270,12 +273,14 @@ public class DynamicNetManager : MonoBehaviour
         string fileName = DownloadPath + gu.fileUrl.Substring(gu.fileUrl.IndexOf("res/") + 4);
         if (!IsInsideFolder(DownloadPath, fileName))
         {
+            www.Dispose();
             StartCoroutine(Download(gu));
             TimeoutCount--;
             yield break;
         }
         ZendeLix.Singleton<FileHelper>.Instance.CreateFloder(fileName, 0, fileName.LastIndexOf("/"));
         ZendeLix.Singleton<FileHelper>.Instance.CreateFile(fileName, www.bytes);
+        www.Dispose();
         SaveLoadResource(ServerResp.versionNo, fileName);
         DownloadCount--;
         m_iTimeoutCount = 10;
@@ -299,7 +304,7 @@ public class DynamicNetManager : MonoBehaviour
     {
         resourceName = resourceName.Substring(resourceName.LastIndexOf("/") + 1);
         string temp = PlayerPrefs.GetString(versionNum, "default");
-        return temp.Contains(resourceName);
+        return (temp + ",").Contains("," + resourceName + ",");
     }
 
     private static void SaveLoadResource(string versionNum, string resourceName)

@@ -51,6 +51,7 @@ public class FileHelper : Singleton<FileHelper>
 		{
 			Debug.LogError("copy " + url + " failed : " + www.error);
 		}
+		www.Dispose();
 		done();
 	}
 

@@ -110,6 +110,7 @@ public class NorberoHTTPMsgManager : MonoBehaviour
 		if (!string.IsNullOrEmpty(www.error))
 		{
 			Debug.Log("request " + request.cmdid + " failed : " + www.error);
+			www.Dispose();
 			if (onFailed != null)
 			{
 				onFailed();
@@ -117,6 +118,7 @@ public class NorberoHTTPMsgManager : MonoBehaviour
 			yield break;
 		}
 		TalviNia.ServerResponse response = ProtoBuf.Serializer.Deserialize<TalviNia.ServerResponse>(new MemoryStream(www.bytes));
+		www.Dispose();
 		SuccessCallback handler;
 		if (!Handlers.TryGetValue(response.cmdid, out handler))
 		{
