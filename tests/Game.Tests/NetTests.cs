@@ -12,9 +12,7 @@ namespace Game.Tests
 		[Fact]
 		public void ANewerServerVersionDownloadsItsFileAndStoresTheVersion()
 		{
-			string files = Path.Combine(Path.GetTempPath(), "match3-files-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(files);
-			File.WriteAllText(Path.Combine(files, "level9.txt"), "new board");
+			string files = Files();
 			using (Server s = Game.Serve("1.0.2.0", files))
 			using (Game game = new Game())
 			{
@@ -32,9 +30,7 @@ namespace Game.Tests
 		[Fact]
 		public void AnUpdateFileGoneAfterTheCheckIsTriedAgainThenTheFailureRuns()
 		{
-			string files = Path.Combine(Path.GetTempPath(), "match3-files-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(files);
-			File.WriteAllText(Path.Combine(files, "level9.txt"), "new board");
+			string files = Files();
 			using (Server s = Game.Serve("1.0.2.0", files))
 			using (Game game = new Game())
 			{
@@ -44,6 +40,15 @@ namespace Game.Tests
 				game.Until(() => game.Log.ToString().Contains("download update failed"));
 				Assert.False(PlayerPrefs.HasKey("VERSION"));
 			}
+		}
+
+		/// <summary>A new folder of update files for the server: level9.txt.</summary>
+		static string Files()
+		{
+			string files = Path.Combine(Path.GetTempPath(), "match3-files-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(files);
+			File.WriteAllText(Path.Combine(files, "level9.txt"), "new board");
+			return files;
 		}
 
 		[Fact]
