@@ -12,9 +12,7 @@ namespace Game.Tests
 		[Fact]
 		public void ANewerServerVersionDownloadsItsFileAndStoresTheVersion()
 		{
-			string files = Path.Combine(Path.GetTempPath(), "match3-files-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(files);
-			File.WriteAllText(Path.Combine(files, "level9.txt"), "new board");
+			string files = Files();
 			using (Server s = Game.Serve("1.0.2.0", files))
 			using (Game game = new Game())
 			{
@@ -27,6 +25,30 @@ namespace Game.Tests
 				Assert.Equal("new board", File.ReadAllText(Path.Combine(game.DataPath, "res/level9.txt")));
 			}
 			Directory.Delete(files, true);
+		}
+
+		[Fact]
+		public void AnUpdateFileGoneAfterTheCheckIsTriedAgainThenTheFailureRuns()
+		{
+			string files = Files();
+			using (Server s = Game.Serve("1.0.2.0", files))
+			using (Game game = new Game())
+			{
+				game.Until(() => game.Log.ToString().Contains("hall screen start"));
+				System.Threading.Thread.Sleep(1000); // the server answers the check, listing the file
+				Directory.Delete(files, true);
+				game.Until(() => game.Log.ToString().Contains("download update failed"));
+				Assert.False(PlayerPrefs.HasKey("VERSION"));
+			}
+		}
+
+		/// <summary>A new folder of update files for the server: level9.txt.</summary>
+		static string Files()
+		{
+			string files = Path.Combine(Path.GetTempPath(), "match3-files-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(files);
+			File.WriteAllText(Path.Combine(files, "level9.txt"), "new board");
+			return files;
 		}
 
 		[Fact]
