@@ -34,7 +34,7 @@ public class RestoreStrength : MonoBehaviour
         {
             if (instance == null)
             {
-                instance = new RestoreStrength();
+                instance = FindObjectOfType<RestoreStrength>();
             }
 
             return instance;
@@ -375,7 +375,7 @@ public class RestoreStrength : MonoBehaviour
         else if (Power.MaxPower - PlayerMessage.GetPower() > 0)
         {
             int GoldNum = Singleton<PlayerPropMgr>.Instance.Gold;
-            if (GoldNum > (Power.MaxPower - PlayerMessage.GetPower()) * 6)//金币足够，扣除金币，体力为满
+            if (GoldNum >= (Power.MaxPower - PlayerMessage.GetPower()) * 6)//金币足够，扣除金币，体力为满
             {
                 Singleton<PlaySoundManager>.Instance.PlayButtonSound();
                 GoldNum -= (Power.MaxPower - PlayerMessage.GetPower()) * 6;

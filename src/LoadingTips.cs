@@ -15,7 +15,7 @@ public class LoadingTips : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         tip = this.gameObject.transform.gameObject;
-        word = Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelWords>((int)DataType.WORDS, Word[Random.Range(0, Word.Length - 1)]);
+        word = Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelWords>((int)DataType.WORDS, Word[Random.Range(0, Word.Length)]);
         InvokeRepeating("RandomText",0,3);
 	}
 
@@ -28,7 +28,7 @@ public class LoadingTips : MonoBehaviour {
         }
         else
         {
-            tip.GetComponent<UILabel>().text = tips[Random.Range(0, tips.Length - 1)];
+            tip.GetComponent<UILabel>().text = tips[Random.Range(0, tips.Length)];
         }
     }
 

@@ -257,7 +257,7 @@ public class MainPaperController : MonoBehaviour {
         {
             A_Levels[i] = new LevelDetail();
             ModelLevelInfo model = modelLevels[i];
-            if (jLevelData.JLevelsInfo[i] != null && jLevelData.JLevelsInfo[i].jLevelID != -1)
+            if (i < jLevelData.JLevelsInfo.Length && jLevelData.JLevelsInfo[i] != null && jLevelData.JLevelsInfo[i].jLevelID != -1)
             {
                 LevelDataJson jlevel = jLevelData.JLevelsInfo[i];
                 A_Levels[i].initLevelDetail(model, jlevel);
@@ -266,6 +266,8 @@ public class MainPaperController : MonoBehaviour {
             else
             {
                 Debug.LogWarning("level " + i + "in the table but not have pos info");
+                System.Array.Resize(ref A_Levels, i);
+                System.Array.Resize(ref A_LevelUIs, i);
                 break;
             }
 

@@ -11,7 +11,7 @@ public class Set_BtnControll : MonoBehaviour {
 	private Vector3 startPos;   //Set_Btn状态未切换的坐标
 	private bool isDown;
 	private Vector3 posLog;
-	private GameObject m_Achieve;     //成就按钮 
+	public GameObject m_Achieve;     //成就按钮 
 	// Use this for initialization
 
 	

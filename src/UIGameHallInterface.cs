@@ -68,7 +68,7 @@ public partial class UIGameHallInterface : BaseUIInterface {
 
 	public void SetOpenStyle () {
 		Open ();
-		isOpenUp = false;
+		isOpenUp = true;
 	}
 
 	public void SetCloseStyle () {

@@ -115,6 +115,9 @@ namespace Player
 				group.duration = 0.3f;
 				group.endPos = new Vector3(0, -120, 0);
 				group.Sprite = top.settingBtnDir;
+				Button(menus, "Achieve", group, "Acheve_Btn_OnClick"); // the achievement button opens its panel
+				group.m_Achieve = Child(cam, "AchievePanel");
+				group.m_Achieve.SetActive(false);
 				Button(drawer, "Share", ui.AddComponent<SendMessageToAndroid>(), "CreatShare");
 
 				// panels and tips open here, above the map

@@ -161,6 +161,8 @@ namespace Game.Tests
 				Assert.Equal("zhujiemian_anniu_08", game.Find<UISprite>("SetButton").spriteName);
 				Assert.Equal(new Vector3(0, -200, 0), game.Find<Transform>("SettingDrawer").localPosition);
 				Assert.True(game.Find<UIToggle>("SettingDrawer/Music").value);
+				game.Do("click SettingDrawer/Menus/Achieve");
+				Assert.NotNull(GameObject.Find("Camera/AchievePanel"));
 			}
 		}
 	}
