@@ -107,7 +107,6 @@ public class PlayerInfo
 	public void SetLevelInfo(int levelID,PlayerPlayLevelInfo playerlevelinfo)
 	{
 		PlayerPlayLevelInfo temp = GetPlayerLevelInfo(levelID);
-		temp = new PlayerPlayLevelInfo();
 		temp.LevelID = levelID;
 		temp.PlayLevelStatus = playerlevelinfo.PlayLevelStatus;
 		temp.Score = playerlevelinfo.Score;
@@ -325,7 +324,7 @@ public class PlayerInfo
 			{
 				info = new PlayerSaveInfo();
 				info.LoadJson(playerInfoStr);
-				if(info.CurentLevel<0 || info.CurentLevel>info.levelplayinfos.Length-1)
+				if(info.CurentLevel<0 || info.CurentLevel>info.levelplayinfos.Length)
 				{
 					Debug.Log("laset level record not cureect fix to zero");
 					info.CurentLevel = 0;

@@ -142,7 +142,7 @@ public class PlayerPropMgr : Singleton<PlayerPropMgr>
             if (isAdd)
             {
                 di[itype] += nums;
-                ImmediatelyUse(itype, num);
+                ImmediatelyUse(itype, num, itv);
             }
             else if (di[itype] > 0)
             {
@@ -152,7 +152,7 @@ public class PlayerPropMgr : Singleton<PlayerPropMgr>
         else
         {
             di.Add(itype, nums);
-            ImmediatelyUse(itype, num);
+            ImmediatelyUse(itype, num, itv);
         }
         if (isAdd)
         {
@@ -165,7 +165,7 @@ public class PlayerPropMgr : Singleton<PlayerPropMgr>
     /// <summary>
     /// 商店里购买的物品如果是立即消耗型的，可以在这里处理...
     /// </summary>
-    private void ImmediatelyUse(int itype,int num)
+    private void ImmediatelyUse(int itype,int num,int itv)
     {
         int nums = num;
         if ((EItemType)itype == EItemType.SILVER)
@@ -178,7 +178,7 @@ public class PlayerPropMgr : Singleton<PlayerPropMgr>
         }else if ((EItemType)itype == EItemType.SUIT)
         {
             //其实是套装就是道具....狗日的
-            RoleManager.Instance.UnLockSuit(nums);
+            RoleManager.Instance.UnLockSuit(itv);
         }
 
     }
