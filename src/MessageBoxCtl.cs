@@ -92,6 +92,7 @@ public class MessageBoxCtl : MonoBehaviour
         BtnCancel.SetActive(false);
         BtnNo.SetActive(false);
         BtnYes.GetComponentInChildren<UILabel>().text = BtnTextName;
+        mTimeoutcall = null;
     }
 
     IEnumerator timeOutInit(float time)

@@ -18,6 +18,12 @@ public class PropIconItemGridInit : MonoBehaviour
 		}
 	}
 
+	void OnDisable()
+	{
+		foreach (GameObject item in Grid) Destroy(item);
+		Grid.Clear();
+	}
+
 	public void CreateGrid()
 	{   
 		for(int i=0;i<ServerBaseMessageExpiry.len;i++)

@@ -19,7 +19,7 @@ public class Replevin : MonoBehaviour
     {
       if (_replevin == null)
       {
-        _replevin = new Replevin();
+        _replevin = new GameObject("Replevin").AddComponent<Replevin>();
       }
       return _replevin;
     }

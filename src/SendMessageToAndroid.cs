@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class SendMessageToAndroid : MonoBehaviour {
 	
 	private UITexture image;  
-	private string ImagePath = Application.persistentDataPath + "/send_img.png";
+	private string ImagePath { get { return Application.persistentDataPath + "/ShareImage.jpg"; } }
 	private const string InviteFriend = "ShareFriends";
 	
 	public static SendMessageToAndroid instance;
@@ -30,15 +30,13 @@ public class SendMessageToAndroid : MonoBehaviour {
 	}
 	 public void WXShare ()  
      {  
+		File.Delete(ImagePath);
 		Application.CaptureScreenshot("ShareImage.jpg");
-		string path= Application.persistentDataPath+"/ShareImage.jpg";
-		 AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		 AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-		 jo.Call("WXShare", jo,path);
+		StartCoroutine(HaveImge());
      }  
      IEnumerator HaveImge()  
      {  
-         yield return new WaitForEndOfFrame();  
+         while (!File.Exists(ImagePath)) yield return new WaitForEndOfFrame();  
 		
 		 AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		 AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");

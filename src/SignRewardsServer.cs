@@ -8,7 +8,7 @@ public class SignRewardsServer : MonoBehaviour {
 	public static SignRewardsServer signRewardsServer{
 		get {
 			if(_signRewardsServer == null){
-				_signRewardsServer = new SignRewardsServer() ;
+				_signRewardsServer = new GameObject("SignRewardsServer").AddComponent<SignRewardsServer>() ;
 			}
 			return _signRewardsServer;
 		}

@@ -82,7 +82,7 @@ public class UISign : MonoBehaviour
 			
 			MoneyBetweenBgShowSign(_signButTime);
 
-		string day = System.DateTime.Now.Year.ToString () + System.DateTime.Now.Month.ToString () + System.DateTime.Now.Day.ToString ();
+		string day = System.DateTime.Now.Year.ToString () + System.DateTime.Now.Month.ToString ("00") + System.DateTime.Now.Day.ToString ("00");
 		Debug.Log (day);
 		if (PlayerPrefs.HasKey (day)) {
 			signButtonLabel.text = "已签到";
@@ -228,7 +228,7 @@ public class UISign : MonoBehaviour
 			
 			addSign.SetActive (true);
 			
-			string strSignTime = System.DateTime.Now.Year.ToString () + System.DateTime.Now.Month.ToString () + System.DateTime.Now.Day.ToString ();
+			string strSignTime = System.DateTime.Now.Year.ToString () + System.DateTime.Now.Month.ToString ("00") + System.DateTime.Now.Day.ToString ("00");
 			
 			PlayerPrefs.SetString (strSignTime, strSignTime);
 			
