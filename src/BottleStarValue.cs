@@ -18,6 +18,7 @@ public class BottleStarValue : MonoBehaviour {
 		else if(gameObject.name == "ThreeStarGold"){
 			gameObject.GetComponentInChildren<UILabel>().text = value3.ToString();	
 		}
+		gameObject.GetComponent<UILabel>().enabled = true;
 		StartCoroutine(HideLabel(2.0f));
 		
     }

@@ -71,6 +71,8 @@ namespace Game.Tests
 				Assert.Contains("Left \"15\"", screen);
 				Assert.Equal(eGameStatus.normal, l.Match.mGameStatus);
 				Assert.False(l.Match.CountMatch3ByStatus().Any());
+				l.Game.Do("click Camera/Hud/OneStarGold", "wait 2.1", "click Camera/Hud/OneStarGold");
+				Assert.Contains("OneStarGold \"1000\" [BoxCollider]", l.Game.Do("show Camera/Hud/OneStarGold"));
 			}
 		}
 
