@@ -7,7 +7,7 @@ public class STelDoor : BaseSpecialItem
     public int doorid;
     public override void Init ( GameGrid fgrid , eSpecailItem king , int id )
     {
-        mKind = eSpecailItem.createpoint;
+        mKind = king;
         fatherGrid = fgrid;
 
         transform.localPosition = fgrid.transform.localPosition + Vector3.back * 1.2f;
