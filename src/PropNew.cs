@@ -82,6 +82,7 @@ public class PropNew : MonoBehaviour
         {
             yield return new WaitForSeconds(a);
         }
+        if (IsOnclick) yield break; // 已点关闭，游戏已结束
         StartCoroutine(MainGameManager.instance.GameFinishi(false));
         transform.localPosition = new Vector3(0, -1, -10);
     }
