@@ -227,6 +227,7 @@ public class MainGameManager : MonoBehaviour {
 		MatchManager.OnItemDestroy -= OnItemDestroy;
 		MatchManager.OnItemWipe -= OnItemWipe;
 		MatchManager.OnSpecialItemDestroy -= OnSpecialItemDestroy;
+		MainGameManager.OnStepChange -= TipClickItem;
 		
 	}
 	

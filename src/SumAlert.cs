@@ -42,15 +42,15 @@ public class SumAlert : MonoBehaviour {
     {
         if (back != null)
         {
-            back.gameObject.SetActive(true);
+            back.gameObject.SetActive(isActive);
         }
         if (type == Type.FAIL)
         {
-                 fail_Script.transform.gameObject.SetActive(true);
+                 fail_Script.transform.gameObject.SetActive(isActive);
         }
         else if (type == Type.SUCCEED)
         {
-            succeed_Script.transform.gameObject.SetActive(true);
+            succeed_Script.transform.gameObject.SetActive(isActive);
         }
         
     }

@@ -41,7 +41,7 @@ public class TempPropsUse : MonoBehaviour
             reach = true;
         else
             distance = length;
-        obj.transform.Translate(dir * distance);
+        obj.transform.Translate(dir * distance, Space.World);
         return reach;
     }
     //特殊道具运动规律
@@ -56,7 +56,7 @@ public class TempPropsUse : MonoBehaviour
             reach = true;
         else
             distance = length;
-        obj.transform.Translate(dir * distance);
+        obj.transform.Translate(dir * distance, Space.World);
         return reach;
     }
 }
