@@ -289,6 +289,7 @@ public class MatchGameManager : MonoBehaviour {
             mGameStatus = eGameStatus.finishing;
             return;
 		}
+		normalItem.Clear ();
 		for (int i = 0; i < tableRow; i++) {
 			for (int j = 0; j < tableCol; j++) {
 				GameItem gi = GetItemByPos (i, j);
@@ -2118,7 +2119,6 @@ public class MatchGameManager : MonoBehaviour {
             {
                 return false;
             }
-            ZendeLix.Singleton<PlaySoundManager>.Instance.PlaySound(gg.gameObject, 33);
             return true;
         }
         //其他情况
@@ -2127,7 +2127,6 @@ public class MatchGameManager : MonoBehaviour {
             //门入口
             if (gg.haveSpecial(eSpecailItem.teldoor_in))
             {
-                ZendeLix.Singleton<PlaySoundManager>.Instance.PlaySound(gg.gameObject, 33);
                 return false;
             }
             //当前带有向下绳子的绳头 或者上一格带有绳尾 则无法掉落
@@ -2907,6 +2906,7 @@ public class MatchGameManager : MonoBehaviour {
                     return false;
                 }
                 MoveItemData(i, j, nextp.mX, nextp.mY);
+                ZendeLix.Singleton<PlaySoundManager>.Instance.PlaySound(gg.gameObject, 33);
                 gicurr.MoveCtl.DoMove(Vector3.zero, td.mOtherOne.transform.localPosition + Vector3.back, 0.4f, MoveFunction.teleMove, (GameItem g) =>
                 {
 
@@ -2972,6 +2972,7 @@ public class MatchGameManager : MonoBehaviour {
                     return false;
                 }
                 MoveItemData(nextp.mX, nextp.mY, i, j);
+                ZendeLix.Singleton<PlaySoundManager>.Instance.PlaySound(td.mOtherOne.fatherGrid.gameObject, 33);
                 gicurr.MoveCtl.DoMove(Vector3.zero, gg.transform.localPosition + Vector3.back, 0.4f, MoveFunction.teleMove, (GameItem g) =>
                 {
 
@@ -3202,7 +3203,6 @@ public class MatchGameManager : MonoBehaviour {
                 }
                 cachegrip.Add(gi);
                 
-                j += 1;
             }
         }
         return cachegrip;
@@ -3217,12 +3217,12 @@ public class MatchGameManager : MonoBehaviour {
         List<GameItem> gii = RollBlock();
         if (ggi[0] == null)
         {
-            ggi[0] = gii[UnityEngine.Random.Range(0, gii.Count - 1)];
+            ggi[0] = gii[UnityEngine.Random.Range(0, gii.Count)];
             gii.Remove(ggi[0]);
         }
-        if (ggi[1] == null)
+        if (ggi[1] == null && gii.Count > 0)
         {
-            ggi[1] = gii[UnityEngine.Random.Range(0, gii.Count - 1)];
+            ggi[1] = gii[UnityEngine.Random.Range(0, gii.Count)];
         }
         return ggi;
     }
@@ -3651,7 +3651,7 @@ public class MatchGameManager : MonoBehaviour {
             PosIntGame pig;
             if (lpgame.Count != 0)
             {
-                int indexx = UnityEngine.Random.Range(0, lpgame.Count - 1);
+                int indexx = UnityEngine.Random.Range(0, lpgame.Count);
                 pig = lpgame[indexx];
 				Setpq(ref qa, pig);
                 CreateSpecialItemBypos(pig.mX, pig.mY, 1, eSpecailItem.poison);
@@ -3659,7 +3659,7 @@ public class MatchGameManager : MonoBehaviour {
             }
             else if (lpgameabandon.Count != 0)
             {
-                int indexx = UnityEngine.Random.Range(0, lpgameabandon.Count - 1);
+                int indexx = UnityEngine.Random.Range(0, lpgameabandon.Count);
                 pig = lpgameabandon[indexx];
 				Setpq(ref qa, pig);
                 CreateSpecialItemBypos(lpgameabandon[indexx].mX, lpgameabandon[indexx].mY, 1, eSpecailItem.poison);
@@ -3739,14 +3739,14 @@ public class MatchGameManager : MonoBehaviour {
         Quaternion qa = new Quaternion(0, 0, 0.7f, 0.7f);
         if (lpgame.Count != 0)
         {
-            int indexx = UnityEngine.Random.Range(0, lpgame.Count - 1);
+            int indexx = UnityEngine.Random.Range(0, lpgame.Count);
             CreateSpecialItemBypos(lpgame[indexx].mX, lpgame[indexx].mY, 1, eSpecailItem.poison);
             PlayEffectInGame(xx, yy, 47, 10, 10, qa);
             return true;
         }
         if (lpgameabandon.Count != 0)
         {
-            int indexx = UnityEngine.Random.Range(0, lpgameabandon.Count - 1);
+            int indexx = UnityEngine.Random.Range(0, lpgameabandon.Count);
             CreateSpecialItemBypos(lpgameabandon[indexx].mX, lpgameabandon[indexx].mY, 1, eSpecailItem.poison);
             PlayEffectInGame(xx, yy, 47, 10, 10, qa);
             return true;
