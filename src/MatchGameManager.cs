@@ -850,7 +850,7 @@ public class MatchGameManager : MonoBehaviour {
         {
             count += ItemRandomProbability[ikind];
         }
-        int res = UnityEngine.Random.Range(0, count + 1);
+        int res = UnityEngine.Random.Range(1, count + 1);
         foreach (eItemKind ikind in ItemRandomProbability.Keys)
         {
             int porper = ItemRandomProbability[ikind];
