@@ -4288,6 +4288,11 @@ public class MatchGameManager : MonoBehaviour {
                             {
                                 ppg.mX = i;
                             }
+                            else if (ppg.mX == i && ppg.mY == j)
+                            {
+                                ppg.mX = i + 1;
+                            }
+                            lpoint[z] = ppg;
                         }
                         return lpoint;
                     }
@@ -4306,6 +4311,11 @@ public class MatchGameManager : MonoBehaviour {
                             {
                                 ppg.mY = j;
                             }
+                            else if (ppg.mX == i && ppg.mY == j)
+                            {
+                                ppg.mY = j + 1;
+                            }
+                            lpoint[z] = ppg;
                         }
                         return lpoint;
                     }
@@ -4333,6 +4343,13 @@ public class MatchGameManager : MonoBehaviour {
                     SwapData(i, j, i + 1, j);
                     if (l_CanBeClear.Count > 0)
                     {
+                        for (int z = 0; z < l_CanBeClear.Count; z++)
+                        {
+                            PosIntGame ppg = l_CanBeClear[z];
+                            if (ppg.mX == i + 1 && ppg.mY == j) ppg.mX = i;
+                            else if (ppg.mX == i && ppg.mY == j) ppg.mX = i + 1;
+                            l_CanBeClear[z] = ppg;
+                        }
                         return true;
                     }
                 }
@@ -4343,6 +4360,13 @@ public class MatchGameManager : MonoBehaviour {
                     SwapData(i, j, i, j + 1);
                     if (l_CanBeClear.Count > 0)
                     {
+                        for (int z = 0; z < l_CanBeClear.Count; z++)
+                        {
+                            PosIntGame ppg = l_CanBeClear[z];
+                            if (ppg.mX == i && ppg.mY == j + 1) ppg.mY = j;
+                            else if (ppg.mX == i && ppg.mY == j) ppg.mY = j + 1;
+                            l_CanBeClear[z] = ppg;
+                        }
                         return true;
                     }
                     
