@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>Issue 5: the level's prop bar, the revive panel, the start props and the guide.</summary>
+	/// <summary>The level's prop bar, the revive panel, the start props and the guide.</summary>
 	public class PropsTests
 	{
 		static readonly int[] Tools = { 8, 6, 7, 10, 11 };

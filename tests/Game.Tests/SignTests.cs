@@ -7,7 +7,7 @@ using Server = server::GameServer.Server;
 
 namespace Game.Tests
 {
-	/// <summary>Issue 11: sign-in, make-up sign-in, the day tooltip, exchange codes, the lottery wheel, activities (through the server stand-in).</summary>
+	/// <summary>Sign-in, make-up sign-in, the day tooltip, exchange codes, the lottery wheel, activities (through the server stand-in).</summary>
 	public class SignTests : IDisposable
 	{
 		readonly Server m_Server;
