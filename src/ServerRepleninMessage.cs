@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class ServerRepleninMessage : BaseServerMessage
 {
-    public delegate void test();
-
     public override void Parse(TalviNia.ServerResponse response)
     {
         Debug.Log("deal with server response : " + response.cmdid);
@@ -16,9 +14,5 @@ public class ServerRepleninMessage : BaseServerMessage
 
         Replevin.GetInstance().OnNetWorkSuccess(returnDay,response.resultcode);
 
-    }
-
-    static void cc()
-    {
     }
 }

@@ -25,9 +25,4 @@ public class ServerSignInMessage : BaseServerMessage
 
         Debug.Log("服务器返回的要签哪一天="+returnDay);
     }
-
-    static void cc()
-    {
-        Debug.Log("_____aa_______1") ;
-    }
 }
