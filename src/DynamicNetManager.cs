@@ -142,7 +142,7 @@ public class DynamicNetManager : MonoBehaviour
     /// </summary>
     private static void RequestServer()
     {
-        TalviNia.PlayerRequest pr = ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.CreateClientMessage("0009", ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.UserID);
+        TalviNia.PlayerRequest pr = ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.CreateClientMessage(NetMsgDefine.REQUEST_VERSION_CHECK, ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.UserID);
         pr.versionNo = ClientVersion;
         pr.platformid = ZendeLix.Singleton<PlatformChannelMrg>.Instance.GetPlatformID();
         pr.machineType = 2;

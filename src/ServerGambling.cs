@@ -25,10 +25,10 @@ public class ServerGambling : BaseServerMessage
         RunControl.Instance.Init(response.lotteryInfo);
         RunControl.Instance.Callback = delegate()
         {
-            TalviNia.PlayerRequest request2 = TcpMsgManager.Instance.gameclient.CreateClientMessage("0018",TcpMsgManager.Instance.gameclient.UserID);
-            request2.cmdid = "0018";
-            request2.lotteryReqType = 1;
-            TcpMsgManager.Instance.gameclient.SendMessage(request2, null,delegate()
+            TalviNia.PlayerRequest request = TcpMsgManager.Instance.gameclient.CreateClientMessage(NetMsgDefine.REQUEST_GAMBLING_OVER,TcpMsgManager.Instance.gameclient.UserID);
+            request.cmdid = NetMsgDefine.REQUEST_GAMBLING_OVER;
+            request.lotteryReqType = 1;
+            TcpMsgManager.Instance.gameclient.SendMessage(request, null,delegate()
             {
      
                 GameHallSceneCtrl.Instance.LoadIsJoinNet(2520);
