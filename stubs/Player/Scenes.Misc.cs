@@ -1,4 +1,4 @@
-// The scene table, issue 12's part: the hall's panels that the settings, dialog, share and friend jobs
+// The scene table's other panels: the hall's panels that the settings, dialog, share and friend scripts
 // open (as prefabs), the language panel and a word tip as small scenes, and the test scenes.
 using UnityEngine;
 

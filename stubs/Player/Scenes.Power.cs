@@ -1,4 +1,4 @@
-// The power prefabs the hall opens (issue 8): the lacking-gold tip of the power panel.
+// The power prefabs the hall opens: the lacking-gold tip of the power panel.
 using UnityEngine;
 
 namespace Player

@@ -1,4 +1,4 @@
-// Issue 5's objects: the level's prop bar (five prop buttons with icon, count and name) and the billing
+// The level's prop bar (five prop buttons with icon, count and name) and the billing
 // answer target in the level, the revive panel (Prefabs/Widgets/Prop, out of steps), the prop-limit tip,
 // and the hall tutorial's objects (TeachingManger with its schedule nodes and limit panel).
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Issue 11's part of the GameHall scene and its prefabs: the sign button and calendar, the reward
+// The GameHall scene's sign and activity objects and their prefabs: the sign button and calendar, the reward
 // tooltip and sign tips, the exchange-code panel and its prize list, the lottery wheel, and the
 // activity panel with its tabs and pages: the objects these scripts reach, with the fields the editor set.
 using System;
