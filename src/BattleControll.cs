@@ -11,9 +11,6 @@ public class BattleControll : MonoBehaviour {
     private GameObject my;
     private string bName;
 
-    private static System.Collections.Generic.Dictionary<string, int> gr;
-    private static System.Collections.Generic.Dictionary<string, int> gs;
-
 	// Use this for initialization
 	void Start () {
         my = this.gameObject;
