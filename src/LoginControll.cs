@@ -13,7 +13,7 @@ public class LoginControll : MonoBehaviour {
 	}
 	public void Start_Btn_OnClick()
 	{
-		Singleton<PlaySoundManager>.Instance.PlaySound (gameObject, 12);
+		Singleton<PlaySoundManager>.Instance.PlaySound (gameObject, EPlaySoundTypes.BUTTON_CLICK);
 		ScreenManager.Instance.ChangeScreen (this, "GAMEHALL", "LOADING", null);
 	}
 	public void Facebook_Btn_OnClick()

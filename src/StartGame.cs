@@ -25,7 +25,7 @@ public class StartGame : MonoBehaviour {
 	{
 		m_sObj = new GameObject("xx");
 		m_sObj.transform.localPosition = Vector3.zero;
-		m_lsound = ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModels<ModelSound>(1);
+		m_lsound = ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModels<ModelSound>((int)DataType.SOUND);
 	}
 
 	public void GameStart()
