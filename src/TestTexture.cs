@@ -3,12 +3,12 @@ using ZendeLix;
 
 public class TestTexture : MonoBehaviour
 {
-    string ss = "AccountAtlas";
+    string textureName = "AccountAtlas";
     // Use this for initialization
     void Start () 
     {
-         Texture t = Singleton<UITextureMgr>.Instance.GetTexture(ss);
-        ((MeshRenderer)gameObject.GetComponent<MeshRenderer>()).material.mainTexture = (Texture)t;
+         Texture t = Singleton<UITextureMgr>.Instance.GetTexture(textureName);
+        gameObject.GetComponent<MeshRenderer>().material.mainTexture = t;
     }
     
     // Update is called once per frame
