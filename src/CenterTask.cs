@@ -14,9 +14,9 @@ public class CenterTask : MonoBehaviour
 
     public void CenterLabelShow()
     {
-        float describelable = icon.localSize.x;
-        float describe1 = describe.text.Length * describe.fontSize;
-        float describelable2 = ((describelable + describe1) / 2);
+        float iconWidth = icon.localSize.x;
+        float describeWidth = describe.text.Length * describe.fontSize;
+        float halfWidth = ((iconWidth + describeWidth) / 2);
     }
 
 
