@@ -8,7 +8,7 @@ public class MCompressImage : ZendeLix.Singleton<MCompressImage> {
 
 	}
 
-	public void  cc (){
+	public void  TestThumbnail (){
 		Debug.Log("=============   go  ==============");
 		string srcPath = "d:/xx/zhucheng.png";
 		string destPath = "d:/xx/xxp.png";
