@@ -11,11 +11,11 @@ public class LoadingTips : MonoBehaviour {
     "每天登陆有奖励哦！",   "可以和好友一起玩，看看谁的分数更高！","happay everyday!!"};
 
     public  static ModelWords word = null;
-    private int[] Word = new[] { 200, 201, 202, 203, 204 };
+    private int[] wordIds = new[] { 200, 201, 202, 203, 204 };
 	// Use this for initialization
 	void Start () {
         tip = this.gameObject.transform.gameObject;
-        word = Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelWords>((int)DataType.WORDS, Word[Random.Range(0, Word.Length)]);
+        word = Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelWords>((int)DataType.WORDS, wordIds[Random.Range(0, wordIds.Length)]);
         InvokeRepeating("RandomText",0,3);
 	}
 
