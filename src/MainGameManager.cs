@@ -616,7 +616,7 @@ public class MainGameManager : MonoBehaviour {
 	
 	void LoadLevelInfo(int levelid)
 	{
-		List<ModelLevelInfo> lmodel = DataManager.Instance.GetModels<ModelLevelInfo>(121);
+		List<ModelLevelInfo> lmodel = DataManager.Instance.GetModels<ModelLevelInfo>((int)tableID.TAB_LEVEL);
 		ModelLevelInfo l = null;
 		foreach (ModelLevelInfo v in lmodel)
 		{
@@ -785,7 +785,7 @@ public class MainGameManager : MonoBehaviour {
 	public void GameDialog()
 	{
 		int curlevel = PlayerInfo.GetInstence().CurLevelInfo.LevelID;
-		ModelLevelInfo temp = DataManager.Instance.GetModel<ModelLevelInfo>(121, curlevel);
+		ModelLevelInfo temp = DataManager.Instance.GetModel<ModelLevelInfo>((int)tableID.TAB_LEVEL, curlevel);
 		if (temp.Dialog != null)
 		{
 			MatchManager.mGameStatus = eGameStatus.dialog;

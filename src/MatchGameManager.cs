@@ -3140,10 +3140,10 @@ public class MatchGameManager : MonoBehaviour {
 	/// <param name="status">道具的状态</param>
 	public void SetPropStatus(eMainGamePropStatus status)
     {
-		ModelShopItem mslow = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,7);
-		ModelShopItem mshigh = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123,17);
-		ModelShopItemType mslowtype = Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(152,mslow.Pproperty);
-		ModelShopItemType mshightype = Singleton<DataManager>.Instance.GetModel<ModelShopItemType>(152,mshigh.Pproperty);
+		ModelShopItem mslow = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM,7);
+		ModelShopItem mshigh = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM,17);
+		ModelShopItemType mslowtype = Singleton<DataManager>.Instance.GetModel<ModelShopItemType>((int)tableID.TAB_SHOPITEMTYPE,mslow.Pproperty);
+		ModelShopItemType mshightype = Singleton<DataManager>.Instance.GetModel<ModelShopItemType>((int)tableID.TAB_SHOPITEMTYPE,mshigh.Pproperty);
         if (mCurGamePropStatus == status)
         {
             mCurGamePropStatus = eMainGamePropStatus.none;

@@ -54,7 +54,7 @@ public class PropsButton : MonoBehaviour
         package = PlayerInfo.GetInstence();
         gameManager = MainGameManager.instance;
         CurentLevel = PlayerInfo.GetInstence().info.CurentLevel;
-        mro = Singleton<DataManager>.Instance.GetModel<ModelLevelInfo>(121, CurentLevel);
+        mro = Singleton<DataManager>.Instance.GetModel<ModelLevelInfo>((int)tableID.TAB_LEVEL, CurentLevel);
         
         for (int i = 0; i < isToolSelect.Length; i++)
         {
@@ -221,7 +221,7 @@ public class PropsButton : MonoBehaviour
             }
 
             GamePropsCtrl.GetInstance().ShowEffect(0);
-            ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 8);
+            ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 8);
             GamePropsCtrl.instance.PropNameActive(0, modelShopItem.Name);
             gameManager.MatchManager.SetPropStatus(eMainGamePropStatus.BigRandom);
 
@@ -236,7 +236,7 @@ public class PropsButton : MonoBehaviour
             {
                 gameManager.MatchManager.SetPropStatus(eMainGamePropStatus.SmartT1);
                 GamePropsCtrl.GetInstance().ShowEffect(1);
-                ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 6);
+                ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 6);
                 GamePropsCtrl.instance.PropNameActive(1, modelShopItem.Name);
             }
             else
@@ -262,7 +262,7 @@ public class PropsButton : MonoBehaviour
                 return;
             }
             GamePropsCtrl.GetInstance().ShowEffect(2);
-            ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 7);
+            ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 7);
             GamePropsCtrl.instance.PropNameActive(2, modelShopItem.Name);
             GameObject effectObj = Singleton<GameEffectMgr>.Instance.GetEffectObj(13);
             effectObj.transform.position = GamePropsCtrl.instance.propseNumSpritBg[2].transform.position;
@@ -289,7 +289,7 @@ public class PropsButton : MonoBehaviour
                 MainGameManager.instance.MatchManager.propSelectedSwap = true;
                 gameManager.MatchManager.SetPropStatus(eMainGamePropStatus.Swap);
                 GamePropsCtrl.GetInstance().ShowEffect(3);
-                ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 10);
+                ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 10);
                 GamePropsCtrl.instance.PropNameActive(3, modelShopItem.Name);
             }
             else
@@ -314,7 +314,7 @@ public class PropsButton : MonoBehaviour
             {
                 gameManager.MatchManager.SetPropStatus(eMainGamePropStatus.Magic);
                 GamePropsCtrl.GetInstance().ShowEffect(4);
-                ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 11);
+                ModelShopItem modelShopItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 11);
                 GamePropsCtrl.instance.PropNameActive(4, modelShopItem.Name);
             }
             else
