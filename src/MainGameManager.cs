@@ -257,7 +257,7 @@ public class MainGameManager : MonoBehaviour {
 					int v = curLevelinfo.m_lWinconditions[c].mCurVelue;
 					curLevelinfo.m_lWinconditions[c].mCurVelue = Mathf.Min(curLevelinfo.m_lWinconditions[c].mWinValue, v + 1);
 
-					AddScore(pos, 1000 *(MatchManager.WipeCountInCurrRound + 1), (int)1, string.Empty);
+					AddScore(pos, 1000 *(MatchManager.WipeCountInCurrRound + 1), 1, string.Empty);
 						MatchManager.ItemGoToTarget(row, col, c , ()=>{
 							if(OnCheckDesItem != null)
 							{
@@ -273,7 +273,7 @@ public class MainGameManager : MonoBehaviour {
 			{
 				int v1 = curLevelinfo.m_lWinconditions[c1].mCurVelue;
 
-				AddScore(pos, 120, (int)1,  string.Empty);
+				AddScore(pos, 120, 1,  string.Empty);
 				curLevelinfo.m_lWinconditions[c1].mCurVelue = Mathf.Min(curLevelinfo.m_lWinconditions[c1].mWinValue, v1 + 1);
 					MatchManager.ItemGoToTarget(row, col, c1 , ()=>{
 							if(OnCheckDesItem != null)
@@ -287,35 +287,35 @@ public class MainGameManager : MonoBehaviour {
 		case eSpecailItem.poison:
 			if(edeskind == eItemDesKind.kNone)
 				{
-				AddScore(pos, 120, (int)1, string.Empty);
+				AddScore(pos, 120, 1, string.Empty);
 				}
 				else if(edeskind == eItemDesKind.HorizontalClear || edeskind == eItemDesKind.VerticalClear)
 				{
-				AddScore(pos, 180, (int)1, string.Empty);
+				AddScore(pos, 180, 1, string.Empty);
 				}
 				else if(edeskind == eItemDesKind.TLClear)
 				{
-				AddScore(pos, 300, (int)1,string.Empty);
+				AddScore(pos, 300, 1,string.Empty);
 				}
 				else if(edeskind == eItemDesKind.SpecialHVHV)
 				{
-				AddScore(pos, 360, (int)1, string.Empty);
+				AddScore(pos, 360, 1, string.Empty);
 				}
 				else if(edeskind == eItemDesKind.SpecialTLHV )
 				{
-				AddScore(pos, 420, (int)1, string.Empty);
+				AddScore(pos, 420, 1, string.Empty);
 				}
 				else if(edeskind == eItemDesKind.SpecialTLTL )
 				{
-				AddScore(pos, 480 , (int)1, string.Empty);
+				AddScore(pos, 480 , 1, string.Empty);
 				}
 				else if(edeskind == eItemDesKind.SpecialCC )
 				{
-				AddScore(pos, 720, (int)1,string.Empty);
+				AddScore(pos, 720, 1,string.Empty);
 				}
 				else if( edeskind == eItemDesKind.ColorClear)
 				{
-				AddScore(pos, 360, (int)1, string.Empty);
+				AddScore(pos, 360, 1, string.Empty);
 				}
 			
 			break;
@@ -358,7 +358,7 @@ public class MainGameManager : MonoBehaviour {
 			{
 				int v = curLevelinfo.m_lWinconditions[c].mCurVelue;
 				curLevelinfo.m_lWinconditions[c].mCurVelue = Mathf.Min(curLevelinfo.m_lWinconditions[c].mWinValue, v + 1);
-				AddScore(MatchManager.m_aGrids[row][col].transform.position, 10000, (int)1, "glod!");
+				AddScore(MatchManager.m_aGrids[row][col].transform.position, 10000, 1, "glod!");
 				MatchManager.ItemGoToTarget(row, col, c , ()=>{
 							if(OnCheckDesItem != null)
 							{
@@ -371,49 +371,49 @@ public class MainGameManager : MonoBehaviour {
 		Vector3 pos = MatchManager.m_aGrids[row][col].transform.position;
 		if (istaus == eItemStatus.HorizontalClear || istaus == eItemStatus.VerticalClear)
 		{
-			AddScore(pos, 230, (int)1,string.Empty);
+			AddScore(pos, 230, 1,string.Empty);
 		}
 		else if (istaus == eItemStatus.TLClear)
 		{
-			AddScore(pos, 280, (int)1,string.Empty);
+			AddScore(pos, 280, 1,string.Empty);
 		}
 		else if (istaus == eItemStatus.ColorClear)
 		{
-			AddScore(pos, 350, (int)1,string.Empty);
+			AddScore(pos, 350, 1,string.Empty);
 		}
 		else if (istaus == eItemStatus.Normal)
 		{
 			if(edeskind == eItemDesKind.kNone)
 			{
-				AddScore(pos, 10 * (MatchManager.WipeCountInCurrRound + 1), (int)1,string.Empty);
+				AddScore(pos, 10 * (MatchManager.WipeCountInCurrRound + 1), 1,string.Empty);
 			}
 			else if(edeskind == eItemDesKind.HorizontalClear || edeskind == eItemDesKind.VerticalClear)
 			{
-				AddScore(pos, 15, (int)1,string.Empty);
+				AddScore(pos, 15, 1,string.Empty);
 			}
 			else if(edeskind == eItemDesKind.TLClear)
 			{
-				AddScore(pos, 25, (int)1, string.Empty);
+				AddScore(pos, 25, 1, string.Empty);
 			}
 			else if(edeskind == eItemDesKind.SpecialHVHV)
 			{
-				AddScore(pos, 30 , (int)1, string.Empty);
+				AddScore(pos, 30 , 1, string.Empty);
 			}
 			else if(edeskind == eItemDesKind.SpecialTLHV )
 			{
-				AddScore(pos, 35, (int)35, string.Empty);
+				AddScore(pos, 35, 35, string.Empty);
 			}
 			else if(edeskind == eItemDesKind.SpecialTLTL )
 			{
-				AddScore(pos, 40, (int)40, string.Empty);
+				AddScore(pos, 40, 40, string.Empty);
 			}
 			else if(edeskind == eItemDesKind.SpecialCC )
 			{
-				AddScore(pos, 60, (int)60,string.Empty);
+				AddScore(pos, 60, 60,string.Empty);
 			}
 			else if( edeskind == eItemDesKind.ColorClear)
 			{
-				AddScore(pos, 30 , (int)1, string.Empty);
+				AddScore(pos, 30 , 1, string.Empty);
 			}
 			
 		}
@@ -465,15 +465,15 @@ public class MainGameManager : MonoBehaviour {
 		Vector3 pos = MatchManager.m_aGrids[row][col].transform.position;
 		if (istaus == eItemStatus.HorizontalClear || istaus == eItemStatus.VerticalClear)
 		{
-			AddScore(pos , 10 , (int)1,string.Empty);
+			AddScore(pos , 10 , 1,string.Empty);
 		}
 		else if (istaus == eItemStatus.TLClear)
 		{
-			AddScore(pos , 20 , (int)1,string.Empty);
+			AddScore(pos , 20 , 1,string.Empty);
 		}
 		else if (istaus == eItemStatus.ColorClear)
 		{
-			AddScore(pos , 50 , (int)1,string.Empty); 
+			AddScore(pos , 50 , 1,string.Empty); 
 		}
 		
 	}
@@ -643,9 +643,7 @@ public class MainGameManager : MonoBehaviour {
 	
 	public  GameObject LoadGameobjByid(int resid)
 	{
-		GameObject res = null;
-		res = GameEffectMgr.Instance.GetEffectObject(resid);
-		return res;
+		return GameEffectMgr.Instance.GetEffectObject(resid);
 	}
 	
 	

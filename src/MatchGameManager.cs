@@ -1261,8 +1261,7 @@ public class MatchGameManager : MonoBehaviour {
             }
             else
             {
-                SpecialClear sc = new SpecialClear(x, y, gi.mKind, gi.mItemStatus);
-                return sc;
+                return new SpecialClear(x, y, gi.mKind, gi.mItemStatus);
             }
         }
     }
@@ -2428,7 +2427,7 @@ public class MatchGameManager : MonoBehaviour {
 									GameObject.DestroyImmediate(eff);
 									if(gi.mItemStatus == eItemStatus.Normal)
 									{
-										gi.SetStatus((eItemStatus)(UnityEngine.Random.Range(0,100) > 50 ?(int)eItemStatus.HorizontalClear :(int)eItemStatus.VerticalClear));
+										gi.SetStatus(UnityEngine.Random.Range(0,100) > 50 ? eItemStatus.HorizontalClear : eItemStatus.VerticalClear);
 									}
 									if (gi != null)
 									{
@@ -2643,7 +2642,7 @@ public class MatchGameManager : MonoBehaviour {
 		if(gi.mItemStatus == eItemStatus.Normal)
 		{
 			Debug.Log("wie  zhi aaaaa "+ gi.transform.localPosition);
-			gi.SetStatus((eItemStatus)(UnityEngine.Random.Range(0,100) > 50 ?(int)eItemStatus.HorizontalClear :(int)eItemStatus.VerticalClear));
+			gi.SetStatus(UnityEngine.Random.Range(0,100) > 50 ? eItemStatus.HorizontalClear : eItemStatus.VerticalClear);
 		}
 		gi.MoveCtl.DoMove(Vector3.zero, Vector3.zero, 0.5f, MoveFunction.justDelay, (GameItem g) =>
         {
@@ -3229,7 +3228,7 @@ public class MatchGameManager : MonoBehaviour {
     //道具：强制横竖
     public void ChangeHVBlock(GameItem item)
     {
-        item.SetStatus((eItemStatus)(UnityEngine.Random.Range(0, 100) > 50 ? (int)eItemStatus.HorizontalClear : (int)eItemStatus.VerticalClear));
+        item.SetStatus(UnityEngine.Random.Range(0, 100) > 50 ? eItemStatus.HorizontalClear : eItemStatus.VerticalClear);
     }
     //道具：强制TL
     public void ChangeScopeBlock(GameItem item)

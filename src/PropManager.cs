@@ -26,8 +26,7 @@ public class PropManager : Singleton<PropManager>
     /// <returns></returns>
     public ModelProp GetProp(int mPropID)
     {
-        ModelProp mProp = DataManager.Instance.GetModel<ModelProp>(113, mPropID);
-        return mProp;
+        return DataManager.Instance.GetModel<ModelProp>(113, mPropID);
     }
 
     /// <summary>
