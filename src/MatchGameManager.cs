@@ -1741,8 +1741,6 @@ public class MatchGameManager : MonoBehaviour {
     /// <returns>消除的项目</returns>
     public List<Match> CountMatch3ByStatus(int x, int y)
     {
-        int yy = 0;
-        int xx = 0;
         List<Match> lm = new List<Match>();
 
         GameItem curi = GetItemByPos(x, y);
@@ -1950,8 +1948,6 @@ public class MatchGameManager : MonoBehaviour {
     /// <returns>拥有消除项目的链表</returns>
     public List<Match> CountMatch3ByStatus()
     {
-        //消除项目数量
-        int xyx = 0;
         List<Match> lm = new List<Match>();
         //进入循环检测
         //纵向探测
@@ -1981,7 +1977,6 @@ public class MatchGameManager : MonoBehaviour {
                     if (ii >= 3)
                     {
                         lm.Add(new Match(j, i - ii + 1, 0, ii, GetItemByPos(j,i).mKind));
-                        xyx += 1;
                     }
                 }
                 else
@@ -2016,7 +2011,6 @@ public class MatchGameManager : MonoBehaviour {
                     if (jj >= 3)
                     {
                         lm.Add(new Match(j - jj + 1, i, jj, 0, GetItemByPos(j, i).mKind));
-                        xyx += 1;
                     }
                 }
                 else
@@ -4215,7 +4209,6 @@ public class MatchGameManager : MonoBehaviour {
     public void ShowPotentialClear()
     {
         List<PosIntGame> lpoint = new List<PosIntGame>();
-		int xy = 0;
 		for (int i = 0; i < tableRow; i++)
 		{
 			for (int j = 0; j < tableCol; j++)
@@ -4269,7 +4262,6 @@ public class MatchGameManager : MonoBehaviour {
 	public List<PosIntGame> GetPotentialClearList()
     {
         List<PosIntGame> lpoint = new List<PosIntGame>();
-        int xy = 0;
         for (int i = 0; i < tableRow; i++)
         {
             for (int j = 0; j < tableCol; j++)
@@ -4330,7 +4322,6 @@ public class MatchGameManager : MonoBehaviour {
 	/// <returns> 当前棋盘可能可以消除则true ，反之则false</returns>
     public bool HavePotentialClear()
     {
-        int xy = 0;
         l_CanBeClear.Clear();
         for (int i = 0; i < tableRow; i++)
         {

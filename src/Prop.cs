@@ -61,11 +61,6 @@ public class Prop: MonoBehaviour
     void OnDisable()
     {
     }
-    public void aa()
-    {
-        gameObject.GetComponent<TweenScale>().style = UITweener.Style.Loop;
-    }
-
     public void StepAlwaysAnimationStart()
     {
         if (name == "Time")

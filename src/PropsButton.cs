@@ -61,7 +61,6 @@ public class PropsButton : MonoBehaviour
             isToolSelect[i] = false;
         }
     }
-    static EventDelegate.Callback gp;
     void OnClick()
     {
         if (!MainGameManager.instance.MatchManager.AllGridNormal)

@@ -114,12 +114,6 @@ public class WinConditionShow : MonoBehaviour {
     }
 
 
-    private void TN2(eItemKind ikind, eItemStatus istaus, int row, int col, eItemDesKind dkind) {
-
-
-        TipDownNum();
-    }
-
     public void TipDownNum() {
         int i = 0;
         foreach (KeyValuePair<eLevelWinCondition, LevelWinCondition> item in MainGameManager.instance.curLevelinfo.m_lWinconditions) {
