@@ -947,12 +947,12 @@ public class MatchGameManager : MonoBehaviour {
             {
                 GameItem ki = lplaced[UnityEngine.Random.Range(0, lplaced.Count)];
                 GameGrid gi = ki.mGrid;
-                int[] xyy1 = GetMatchPoint(mm);
-                if (xyy1 == null)
+                int[] matchPoint = GetMatchPoint(mm);
+                if (matchPoint == null)
                 {
                     continue;
                 }
-                SwapData(xyy1[0], xyy1[1], gi.mPosx, gi.mPosy);
+                SwapData(matchPoint[0], matchPoint[1], gi.mPosx, gi.mPosy);
             }
         }
         if (!HavePotentialClear())
@@ -2240,11 +2240,11 @@ public class MatchGameManager : MonoBehaviour {
 		{
 			return 1;
 		}
-		int jobvalue = toi - i;
-		int siyvalue = toj - j;
-		if (siyvalue == 0)
+		int rowOffset = toi - i;
+		int colOffset = toj - j;
+		if (colOffset == 0)
 		{
-			if (jobvalue > 0)
+			if (rowOffset > 0)
 			{
 				if (m_aGrids[i][j].haveSpecial(eSpecailItem.rope_top) || m_aGrids[toi][toj].haveSpecial(eSpecailItem.rope_down))
 				{
@@ -2259,16 +2259,16 @@ public class MatchGameManager : MonoBehaviour {
 				}
 			}
 		}
-		else if (jobvalue == 0)
+		else if (rowOffset == 0)
 		{
-			if (siyvalue > 0)
+			if (colOffset > 0)
 			{
 				if (m_aGrids[i][j].haveSpecial(eSpecailItem.rope_right) || m_aGrids[toi][toj].haveSpecial(eSpecailItem.rope_left))
 				{
 					return -2;
 				}
 			}
-			else if (siyvalue < 0)
+			else if (colOffset < 0)
 			{
 				if (m_aGrids[i][j].haveSpecial(eSpecailItem.rope_left) || m_aGrids[toi][toj].haveSpecial(eSpecailItem.rope_right))
 				{
@@ -2754,27 +2754,25 @@ public class MatchGameManager : MonoBehaviour {
         GameGrid fromgrid = m_aGrids[fromi][fromj];
         GameGrid togrid = m_aGrids[toi][toj];
 
-        int xy = CanBeSwap(fromi, fromj, toi, toj);
-        if (xy != 1)
+        int swapCheck = CanBeSwap(fromi, fromj, toi, toj);
+        if (swapCheck != 1)
         {
             //被隔开的绳子
-            if (xy == -2)
+            if (swapCheck == -2)
             {
                 togrid.SetGridStatus(eGameGridStatus.waiting);
                 togrid.SetItemArrive(false);
                 fromgrid.SetGridStatus(eGameGridStatus.waiting);
                 fromgrid.SetItemArrive(false);
-                float xx = toj * GridPosDistancs * 0.5f + fromj * GridPosDistancs * 0.5f;
-                float yy = toi * GridPosDistancs * 0.5f + fromi * GridPosDistancs * 0.5f;
-                float xxx = toj * GridPosDistancs * 0.5f + fromj * GridPosDistancs * 0.5f;
-                float yyy = toi * GridPosDistancs * 0.5f + fromi * GridPosDistancs * 0.5f;
-                fromgrid.mItem.MoveCtl.DoMove(Vector3.zero, new Vector3(xx, yy, -1), 2f, MoveFunction.fixSpeed, (GameItem g) =>
+                float midX = toj * GridPosDistancs * 0.5f + fromj * GridPosDistancs * 0.5f;
+                float midY = toi * GridPosDistancs * 0.5f + fromi * GridPosDistancs * 0.5f;
+                fromgrid.mItem.MoveCtl.DoMove(Vector3.zero, new Vector3(midX, midY, -1), 2f, MoveFunction.fixSpeed, (GameItem g) =>
                 {
                     Debug.Log("move bace");
                     fromgrid.mItem.MoveCtl.DoMove(Vector3.zero, new Vector3(fromj * GridPosDistancs, fromi * GridPosDistancs, -1), 0.5f, MoveFunction.linear, null);
                     fromgrid.SetGridStatus(eGameGridStatus.normal);
                 });
-                togrid.mItem.MoveCtl.DoMove(Vector3.zero, new Vector3(xxx, yyy, -1), 2f, MoveFunction.fixSpeed,(GameItem g)=>{
+                togrid.mItem.MoveCtl.DoMove(Vector3.zero, new Vector3(midX, midY, -1), 2f, MoveFunction.fixSpeed,(GameItem g)=>{
                     togrid.mItem.MoveCtl.DoMove(Vector3.zero, new Vector3(toj * GridPosDistancs, toi * GridPosDistancs, -1), 0.5f, MoveFunction.linear, null);
                     togrid.SetGridStatus(eGameGridStatus.normal);
                 });
@@ -3490,9 +3488,9 @@ public class MatchGameManager : MonoBehaviour {
                         GameGrid gg = m_aGrids[i][j];
                         if (gg.m_dSpecialItems.Count > 0)
                         {
-                            foreach (eSpecailItem itan in gg.m_dSpecialItems.Keys)
+                            foreach (eSpecailItem kind in gg.m_dSpecialItems.Keys)
                             {
-                                BaseSpecialItem si = gg.m_dSpecialItems[itan];
+                                BaseSpecialItem si = gg.m_dSpecialItems[kind];
                                 if (si != null)
                                 {
                                     si.OnEveryTurn();
@@ -3591,8 +3589,8 @@ public class MatchGameManager : MonoBehaviour {
             }
         }
         List<SPoison> listc = new List<SPoison>();
-        int xy = li.Count;
-        if (xy > 0)
+        int poisonCount = li.Count;
+        if (poisonCount > 0)
         {
             //扩充四个方向之后的数据
             List<PosIntGame> lp = new List<PosIntGame>();
@@ -3602,10 +3600,10 @@ public class MatchGameManager : MonoBehaviour {
                 int sx = sp.fatherGrid.mPosx;
                 int sy = sp.fatherGrid.mPosy;
                 PosIntGame p = new PosIntGame(sx, sy);
-                AAddPointIfDontHave(lp, p.mX + 1, p.mY, sx, sy, 1);
-                AAddPointIfDontHave(lp, p.mX - 1, p.mY, sx, sy, 3);
-                AAddPointIfDontHave(lp, p.mX, p.mY + 1, sx, sy, 2);
-                AAddPointIfDontHave(lp, p.mX, p.mY - 1, sx, sy, 4);
+                AddSpreadPointIfDontHave(lp, p.mX + 1, p.mY, sx, sy, 1);
+                AddSpreadPointIfDontHave(lp, p.mX - 1, p.mY, sx, sy, 3);
+                AddSpreadPointIfDontHave(lp, p.mX, p.mY + 1, sx, sy, 2);
+                AddSpreadPointIfDontHave(lp, p.mX, p.mY - 1, sx, sy, 4);
             }
             //筛选出可毒化的count
             List<PosIntGame> lpgame = new List<PosIntGame>();
@@ -3646,7 +3644,7 @@ public class MatchGameManager : MonoBehaviour {
             {
                 int indexx = UnityEngine.Random.Range(0, lpgame.Count);
                 pig = lpgame[indexx];
-				Setpq(ref qa, pig);
+				SetSpreadRotation(ref qa, pig);
                 CreateSpecialItemBypos(pig.mX, pig.mY, 1, eSpecailItem.poison);
                 PlayEffectInGame(pig.px, pig.py, 47, 10, 10, qa);
             }
@@ -3654,7 +3652,7 @@ public class MatchGameManager : MonoBehaviour {
             {
                 int indexx = UnityEngine.Random.Range(0, lpgameabandon.Count);
                 pig = lpgameabandon[indexx];
-				Setpq(ref qa, pig);
+				SetSpreadRotation(ref qa, pig);
                 CreateSpecialItemBypos(lpgameabandon[indexx].mX, lpgameabandon[indexx].mY, 1, eSpecailItem.poison);
                 PlayEffectInGame(pig.px, pig.py, 47, 10, 10, qa);
             }
@@ -3665,8 +3663,8 @@ public class MatchGameManager : MonoBehaviour {
 	/// </summary>
 	/// <param name="qa">待设置方向数据</param>
 	/// <param name="pig">方向参数</param>
-	void Setpq(ref Quaternion qa,PosIntGame pig){
-		switch (pig.position) {
+	void SetSpreadRotation(ref Quaternion qa,PosIntGame pig){
+		switch (pig.direction) {
 		case 1:
 			qa.w = 0.7f;
 			qa.z = 0.7f;
@@ -3794,7 +3792,7 @@ public class MatchGameManager : MonoBehaviour {
         lp.Add(new PosIntGame(x, y));
     }
 
-    private void AAddPointIfDontHave(List<PosIntGame> lp, int x, int y,int gx ,int gy ,int pp)
+    private void AddSpreadPointIfDontHave(List<PosIntGame> lp, int x, int y,int gx ,int gy ,int direction)
     {
         if (IndexOutofBound(x, y))
         {
@@ -3807,7 +3805,7 @@ public class MatchGameManager : MonoBehaviour {
                 return;
             }
         }
-        lp.Add(new PosIntGame(x,y,gx,gy,pp));
+        lp.Add(new PosIntGame(x,y,gx,gy,direction));
     }
 	/// <summary>
 	/// 游戏状态改变

@@ -7,7 +7,7 @@ public struct PosIntGame
 
     public int px;
     public int py;
-    public int position;
+    public int direction;
 
     public PosIntGame ( int x , int y )
     {
@@ -16,9 +16,9 @@ public struct PosIntGame
 
         px = 0;
         py = 0;
-        position = 0;
+        direction = 0;
     }
-    public PosIntGame ( int x , int y , int gx , int gy ,int pp)
+    public PosIntGame ( int x , int y , int gx , int gy ,int direction)
     {
         mX = x;
         mY = y;
@@ -26,7 +26,7 @@ public struct PosIntGame
         px = gx;
         py = gy;
 
-        position = pp;
+        this.direction = direction;
     }
     public void SetPos ( int x , int y )
     {
