@@ -217,7 +217,7 @@ public class MainGameManager : MonoBehaviour {
 		
 	}
 	
-	void TipClickItem(int a)
+	void TipClickItem(int step)
 	{
 		ResetTipTime = true;
 	}
@@ -617,27 +617,27 @@ public class MainGameManager : MonoBehaviour {
 	void LoadLevelInfo(int levelid)
 	{
 		List<ModelLevelInfo> lmodel = DataManager.Instance.GetModels<ModelLevelInfo>((int)tableID.TAB_LEVEL);
-		ModelLevelInfo l = null;
+		ModelLevelInfo level = null;
 		foreach (ModelLevelInfo v in lmodel)
 		{
 			if (levelid == v.LevelID)
 			{
-				l = v;
+				level = v;
 			}
 		}
 		
-		if (l == null)
+		if (level == null)
 		{
 			Debug.Log("hace no level id:" + levelid);
 		}
 		
 		// load level data
-		this.LoadLevelData(l.TempID);
+		this.LoadLevelData(level.TempID);
 		
 		// load level info
-		this.curLevelinfo = new LevelInfo(l);
+		this.curLevelinfo = new LevelInfo(level);
 		
-		MatchManager.InitTableBydata(Databoard, l);
+		MatchManager.InitTableBydata(Databoard, level);
 	}
 	
 	
@@ -690,14 +690,14 @@ public class MainGameManager : MonoBehaviour {
 	{
 		GuideManager.Instance.GuideStart = delegate
 		{
-			UICamera ss = Camera.main.GetComponent<UICamera>();
-			ss.eventType = UICamera.EventType.World_3D;
+			UICamera uiCamera = Camera.main.GetComponent<UICamera>();
+			uiCamera.eventType = UICamera.EventType.World_3D;
 		};
 
 		GuideManager.Instance.GuideFinish = delegate
 		{
-			UICamera ss = Camera.main.GetComponent<UICamera>();
-			ss.eventType = UICamera.EventType.UI_3D;
+			UICamera uiCamera = Camera.main.GetComponent<UICamera>();
+			uiCamera.eventType = UICamera.EventType.UI_3D;
 			PowerFree.instance.Finshi();
 		};
 		GuideManager.Instance.Init(PlayerInfo.GetInstence().CurLevelInfo.LevelID, PlayerInfo.GetInstence().LastClearedLevelID + 1);

@@ -10,7 +10,7 @@ public class Prop: MonoBehaviour
     public UISprite Num1;
     public PlayerInfo package;
 
-    public static int time1=0;
+    public static int countDown=0;
     public static bool  IsOnclick=false;
     public GameObject Fuzz1;
     public GameObject Fuzz2;
@@ -75,11 +75,11 @@ public class Prop: MonoBehaviour
     {
         Singleton<PlaySoundManager>.Instance.PlaySound(160, 8);
         PropText.text = Singleton<WordTool>.Instance.GetWord(2519);
-        time1 = 9;
+        countDown = 9;
     }
 
     public bool IsOK = false;
-    double i=0;
+    double elapsed=0;
     void Update()
     {
         if (IsOK)
@@ -87,31 +87,31 @@ public class Prop: MonoBehaviour
             return;
         }
 
-        if(i>=1)
+        if(elapsed>=1)
         {
             time();
-            i = 0;
+            elapsed = 0;
         }
-        i += Time.deltaTime;
+        elapsed += Time.deltaTime;
     }
     public void time()
     {
-        if (time1 <= 9)
+        if (countDown <= 9)
         {
             Num1.gameObject.SetActive(false);
         }
-        Num.GetComponent<UISprite>().spriteName = "shuzi_guanka_0" + time1;
-        if (time1 > 0)
+        Num.GetComponent<UISprite>().spriteName = "shuzi_guanka_0" + countDown;
+        if (countDown > 0)
         {
             Singleton<PlaySoundManager>.Instance.PlaySound(160, 8);
         }
         
-        if (time1 <= 0)
+        if (countDown <= 0)
         {
             CloseButton();
             
         }
-        time1--;
+        countDown--;
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ public class WinConditionShow : MonoBehaviour {
     public Vector3[] offsets;
 
     //<int 关卡完成条件type,箭头的位置>
-    private Dictionary<int, GameObject> TG = new Dictionary<int, GameObject>();
+    private Dictionary<int, GameObject> conditionArrows = new Dictionary<int, GameObject>();
     public static WinConditionShow Instance {
 
         get {
@@ -28,7 +28,7 @@ public class WinConditionShow : MonoBehaviour {
 
     void Start() {
         instance = this;
-        MainGameManager.OnCheckDesItem += new MainGameManager.dCheckDesItem(TN1);
+        MainGameManager.OnCheckDesItem += new MainGameManager.dCheckDesItem(OnConditionCollected);
         int conditionNum = MainGameManager.instance.curLevelinfo.m_lWinconditions.Count;
         if (conditionNum > 0) {
             obj = this.gameObject;
@@ -63,7 +63,7 @@ public class WinConditionShow : MonoBehaviour {
                 arrow[count].gameObject.SetActive(true);
                 arrow[count].transform.localPosition = offsets[count];
                 arrow[count].material = UITextureMgr.Instance.GetMatByTextureName(getTexNameByWinConditon(item.Key));
-                TG.Add(curType, arrow[count].gameObject);
+                conditionArrows.Add(curType, arrow[count].gameObject);
                 count++;
             }
             TipDownNum();
@@ -104,11 +104,11 @@ public class WinConditionShow : MonoBehaviour {
 
     void OnDisable() {
 
-        MainGameManager.OnCheckDesItem -= new MainGameManager.dCheckDesItem(TN1);
+        MainGameManager.OnCheckDesItem -= new MainGameManager.dCheckDesItem(OnConditionCollected);
     }
 
 
-    private void TN1(eLevelWinCondition cur, int value) {
+    private void OnConditionCollected(eLevelWinCondition cur, int value) {
 
         TipDownNum(cur, value);
     }
@@ -142,9 +142,9 @@ public class WinConditionShow : MonoBehaviour {
     /// <summary>
     /// 返回正确的tip
     /// </summary>
-    public Transform GetTf(int a) {
+    public Transform GetTf(int conditionType) {
         GameObject go = null;
-        if (TG.TryGetValue(a, out go)) {
+        if (conditionArrows.TryGetValue(conditionType, out go)) {
             return go.transform;
         }
         return null;
