@@ -26,7 +26,7 @@ public class PlayerInfo
 
 	// base information.
 	public int starNum;
-	private const int lag = 130;
+	private const int MaxLevelCount = 130;
 	public int rewardsSilverMoneyNum;
 	public bool strengthSend;
 	public int strengthNum;
@@ -42,8 +42,6 @@ public class PlayerInfo
 	// items info.
 	public Dictionary<int, int> playerItemsDic;
 
-	private static NorberoHTTPMsgManager.FailedCallback gk;
-	
 	private PlayerInfo()
 	{
 		
@@ -218,9 +216,9 @@ public class PlayerInfo
 		if(levelid < 1)
 		{
 			levelid = 1;
-		}else if(levelid > lag)
+		}else if(levelid > MaxLevelCount)
 		{
-			levelid = lag;
+			levelid = MaxLevelCount;
 		}else
 		{
 		}
@@ -249,7 +247,7 @@ public class PlayerInfo
 	{
 		ModelMapLevelMap levelmap = ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelMapLevelMap>((int)EModelID.MapLevelMap, maplevelid);
 		
-		return (levelmap.MapLevelId );
+		return levelmap.MapLevelId;
 	}
 
 	public void InitPlayerInfo()
@@ -277,7 +275,7 @@ public class PlayerInfo
 		info.CurentLevel = 1;
 		info.MoveToNextStatus = (int)MoveLevelStatus.none;
 		
-		info.levelplayinfos = new PlayerPlayLevelInfo[lag];
+		info.levelplayinfos = new PlayerPlayLevelInfo[MaxLevelCount];
 		
 		info.MoveToNextStatus = (int)MoveLevelStatus.none;
 		info.levelplayinfos = new PlayerPlayLevelInfo[MainPaperController.IMaxLevelCount];
@@ -433,7 +431,7 @@ public class PlayerInfo
     {
         if (info.MoveToNextStatus == (int)MoveLevelStatus.complete1_to_nextlevel)
         {
-            LevelDetail prelev = MainPaperController.instance.GetOneLevelDetial(newedlevel.LevelID);
+            MainPaperController.instance.GetOneLevelDetial(newedlevel.LevelID);
 
             MainPaperController.instance.SetPapertouch(false);
             
@@ -486,7 +484,7 @@ public class PlayerInfo
         }
         else if (info.MoveToNextStatus == (int)MoveLevelStatus.none)
         {
-            LevelDetail prepre = MainPaperController.instance.GetOneLevelDetial(newedlevel.LevelID);
+            MainPaperController.instance.GetOneLevelDetial(newedlevel.LevelID);
         }
     }
 
@@ -662,7 +660,6 @@ public class PlayerInfo
 					}
 				}
 			}
-			PlayerInfo instence = GetInstence();
 			PlayerPlayLevelInfo curlevelinfo = GetInstence().CurLevelInfo;
 			// set curlevelinfo.
 			int starNumber = curlevelinfo.StarNumbers;
@@ -723,9 +720,9 @@ public class PlayerInfo
 	// send current level info.
 	private void SendPlayerInfo(int levelNum, int winORfail)
 	{
-		TalviNia.PlayerRequest request = ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.CreateClientMessage("0033", ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.UserID);
+		TalviNia.PlayerRequest request = ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.CreateClientMessage(NetMsgDefine.REQUEST_PLAYER_LEVEL_INFO, ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.UserID);
 		Debug.Log("UserId is : " + ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.UserID);
-		request.cmdid = "0033";
+		request.cmdid = NetMsgDefine.REQUEST_PLAYER_LEVEL_INFO;
 		TalviNia.GamePointPlayResult gameLevel = new TalviNia.GamePointPlayResult();
 		gameLevel.pointId = levelNum;
 		gameLevel.playResult = winORfail;
@@ -899,7 +896,7 @@ public class PlayerInfo
 	public int GetPower()
 	{
 		Power p = new Power();
-        string powerStr = (string)PlayerPrefs.GetString(POWER);
+        string powerStr = PlayerPrefs.GetString(POWER);
         p.LoadJson(powerStr);
         return p.PowerValue;
 	}
@@ -924,9 +921,9 @@ public class PlayerInfo
 	{
 		int _mPower = GetPower();
         _mPower += mPower;
-        if (_mPower > 30)
+        if (_mPower > Power.MaxPower)
         {
-            _mPower = 30;
+            _mPower = Power.MaxPower;
         }
         else if (_mPower < 0)
         {
@@ -943,7 +940,7 @@ public class PlayerInfo
 	public IDictionary<string,object> GetPowerAbout()
 	{
 		Power p = new Power();
-		string powerStr = (string)PlayerPrefs.GetString(POWER);
+		string powerStr = PlayerPrefs.GetString(POWER);
         p.LoadJson(powerStr);
 		
 		if(String.IsNullOrEmpty(p.lastTime)==true)
@@ -980,7 +977,7 @@ public class PlayerInfo
 	{
 		Currency currency = new Currency();
 		
-		 string currencyStr = (string)PlayerPrefs.GetString(CURRENCY);
+		 string currencyStr = PlayerPrefs.GetString(CURRENCY);
         currency.LoadJson(currencyStr);
 		
         return currency.diamond;
@@ -1026,7 +1023,7 @@ public class PlayerInfo
         }
 
         TimeSpan ts = DateTime.Now - DateTime.Parse(strength.lastTime);
-        int increasedStrengthValue = (int)((((ts.TotalMinutes / 10))));
+        int increasedStrengthValue = (int)(ts.TotalMinutes / 10);
         strength.strengthValue += increasedStrengthValue;
         if (strength.strengthValue > Strength.MAXStrengthValue)
         {

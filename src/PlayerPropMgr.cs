@@ -328,24 +328,24 @@ public class PlayerPropMgr : Singleton<PlayerPropMgr>
         int type = (int)et;
         Dictionary<int, int> res = new Dictionary<int, int>();
         PropOneItemCount(ref res, type, m_dAllPropType[ept], ept);
-        int as1 = 0;
-        if (res.TryGetValue(it, out as1))
+        int count = 0;
+        if (res.TryGetValue(it, out count))
         {
 
         }
-        return as1;
+        return count;
     }
 
     public int GetPropTypeCount(EItemType et, int t)
     {
 
         Dictionary<int, int> res = PropItemCount(et);
-        int as1 = 0;
-        if (res.TryGetValue(t, out as1))
+        int count = 0;
+        if (res.TryGetValue(t, out count))
         {
 
         }
-        return as1;
+        return count;
     }
 
     public void SaveData()
