@@ -128,7 +128,6 @@ public class RestoreStrength : MonoBehaviour
     {
         if (playerMgr.GetPropTypeCount(PlayerPropMgr.EItemType.PHYSICAL, PlayerPropMgr.EPropType.GAME, 1) <= 0)
         {
-            PlayerInfo mInfo = PlayerInfo.GetInstence();
             int GoldNum = Singleton<PlayerPropMgr>.Instance.Gold;
             Singleton<PlaySoundManager>.Instance.PlayPanelActiveSound();
             if (GoldNum < littlePrice)//金币不足
@@ -189,7 +188,6 @@ public class RestoreStrength : MonoBehaviour
     {
         if (playerMgr.GetPropTypeCount(PlayerPropMgr.EItemType.PHYSICAL, PlayerPropMgr.EPropType.GAME, 5) <= 0)
         {
-            PlayerInfo mInfo = PlayerInfo.GetInstence();
             Singleton<PlaySoundManager>.Instance.PlayPanelActiveSound();
             int GoldNum = Singleton<PlayerPropMgr>.Instance.Gold;
             if (GoldNum < middlePrice)//金币不足
@@ -245,7 +243,6 @@ public class RestoreStrength : MonoBehaviour
     {
         if (playerMgr.GetPropTypeCount(PlayerPropMgr.EItemType.PHYSICAL, PlayerPropMgr.EPropType.GAME, 30) <= 0)
         {
-            PlayerInfo mInfo = PlayerInfo.GetInstence();
             int GoldNum = Singleton<PlayerPropMgr>.Instance.Gold;
             Singleton<PlaySoundManager>.Instance.PlayPanelActiveSound();
             if (GoldNum < bigPrice)//金币不足
@@ -317,7 +314,7 @@ public class RestoreStrength : MonoBehaviour
             Gold[0].gameObject.SetActive(true);
             Gold[0].GetComponent<UISprite>().spriteName = "djdzgm_icon_01";
 
-            ModelShopItem littleItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 14);
+            ModelShopItem littleItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 14);
             PropLabel[0].text = "购买-" + littleItem.Cost;
             PropLabel[3].text = Singleton<PlayerPropMgr>.Instance.GetPropTypeCount(PlayerPropMgr.EItemType.PHYSICAL, PlayerPropMgr.EPropType.GAME, 1) + string.Empty;
         }
@@ -332,7 +329,7 @@ public class RestoreStrength : MonoBehaviour
         {
             Gold[1].gameObject.SetActive(true);
             Gold[1].GetComponent<UISprite>().spriteName = "djdzgm_icon_01";
-            ModelShopItem middleItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 4);
+            ModelShopItem middleItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 4);
             PropLabel[1].text = "购买-" + middleItem.Cost;
             PropLabel[4].text = Singleton<PlayerPropMgr>.Instance.GetPropTypeCount(PlayerPropMgr.EItemType.PHYSICAL, PlayerPropMgr.EPropType.GAME, 5) + string.Empty;
         }
@@ -347,7 +344,7 @@ public class RestoreStrength : MonoBehaviour
         {
             Gold[2].gameObject.SetActive(true);
             Gold[2].GetComponent<UISprite>().spriteName = "djdzgm_icon_01";
-            ModelShopItem bigItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 5);
+            ModelShopItem bigItem = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 5);
             PropLabel[2].text = "购买-" + bigItem.Cost;
             PropLabel[5].text = Singleton<PlayerPropMgr>.Instance.GetPropTypeCount(PlayerPropMgr.EItemType.PHYSICAL, PlayerPropMgr.EPropType.GAME, 30) + string.Empty;
         }
@@ -420,11 +417,11 @@ public class RestoreStrength : MonoBehaviour
 
         GameHallSceneCtrl.IsFuzz(Fuzz1, Fuzz2);
 
-        mBottle = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 14);
+        mBottle = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 14);
         littlePrice = mBottle.Cost;
-        mBottle = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 4);
+        mBottle = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 4);
         middlePrice = mBottle.Cost;
-        mBottle = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, 5);
+        mBottle = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, 5);
         bigPrice = mBottle.Cost;
 
     }
@@ -494,8 +491,6 @@ public class RestoreStrength : MonoBehaviour
     }
     private void SelectEffect()
     {
-        PlayerInfo PlayerMsg = PlayerInfo.GetInstence();
-        int power = PlayerMsg.GetPower();
         Singleton<UIEffectManger>.Instance.ClearEffect();
 
     }
@@ -522,20 +517,20 @@ public class RestoreStrength : MonoBehaviour
 /// </summary>
 public class TimeHelper : Singleton<TimeHelper>
 {
-    const string Tmp = "LastTime";
+    const string LastTimeKey = "LastTime";
     System.DateTime m_sLastTime;
     public System.DateTime LastTime
     {
         get
         {
-            string timeStr = PlayerPrefs.GetString(Tmp, System.DateTime.Now.ToString());
+            string timeStr = PlayerPrefs.GetString(LastTimeKey, System.DateTime.Now.ToString());
             m_sLastTime = DateTime.Parse(timeStr);
             return m_sLastTime;
         }
         set
         {
             m_sLastTime = value;
-            PlayerPrefs.SetString(Tmp, m_sLastTime.ToString());
+            PlayerPrefs.SetString(LastTimeKey, m_sLastTime.ToString());
         }
     }
 
@@ -561,25 +556,25 @@ public class UnityPush : MonoBehaviour
     public UnityPush()
     {
     }
-    string ImagePath;
+    string ServiceName;
     void Start()
     {
         AndroidJavaClass Act = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = Act.GetStatic<AndroidJavaObject>("currentActivity");
-        ImagePath = "com.evronor.hssx.push.AndroidPushService";
-        currentActivity.Call("isServiceRunning", currentActivity, ImagePath);
+        ServiceName = "com.evronor.hssx.push.AndroidPushService";
+        currentActivity.Call("isServiceRunning", currentActivity, ServiceName);
     }
     /// <summary>
     /// 再用户进入游戏，再退出游戏的时候弹出泡泡
     /// </summary>
     public static void AndroidPush()
     {
-        TimeSpan pptssSpan;
-        pptssSpan = new TimeSpan();
+        TimeSpan elapsed;
+        elapsed = new TimeSpan();
         DateTime lastTime = DateTime.Parse(PlayerPrefs.GetString("PowerTime"));
-        pptssSpan = System.DateTime.Now - lastTime;
-        int maxStreng = 50 * 60;//每点体力的恢复时间
-        int RecSpan = maxStreng * (30 - PlayerInfo.GetInstence().GetPower()) - (int)pptssSpan.TotalSeconds;
+        elapsed = System.DateTime.Now - lastTime;
+        int secondsPerPower = 50 * 60;//每点体力的恢复时间
+        int RecSpan = secondsPerPower * (Power.MaxPower - PlayerInfo.GetInstence().GetPower()) - (int)elapsed.TotalSeconds;
         AndroidJavaClass Act = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = Act.GetStatic<AndroidJavaObject>("currentActivity");
         currentActivity.Call("StartNewService", currentActivity, RecSpan);
