@@ -55,7 +55,7 @@ public class Activities : MonoBehaviour
 			string text = item.showNum + " :";
 			foreach (TalviNia.GameItem reward in item.rewardList)
 			{
-				text += " " + Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, reward.itemId).Name + " x " + reward.itemCount;
+				text += " " + Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, reward.itemId).Name + " x " + reward.itemCount;
 			}
 			items[i].text = text + " " + States[item.fetchFlag];
 			if (item.fetchFlag == 1)

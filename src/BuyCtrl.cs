@@ -49,7 +49,6 @@ public class BuyCtrl : MonoBehaviour {
         CheckGameBackgroundMusic();
     }
 
-	static Dictionary<string, int> hm;
     public bool Buy(int id)
     {
         if (bid == null)

@@ -39,7 +39,7 @@ public class BuyItemManager : MonoBehaviour
 	
 	public void SetItemInfo(ModelShopItem shopItem)
 	{
-		ModelShopItemType modelItemType = ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelShopItemType>(152, shopItem.Pproperty);
+		ModelShopItemType modelItemType = ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelShopItemType>((int)tableID.TAB_SHOPITEMTYPE, shopItem.Pproperty);
 		SetItemInfoNum(modelItemType);
 		this.id = shopItem.ID;
 		this.name = shopItem.Name;

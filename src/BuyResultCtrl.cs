@@ -3,17 +3,17 @@ using UnityEngine;
 public class BuyResultCtrl : MonoBehaviour {
     public GameObject SuccessObj;
     public GameObject FailObj;
-    static BuyResultCtrl br;
+    static BuyResultCtrl instance;
     public static BuyResultCtrl Instacne
     {
         get
         {
-            return br;
+            return instance;
         }
     }
 
 	void Start () {
-         br = this;
+         instance = this;
 	}
 
     public void OpenSuccess()

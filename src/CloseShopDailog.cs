@@ -28,9 +28,9 @@ public class CloseShopDailog : MonoBehaviour {
 		StopCoroutine("BuySuccessCoroutine");
 	}
 	
-	IEnumerator BuySuccessCoroutine(float a)
+	IEnumerator BuySuccessCoroutine(float delay)
 	{
-		yield return new WaitForSeconds(a);
+		yield return new WaitForSeconds(delay);
 
 		if (gameObject.name.Equals("StrengFull(Clone)"))
 		{

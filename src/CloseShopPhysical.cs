@@ -35,9 +35,9 @@ public class CloseShopPhysical : MonoBehaviour {
 		}
 	}
 
-	IEnumerator BuySuccessCoroutine(float a)
+	IEnumerator BuySuccessCoroutine(float delay)
 	{
-		yield return new WaitForSeconds(a);
+		yield return new WaitForSeconds(delay);
 		
 		 if(ShopButton.ShopMark == 1 || UISign.SignMark == 1)
 	        {

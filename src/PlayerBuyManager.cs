@@ -21,7 +21,7 @@ public class PlayerBuyManager : Singleton<PlayerBuyManager>
 	public void OnBuyGoldSuccess(int id)
 	{
 		player_gold = Singleton<PlayerPropMgr>.Instance.Gold;
-		ModelShopItem model = ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelShopItem>(123, id);
+		ModelShopItem model = ZendeLix.Singleton<ZendeLix.DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, id);
 		player_gold += model.Value;
 		Singleton<PlayerPropMgr>.Instance.Gold = player_gold;
 

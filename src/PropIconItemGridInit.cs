@@ -28,12 +28,12 @@ public class PropIconItemGridInit : MonoBehaviour
 	{   
 		for(int i=0;i<ServerBaseMessageExpiry.len;i++)
 		{
-			GameObject addTertiaryPrefab=null;
-			addTertiaryPrefab = NGUITools.AddChild(grid.gameObject, (GameObject)Resources.Load("Prefabs/Prize/PrizeItem"));
+			GameObject prizeItem=null;
+			prizeItem = NGUITools.AddChild(grid.gameObject, (GameObject)Resources.Load("Prefabs/Prize/PrizeItem"));
 		   
-			Grid.Add(addTertiaryPrefab);
-			PrizeIcoManage m=addTertiaryPrefab.GetComponent<PrizeIcoManage>();
-			m.PrizeInit(i);
+			Grid.Add(prizeItem);
+			PrizeIcoManage prize=prizeItem.GetComponent<PrizeIcoManage>();
+			prize.PrizeInit(i);
 		}
 	}	
 	// Update is called once per frame

@@ -94,9 +94,9 @@ public class PropItemInfo : MonoBehaviour {
     public void PromptPurchasing()
     {
 		Singleton<UIEffectManger>.Instance.ClearEffect();
-		UIGameHallInterface m=UIGameHallInterface.instance;
-		TweenToolManager.Get<TweenPosTool>(m.BuyPropsWindow.gameObject).StartTween(false);
-        m.BuyPropsWindow.GetComponentInChildren<BuyProp>().Show(this);
+		UIGameHallInterface ui=UIGameHallInterface.instance;
+		TweenToolManager.Get<TweenPosTool>(ui.BuyPropsWindow.gameObject).StartTween(false);
+        ui.BuyPropsWindow.GetComponentInChildren<BuyProp>().Show(this);
     }
     #endregion
 
@@ -114,10 +114,10 @@ public class PropItemInfo : MonoBehaviour {
 
         if (num <= 0)   //道具为0
         {
-            UIGameInInterface m =UIGameInInterface.GetInstance();
-            TweenToolManager.Get<TweenPosTool>(m.BuyPropsWindow.gameObject).StartTween(false);
-            m.BuyPropsWindow.GetComponentInChildren<BuyProp>().Show(this);
-			m.BuyPropsWindow.GetComponent<TweenPosTool>().OnFinish = delegate(int order) {
+            UIGameInInterface ui =UIGameInInterface.GetInstance();
+            TweenToolManager.Get<TweenPosTool>(ui.BuyPropsWindow.gameObject).StartTween(false);
+            ui.BuyPropsWindow.GetComponentInChildren<BuyProp>().Show(this);
+			ui.BuyPropsWindow.GetComponent<TweenPosTool>().OnFinish = delegate(int order) {
 				Time.timeScale = 0.0f;
 			};
             return;

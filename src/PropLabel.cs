@@ -13,11 +13,6 @@ public class PropLabel : MonoBehaviour {
         }
     }
 
-    public void aa()
-    {
-        this.gameObject.GetComponent<TweenScale>().style = UITweener.Style.Loop;
-    }
-
     // Update is called once per frame
     void Update()
     {

@@ -89,7 +89,7 @@ public class RunControl : MonoBehaviour
 		int count = prizeCounts[m_info.lotteryResult];
 		Singleton<PlayerPropMgr>.Instance.AddPropItem(id, count, PlayerPropMgr.EPropType.GAME);
 		Singleton<OperationClient>.Instance.UpdatePlayerItemInfo("lottery", id, count);
-		rewardLabel.text = Singleton<DataManager>.Instance.GetModel<ModelShopItem>(123, id).Name + " x " + count;
+		rewardLabel.text = Singleton<DataManager>.Instance.GetModel<ModelShopItem>((int)tableID.TAB_SHOPITEM, id).Name + " x " + count;
 		GameHallSceneCtrl.Instance.RefreshUIMoney();
 	}
 }

@@ -57,16 +57,14 @@ public class ShopManger : Singleton<ShopManger>
   private int  PpropertyItemType(int ShopItemTypeTypeID)
   {        
       ModelShopItemType ShopItemType = DataManager.Instance.GetModel<ModelShopItemType>((int)EC_DataModel.ModelShopItemType_ID, ShopItemTypeTypeID);
-      int itemType = ShopItemType.ItemType;
-      return itemType;
+      return ShopItemType.ItemType;
   }
 
   private bool InShopShowGold(int ShopItemID)
   {
       ModelShopItem ShopItemPay = DataManager.Instance.GetModel<ModelShopItem>((int)EC_DataModel.ModelShopItem_ID, ShopItemID);
       int itemPay = ShopItemPay.InShopShow;
-      bool isGoldPay = itemPay == 4 ? true : false;
-      return isGoldPay; 
+      return itemPay == 4 ? true : false;
   }
 
   public Dictionary<int, ModelShopItemType> GetShopItemType()
