@@ -39,7 +39,7 @@ public class BuyRole : MonoBehaviour {
     public void SetRole()
     {
         GameHallSceneCtrl.IsFuzz(Fuzz1, Fuzz2);
-        word = DataManager.Instance.GetModel<ModelWords>(101, 2527);
+        word = DataManager.Instance.GetModel<ModelWords>(ModelID.EnumWords, 2527);
         TextLabel.text = word.Chinese;
         if (RoleItem.Instance.mModel.CostType == 0)
         {

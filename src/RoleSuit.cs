@@ -75,22 +75,19 @@ public class RoleSuit
     /// <returns></returns>
     public bool ContainSuit(int id)
     {
-        bool havt = m_dAllSuit.ContainsKey(id);
-        return havt;
+        return m_dAllSuit.ContainsKey(id);
     }
 
     
 
     public GameObject RoleObj()
     {
-        GameObject obj1 = Object.Instantiate(RoleManager.Instance.RoleObj(m_sRes)) as GameObject;
-        return obj1;
+        return Object.Instantiate(RoleManager.Instance.RoleObj(m_sRes)) as GameObject;
     }
     public GameObject CurRoleObj()
     {
         string res = m_dAllSuit[SeleSuitId].ResObj;
-        var obj = Object.Instantiate(RoleManager.Instance.RoleObj(res)) as GameObject;
-        return obj;
+        return Object.Instantiate(RoleManager.Instance.RoleObj(res)) as GameObject;
     }
 
     public GameObject RoleObj(string path)
@@ -197,9 +194,9 @@ public class RoleSuit
         return false;
     }
 
-    public void SetCurSele(int a)
+    public void SetCurSele(int sele)
     {
-        m_iCurSele = a;
+        m_iCurSele = sele;
     }
 
     /// <summary>
@@ -279,9 +276,7 @@ public class RoleSuit
     }
     public bool HaveSuit(int id)
     {
-        bool have = false;
-        have = m_lHaveSuit.Contains(id);
-        return have;
+        return m_lHaveSuit.Contains(id);
     }
     public int GetASuit()
     {
@@ -314,8 +309,7 @@ public class RoleSuit
             {
                 save += it + "-";
             }
-            string str = m_ModelRole.ID + "#" + m_iHaveRole + "#" + save;
-            return str;
+            return m_ModelRole.ID + "#" + m_iHaveRole + "#" + save;
         }
     }
     /// <summary>

@@ -36,13 +36,13 @@ public class RoleSuitCtrl : MonoBehaviour
 	}
     public void SeleL()
     {
-        PlaySoundManager.Instance.PlaySound(14,8);
+        PlaySoundManager.Instance.PlaySound(EPlaySoundTypes.PANEL_DISACTIVE, 8);
         RoleManager.Instance.SeleL();
         SetSeleSuit();
     }
     public void SeleR()
     {
-        PlaySoundManager.Instance.PlaySound(14,8);
+        PlaySoundManager.Instance.PlaySound(EPlaySoundTypes.PANEL_DISACTIVE, 8);
         RoleManager.Instance.SeleR();
         SetSeleSuit();
     }
@@ -58,17 +58,17 @@ public class RoleSuitCtrl : MonoBehaviour
 
     private void CheckRoleRes()
     {
-        int a = 0;
+        int toLoad = 0;
         foreach(string res in RoleManager.Instance.AllRoleResPath)
         {
             bool isH = ResourcesLoader.Instance.IsHave("Animation", res);
             if (!isH)
             {
                 ResourcesLoader.Instance.AddWaitLoadResource("Animation", 0, res, null, null);
-                a ++;
+                toLoad ++;
             }
         }
-        if (a > 0)
+        if (toLoad > 0)
         {
             StartCoroutine(ResourcesLoader.Instance.LoadResource(this, Init, string.Empty));
         } else {
@@ -86,9 +86,9 @@ public class RoleSuitCtrl : MonoBehaviour
               {
                     foreach(ModelRole m in m_lRoles)
                     {
-                        GameObject obj = CreateSuit(m, "suit");
+                        CreateSuit(m, "suit");
                     }
-                    GameObject ex = ExpectRole();//期待角色
+                    ExpectRole();//期待角色
               } else {
               }
               var uiG = GridObj.GetComponent<UIGrid>();
@@ -124,7 +124,7 @@ public class RoleSuitCtrl : MonoBehaviour
         return suitIt;
     }
 
-    private void SetSeleRole(int a)
+    private void SetSeleRole(int roleId)
     {
         Object.DestroyImmediate(m_gCurRole);
         ModelRole model = Singleton<DataManager>.Instance.GetModel<ModelRole>((int)EDataModelID.Role, RoleManager.Instance.CurRoleId);
@@ -156,7 +156,7 @@ public class RoleSuitCtrl : MonoBehaviour
     }
     public void OpenStartSuitInfo()
     {
-        PlaySoundManager.Instance.PlaySound(14,8);
+        PlaySoundManager.Instance.PlaySound(EPlaySoundTypes.PANEL_DISACTIVE, 8);
         if (Stype == SuitType.startGame)
         {
             if (StartSuitInfoObj)

@@ -5,7 +5,7 @@ public class SuitItem : MonoBehaviour
 {
     public UISprite SuitUsp;
     public GameObject SeleObj;
-    public static GameObject obj;
+    public static GameObject BuySuitUIObj;
     private GameObject m_gSuit;
     public ModelSuitProperty m_Model;
     private ModelRole m_ModelRole;
@@ -58,13 +58,13 @@ public class SuitItem : MonoBehaviour
     /// <summary>
     /// 设置皮肤
     /// </summary>
-    /// <param name="a"></param>
-    private void SetSuitProperty(int a)
+    /// <param name="id"></param>
+    private void SetSuitProperty(int id)
     {
-        m_Model = Singleton<DataManager>.Instance.GetModel<ModelSuitProperty>((int)EDataModelID.SuitProperty, a);
-        UITexture sus = this.gameObject.GetComponentInChildren<UITexture>();
-        sus.mainTexture = Singleton<UITextureMgr>.Instance.GetTexture(m_Model.SuitIcon);
-        sus.MakePixelPerfect();
+        m_Model = Singleton<DataManager>.Instance.GetModel<ModelSuitProperty>((int)EDataModelID.SuitProperty, id);
+        UITexture icon = this.gameObject.GetComponentInChildren<UITexture>();
+        icon.mainTexture = Singleton<UITextureMgr>.Instance.GetTexture(m_Model.SuitIcon);
+        icon.MakePixelPerfect();
         m_bClick = false;
     }
     private void SetModelRole(int id)
@@ -85,32 +85,32 @@ public class SuitItem : MonoBehaviour
         }
         else
         {
-            ResourceObject aa = new ResourceObject();
-            OpenBuyUI2(aa);
+            ResourceObject res = new ResourceObject();
+            OpenBuyUI2(res);
         }
 
     }
 
     private void OpenBuyUI2(ResourceObject res)
     {
-        PlaySoundManager.Instance.PlaySound(14,8);
+        PlaySoundManager.Instance.PlaySound(EPlaySoundTypes.PANEL_DISACTIVE, 8);
         if (Application.loadedLevelName.Equals("GameScene"))
         {
             FuzzyScript.instance.BuySuit();
-            obj = GameHallAgain.BuySuitUIObj;
+            BuySuitUIObj = GameHallAgain.BuySuitUIObj;
         }
         else
         {   
             FuzzyScript.instance.obj.transform.localPosition=new Vector3(0,0,150f);
             FuzzyScript.instance.BuySuit();
-            obj = GameHallSceneCtrl.Instance.BuySuitUIObj;
+            BuySuitUIObj = GameHallSceneCtrl.Instance.BuySuitUIObj;
         }
-        obj.SetActive(true);
-        obj.SendMessage("SetModelSuit", m_Model, SendMessageOptions.DontRequireReceiver);
-        obj.SendMessage("SetSeleRoleSuit", rs, SendMessageOptions.DontRequireReceiver);
-        BuySuitUICtrl bba = obj.GetComponent<BuySuitUICtrl>();
+        BuySuitUIObj.SetActive(true);
+        BuySuitUIObj.SendMessage("SetModelSuit", m_Model, SendMessageOptions.DontRequireReceiver);
+        BuySuitUIObj.SendMessage("SetSeleRoleSuit", rs, SendMessageOptions.DontRequireReceiver);
+        BuySuitUICtrl buyUI = BuySuitUIObj.GetComponent<BuySuitUICtrl>();
         
-        UIEventListener.Get(bba.BuyObj).onClick = BuyBtn;
+        UIEventListener.Get(buyUI.BuyObj).onClick = BuyBtn;
     }
 
     public void OpenBuyUITow()
@@ -122,7 +122,7 @@ public class SuitItem : MonoBehaviour
 
     private void BuyBtn(GameObject obj)
     {
-        PlaySoundManager.Instance.PlaySound(14,8);
+        PlaySoundManager.Instance.PlaySound(EPlaySoundTypes.PANEL_DISACTIVE, 8);
         if (rs.BuyRole(m_Model.ID))
         {
             Debug.Log("buy suit success cost : " + m_Model.Cost);
@@ -149,9 +149,9 @@ public class SuitItem : MonoBehaviour
                 tran.gameObject.SendMessage("RoleCloth", gameObject, SendMessageOptions.DontRequireReceiver);
             }
         }else{
-            GameObject obj1=FuzzyScript.instance.Again;
-            if(obj1){
-                Transform tran = obj1.transform.FindChild("Dialog-Wondows");
+            GameObject again=FuzzyScript.instance.Again;
+            if(again){
+                Transform tran = again.transform.FindChild("Dialog-Wondows");
                 if (tran != null)
                 {
                     tran.gameObject.SendMessage("RoleCloth", gameObject, SendMessageOptions.DontRequireReceiver);
@@ -166,17 +166,17 @@ public class SuitItem : MonoBehaviour
         }
         else
         {
-            ResourceObject aa = ResourcesLoader.Instance.GetResourceOfAssetPath(m_Model.ResObj);
-            if (aa == null)
+            ResourceObject res = ResourcesLoader.Instance.GetResourceOfAssetPath(m_Model.ResObj);
+            if (res == null)
             {
                 return;
             }
-            if (aa.ResObject == null)
+            if (res.ResObject == null)
             {
                 return;
             }
-            aa = new ResourceObject();
-            LoadSeleSuit(aa);
+            res = new ResourceObject();
+            LoadSeleSuit(res);
         }
 
     }
@@ -201,8 +201,8 @@ public class SuitItem : MonoBehaviour
         }
         else
         {
-            ResourceObject aa = new ResourceObject();
-            LoadSeleSuit2(aa);
+            ResourceObject res = new ResourceObject();
+            LoadSeleSuit2(res);
         }
         
     }
@@ -215,17 +215,17 @@ public class SuitItem : MonoBehaviour
     /// </summary>
     private void SetSeleSuit2(bool p)
     {
-        int a = 0;
+        int sound = 0;
         if (m_Model.Sound != null)
         {
             if (m_Model.Sound.Length > 0)
             {
-                a = m_Model.Sound[0];
+                sound = m_Model.Sound[0];
             }
         }
         if(p)
         {
-            PlaySoundManager.Instance.PlaySound(a, 8);
+            PlaySoundManager.Instance.PlaySound(sound, 8);
         }
         rs.SetSeleSuitId(m_Model.ID);
         m_gSuit.SendMessage("SetShowSuit", m_Model, SendMessageOptions.DontRequireReceiver);
