@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class Replevin : MonoBehaviour
 {
-    private const int replevin = -10;
+    private const int ReplevinMoney = -10;
     private static Replevin _replevin;
 
   public PlayerInfo package = PlayerInfo.GetInstence();
@@ -38,8 +38,8 @@ public class Replevin : MonoBehaviour
         else
         {
             //Send Message To Server;Minus 10 Gold
-            TalviNia.PlayerRequest Request = TcpMsgManager.Instance.gameclient.CreateClientMessage("1002", TcpMsgManager.Instance.gameclient.UserID);
-            Request.cmdid = "0002";
+            TalviNia.PlayerRequest Request = TcpMsgManager.Instance.gameclient.CreateClientMessage(NetMsgDefine.RESPONSE_REPLENISH_MSG, TcpMsgManager.Instance.gameclient.UserID);
+            Request.cmdid = NetMsgDefine.REQUEST_REPLENISH_MSG;
             TcpMsgManager.Instance.gameclient.SendMessage(Request, null, OnNetWorkFailure, true);
         }
   }
@@ -58,7 +58,7 @@ public class Replevin : MonoBehaviour
           return;
       }
       UISign.uiSign.OnNetWorkSuccess(replevin, returnCode, -1);
-      SignRewardsSend.GetInstance().replevinSend(Replevin.replevin);
+      SignRewardsSend.GetInstance().replevinSend(Replevin.ReplevinMoney);
       if (GameHallSceneCtrl.Instance != null)
       {
           GameHallSceneCtrl.Instance.RefreshUIMoney();

@@ -62,9 +62,9 @@ public class SignAnimation : MonoBehaviour
   private void SendPlayerInfo()
   {
       //Send Message To Server...
-      PlayerRequest msg = TcpMsgManager.Instance.gameclient.CreateClientMessage("0032",
+      PlayerRequest msg = TcpMsgManager.Instance.gameclient.CreateClientMessage(NetMsgDefine.REQUEST_SIGN_EFFECT_INFO,
           TcpMsgManager.Instance.gameclient.UserID);
-      msg.cmdid = "0032";
+      msg.cmdid = NetMsgDefine.REQUEST_SIGN_EFFECT_INFO;
       TcpMsgManager.Instance.gameclient.SendMessage(msg, null, () =>
       {
           Debug.Log("SignAnimation , send player level Info fail...");

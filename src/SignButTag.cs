@@ -129,11 +129,11 @@ public class SignButTag : MonoBehaviour
     signedButID = butTag;
     if (isClickTipShow)
     {
-      int signWe = signedButID - UISign.uiSign._signButTime;
+      int daysLeft = signedButID - UISign.uiSign._signButTime;
       GameObject cfgTip = signRewards.GetComponentInChildren<SelfDestroy>().gameObject;
-      if (signWe > 0)
+      if (daysLeft > 0)
 
-        cfgTip.GetComponentInChildren<UILabel>().text = "再签到" + signWe + "天可以领取";
+        cfgTip.GetComponentInChildren<UILabel>().text = "再签到" + daysLeft + "天可以领取";
       else
         cfgTip.GetComponentInChildren<UILabel>().text = "已领取";
     }

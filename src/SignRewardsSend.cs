@@ -42,7 +42,7 @@ public class SignRewardsSend {
 			return;
 		}
 		
-		model = Singleton<DataManager>.Instance.GetModel<ModelSignRewards>(122, signDay);
+		model = Singleton<DataManager>.Instance.GetModel<ModelSignRewards>((int)EC_DataModel.ModelSignRewards_ID, signDay);
 		
 		if (model == null)
 		{

@@ -4,12 +4,11 @@ using UnityEngine;
 public class TagAniMgr : MonoBehaviour {
     public static TagAniMgr Instance;
     UIToggle CurrActiveToggle;
-    static Dictionary<string, int> ma;
     void Awake() {
         Instance = this;
     }
     void Start() {
-        ZendeLix.Singleton<ActivitiesManager>.Instance.SendMessage("0028", 0);
+        ZendeLix.Singleton<ActivitiesManager>.Instance.SendMessage(NetMsgDefine.REQUEST_TIPSBUDDLE, 0);
         Native();
     }
     public void Native() {

@@ -108,7 +108,7 @@ public class UISign : MonoBehaviour
 				}
 	
 		if (PlayerPrefs.GetInt ("signClearDays") < 1) {
-						PlayerPrefs.SetInt ("signClearDays", 30);
+						PlayerPrefs.SetInt ("signClearDays", signClearTotalDays);
 			allSignDays = signClearTotalDays;
 				}
 	
@@ -171,12 +171,12 @@ public class UISign : MonoBehaviour
 	{	
 		TalviNia.PlayerRequest req =
 						ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.CreateClientMessage (
-								"0001", ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.UserID);
+								NetMsgDefine.REQUEST_SIGNIN_MSG, ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.UserID);
 
 		Debug.Log ("UserId is : " + ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.UserID);
 
 		//添加消息的类型
-		req.cmdid = "0001";
+		req.cmdid = NetMsgDefine.REQUEST_SIGNIN_MSG;
 		
 		//上传活动消息！
 		ZendeLix.Singleton<TcpMsgManager>.Instance.gameclient.SendMessage (
@@ -263,22 +263,22 @@ public class UISign : MonoBehaviour
 				}
 	}
 
-	private void SignButSprite(int ii){
-		if(ii < 0){
+	private void SignButSprite(int day){
+		if(day < 0){
 			return;
-		}else if(ii == 0){
+		}else if(day == 0){
 			SignButSpriteInitialization ();
 			return;
 		}else{
 			for(int jj = 0; jj < uiSignSprite.Length; jj++){
-				if(jj < ii){
+				if(jj < day){
 					uiSignSprite[jj].spriteName = bgIcon[1];
 				}else{
 					uiSignSprite[jj].spriteName = bgIcon[0];
 				}
 			}
 
-			checkSignSprite(ii);
+			checkSignSprite(day);
 		}
 	}
 

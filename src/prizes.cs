@@ -6,7 +6,7 @@ using System;
 
 public class prizes : MonoBehaviour {
     public PlayerInfo package;
-    private static prizes _replevin;
+    private static prizes _prizes;
     public UILabel Uilabel;
     public static string Msg;
  
@@ -17,11 +17,11 @@ public class prizes : MonoBehaviour {
 
     public static prizes GetInstance()
     {
-        if (_replevin == null)
+        if (_prizes == null)
         {
-            _replevin = new prizes();
+            _prizes = new prizes();
         }
-        return _replevin;
+        return _prizes;
     }
 
 	public void CloseBtn()
