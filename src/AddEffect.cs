@@ -1,8 +1,6 @@
 using UnityEngine;
 
 public class AddEffect : MonoBehaviour {
-	public static GameObject obj;
-	public static int i = 1;
 	
 	void Start () {
 		Invoke("AddEffectCloud",0.1f);

@@ -239,8 +239,7 @@ public class LevelDialogManager : MonoBehaviour
 
     void OnEnable()
     {
-        AndroidBackKey.OnBackKey a = Close_Btn_Click;
-        AndroidBackKey.Instance.ClickBackKey = a;
+        AndroidBackKey.Instance.ClickBackKey = Close_Btn_Click;
         GameObject achieve = GameObject.Find("Achieve_Panel(Clone)");
         if (achieve != null)
         {

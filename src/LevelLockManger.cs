@@ -98,11 +98,11 @@ public class LevelLockManger : MonoBehaviour {
     {
         specialLockGameObject = GameHallSceneCtrl.Instance.m_gLevels;
 
-        SpecialLevelLockCtrl[] list1 = specialLockGameObject.GetComponentsInChildren<SpecialLevelLockCtrl>();
+        SpecialLevelLockCtrl[] specialLocks = specialLockGameObject.GetComponentsInChildren<SpecialLevelLockCtrl>();
 
-        for (int i = 0; i < list1.Length; i++)
+        for (int i = 0; i < specialLocks.Length; i++)
         {
-            specialLockList.Add(list1[i]);
+            specialLockList.Add(specialLocks[i]);
         }
     }
 

@@ -218,17 +218,6 @@ public class MainPaperController : MonoBehaviour {
     }
     #endregion
 
-    #region//测试关卡的重要代码
-    void TestC()
-    {
-        for (int i = 0; i < 500; i++)
-        {
-            GameObject goss = CreateObj.Instance.CreateObject(LevelsRoot.transform, LevelPrefab);
-            goss.SendMessage("SetTexture", "tsxcw_icon_09", SendMessageOptions.DontRequireReceiver);
-        }
-    }
-    #endregion
-
 
     public void SetPlayerPos(int LevelId, bool tween)
     {
@@ -388,7 +377,7 @@ public class MainPaperController : MonoBehaviour {
     public void RefreshUserHeadImg()
     {
         //记录一下用户自己的头像...
-        PlayerHeadImg.mainTexture = (Texture)PlayerInfo.GetInstence().FacebookSelfinfo.HeadImage;
+        PlayerHeadImg.mainTexture = PlayerInfo.GetInstence().FacebookSelfinfo.HeadImage;
     }
 
 

@@ -35,7 +35,7 @@ public class Set_BtnControll : MonoBehaviour {
 	//点击Sprite按钮后选项中按钮也要切换
 	void Sprite_btn_Click (GameObject go)
 	{
-		Singleton<PlaySoundManager>.Instance.PlaySound (gameObject, 12);
+		Singleton<PlaySoundManager>.Instance.PlaySound (gameObject, EPlaySoundTypes.BUTTON_CLICK);
 		//如果按钮处于按下状态，点击Sprite之后，按钮要恢复到原始位置
 		if(isDown)
 		{
@@ -51,7 +51,7 @@ public class Set_BtnControll : MonoBehaviour {
 	//设置选项组的按钮响应函数
 	public void Set_Btn_Onclick(GameObject go)
 	{
-		Singleton<PlaySoundManager>.Instance.PlaySound (gameObject, 12);
+		Singleton<PlaySoundManager>.Instance.PlaySound (gameObject, EPlaySoundTypes.BUTTON_CLICK);
 		IsDownControl ();
 	}
 	//选项组中按下时

@@ -42,7 +42,7 @@ public partial class UIGameHallInterface : BaseUIInterface {
 
 	public void ClickSettingBtn () {
 		Debug.Log("settingBtn");
-		Singleton<PlaySoundManager>.Instance.PlaySound(gameObject, 12);
+		Singleton<PlaySoundManager>.Instance.PlaySound(gameObject, EPlaySoundTypes.BUTTON_CLICK);
 		tweenPos.enabled = true;
 		isOpenUp = !isOpenUp;
 		SetSettingStyle(isOpenUp);
@@ -58,8 +58,8 @@ public partial class UIGameHallInterface : BaseUIInterface {
 		RechargeWindow.gameObject.SetActive(true);
 	}
 
-	public void SetSettingStyle (bool bo) {
-		if (bo) {
+	public void SetSettingStyle (bool open) {
+		if (open) {
 			Open ();
 		}else {
 			Close ();
@@ -139,7 +139,6 @@ public partial class UIGameHallInterface : BaseUIInterface {
 		second -= Time.deltaTime;
 		ts = TimeSpan.FromSeconds(second);
 		if (ts.TotalSeconds <= 0) {
-			PlayerInfo plInfo = PlayerInfo.GetInstence ();
 			Debug.Log ("zzzzzzzzzzzzzzzzzz");
 			UpdatePlayerStrengthTime ();
 			UpdatePlayerStrengthValue ();
