@@ -36,7 +36,7 @@ public class ShopManger : Singleton<ShopManger>
     }
 
     List<ModelShopItem> list = DataManager.Instance.GetModels<ModelShopItem>((int)EC_DataModel.ModelShopItem_ID);
-    List<ModelShopItemType> list2 = DataManager.Instance.GetModels<ModelShopItemType>((int)EC_DataModel.ModelShopItemType_ID);
+    List<ModelShopItemType> typeList = DataManager.Instance.GetModels<ModelShopItemType>((int)EC_DataModel.ModelShopItemType_ID);
     foreach(ModelShopItem item in list)
     {
       if (1.Equals(PpropertyItemType(item.Pproperty)) && InShopShowGold(item.ID))
@@ -48,7 +48,7 @@ public class ShopManger : Singleton<ShopManger>
         _ShopItems.Add(item.ID, item);
       }
     }
-    foreach (ModelShopItemType item in list2)
+    foreach (ModelShopItemType item in typeList)
     {
       _ModelShopItemType.Add(item.ID, item);
     }
