@@ -4320,48 +4320,8 @@ public class MatchGameManager : MonoBehaviour {
 	/// <returns> 当前棋盘可能可以消除则true ，反之则false</returns>
     public bool HavePotentialClear()
     {
-        l_CanBeClear.Clear();
-        for (int i = 0; i < tableRow; i++)
-        {
-            for (int j = 0; j < tableCol; j++)
-            {
-                if (CanBeSwap(i, j, i + 1, j) == 1)
-                {
-                    l_CanBeClear = SwapDataAndGetClearList(i, j, i + 1, j);
-                    SwapData(i, j, i + 1, j);
-                    if (l_CanBeClear.Count > 0)
-                    {
-                        for (int z = 0; z < l_CanBeClear.Count; z++)
-                        {
-                            PosIntGame ppg = l_CanBeClear[z];
-                            if (ppg.mX == i + 1 && ppg.mY == j) ppg.mX = i;
-                            else if (ppg.mX == i && ppg.mY == j) ppg.mX = i + 1;
-                            l_CanBeClear[z] = ppg;
-                        }
-                        return true;
-                    }
-                }
-                if (CanBeSwap(i, j, i, j + 1) == 1)
-                {
-                    l_CanBeClear = SwapDataAndGetClearList(i, j, i, j + 1);
-                    //保证并非从当前地点移动到左侧方格
-                    SwapData(i, j, i, j + 1);
-                    if (l_CanBeClear.Count > 0)
-                    {
-                        for (int z = 0; z < l_CanBeClear.Count; z++)
-                        {
-                            PosIntGame ppg = l_CanBeClear[z];
-                            if (ppg.mX == i && ppg.mY == j + 1) ppg.mY = j;
-                            else if (ppg.mX == i && ppg.mY == j) ppg.mY = j + 1;
-                            l_CanBeClear[z] = ppg;
-                        }
-                        return true;
-                    }
-                    
-                }
-            }
-        }
-        return false;
+        l_CanBeClear = GetPotentialClearList() ?? new List<PosIntGame>();
+        return l_CanBeClear.Count > 0;
     }
 	/// <summary>
 	/// 跳关
