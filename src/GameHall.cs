@@ -569,10 +569,8 @@ public class UnityPush : MonoBehaviour
     /// </summary>
     public static void AndroidPush()
     {
-        TimeSpan elapsed;
-        elapsed = new TimeSpan();
         DateTime lastTime = DateTime.Parse(PlayerPrefs.GetString("PowerTime"));
-        elapsed = System.DateTime.Now - lastTime;
+        TimeSpan elapsed = System.DateTime.Now - lastTime;
         int secondsPerPower = 50 * 60;//每点体力的恢复时间
         int RecSpan = secondsPerPower * (Power.MaxPower - PlayerInfo.GetInstence().GetPower()) - (int)elapsed.TotalSeconds;
         AndroidJavaClass Act = new AndroidJavaClass("com.unity3d.player.UnityPlayer");

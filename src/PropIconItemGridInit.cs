@@ -28,8 +28,7 @@ public class PropIconItemGridInit : MonoBehaviour
 	{   
 		for(int i=0;i<ServerBaseMessageExpiry.len;i++)
 		{
-			GameObject prizeItem=null;
-			prizeItem = NGUITools.AddChild(grid.gameObject, (GameObject)Resources.Load("Prefabs/Prize/PrizeItem"));
+			GameObject prizeItem = NGUITools.AddChild(grid.gameObject, (GameObject)Resources.Load("Prefabs/Prize/PrizeItem"));
 		   
 			Grid.Add(prizeItem);
 			PrizeIcoManage prize=prizeItem.GetComponent<PrizeIcoManage>();
